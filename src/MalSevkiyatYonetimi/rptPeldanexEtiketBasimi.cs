@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using DevExpress.XtraPrinting.BarCode;
+
+namespace VALSAVIO.MalSevkiyatYonetimi
+{
+    /// <summary>
+    /// Label for one lot, sized in tenths of a millimetre at 254 dpi: an 800 x 600 page (80 x 60
+    /// mm) with no top or bottom margin.
+    /// </summary>
+    public class rptPeldanexEtiketBasimi : DevExpress.XtraReports.UI.XtraReport
+    {
+        public rptPeldanexEtiketBasimi()
+        {
+            InitializeComponent();
+        }
+        #region Bilesen Tasarimci Kodu
+
+        private IContainer components = null;
+
+        private DevExpress.XtraReports.UI.DetailBand Detail;
+        private DevExpress.XtraReports.UI.TopMarginBand TopMargin;
+        private DevExpress.XtraReports.UI.BottomMarginBand BottomMargin;
+        public DevExpress.XtraReports.UI.XRBarCode barKod;
+        private DevExpress.XtraReports.UI.XRLabel lblBilgiler;
+        /// <summary>
+        /// Its text holds placeholders {0} to {7}, one per caption line of lblBilgiler, so values
+        /// must come in the same order, from shape down to lot number.
+        /// </summary>
+        public DevExpress.XtraReports.UI.XRLabel lblBilgi;
+        private DevExpress.XtraReports.UI.XRPictureBox xrPictureBox1;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        private void InitializeComponent()
+        {
+            DevExpress.XtraPrinting.BarCode.QRCodeGenerator qrCodeGenerator1 = new DevExpress.XtraPrinting.BarCode.QRCodeGenerator();
+            this.Detail = new DevExpress.XtraReports.UI.DetailBand();
+            this.barKod = new DevExpress.XtraReports.UI.XRBarCode();
+            this.lblBilgiler = new DevExpress.XtraReports.UI.XRLabel();
+            this.xrPictureBox1 = new DevExpress.XtraReports.UI.XRPictureBox();
+            this.lblBilgi = new DevExpress.XtraReports.UI.XRLabel();
+            this.TopMargin = new DevExpress.XtraReports.UI.TopMarginBand();
+            this.BottomMargin = new DevExpress.XtraReports.UI.BottomMarginBand();
+            ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
+            // 
+            // Detail
+            // 
+            this.Detail.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
+            this.barKod,
+            this.lblBilgiler,
+            this.xrPictureBox1,
+            this.lblBilgi});
+            this.Detail.Dpi = 254F;
+            this.Detail.HeightF = 600F;
+            this.Detail.Name = "Detail";
+            this.Detail.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 254F);
+            this.Detail.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // barKod
+            // 
+            this.barKod.Alignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
+            this.barKod.AutoModule = true;
+            this.barKod.Dpi = 254F;
+            this.barKod.Font = new System.Drawing.Font("Calibri", 9.75F);
+            this.barKod.LocationFloat = new DevExpress.Utils.PointFloat(458.5624F, 150F);
+            this.barKod.Module = 5.08F;
+            this.barKod.Name = "barKod";
+            this.barKod.Padding = new DevExpress.XtraPrinting.PaddingInfo(25, 25, 0, 0, 254F);
+            this.barKod.ShowText = false;
+            this.barKod.SizeF = new System.Drawing.SizeF(304.4377F, 321.8124F);
+            this.barKod.StylePriority.UseFont = false;
+            qrCodeGenerator1.Version = DevExpress.XtraPrinting.BarCode.QRCodeVersion.Version1;
+            this.barKod.Symbology = qrCodeGenerator1;
+            this.barKod.Text = "9999999999999";
+            // 
+            // lblBilgiler
+            // 
+            this.lblBilgiler.Dpi = 254F;
+            this.lblBilgiler.Font = new System.Drawing.Font("Calibri", 10.75F, System.Drawing.FontStyle.Bold);
+            this.lblBilgiler.LocationFloat = new DevExpress.Utils.PointFloat(0F, 150F);
+            this.lblBilgiler.Multiline = true;
+            this.lblBilgiler.Name = "lblBilgiler";
+            this.lblBilgiler.Padding = new DevExpress.XtraPrinting.PaddingInfo(5, 5, 0, 0, 254F);
+            this.lblBilgiler.SizeF = new System.Drawing.SizeF(157.6459F, 424.9999F);
+            this.lblBilgiler.StylePriority.UseFont = false;
+            this.lblBilgiler.StylePriority.UseTextAlignment = false;
+            this.lblBilgiler.Text = "ŞEKİL\r\nKALİTE\r\nYÜZEY\r\nMENŞE\r\nÇAP / K\r\nEN / ET\r\nBOY\r\nLOT NO";
+            this.lblBilgiler.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
+            // 
+            // xrPictureBox1
+            // 
+            this.xrPictureBox1.Dpi = 254F;
+            this.xrPictureBox1.ImageSource = new DevExpress.XtraPrinting.Drawing.ImageSource(
+                ((System.Drawing.Image)VALSAVIO.Properties.Resources.Logo), true);
+            this.xrPictureBox1.LocationFloat = new DevExpress.Utils.PointFloat(27.78131F, 0F);
+            this.xrPictureBox1.Name = "xrPictureBox1";
+            this.xrPictureBox1.SizeF = new System.Drawing.SizeF(707.4374F, 122.8958F);
+            this.xrPictureBox1.Sizing = DevExpress.XtraPrinting.ImageSizeMode.ZoomImage;
+            // 
+            // lblBilgi
+            // 
+            this.lblBilgi.Dpi = 254F;
+            this.lblBilgi.Font = new System.Drawing.Font("Calibri", 10.75F, System.Drawing.FontStyle.Bold);
+            this.lblBilgi.LocationFloat = new DevExpress.Utils.PointFloat(162.5F, 150F);
+            this.lblBilgi.Multiline = true;
+            this.lblBilgi.Name = "lblBilgi";
+            this.lblBilgi.Padding = new DevExpress.XtraPrinting.PaddingInfo(5, 5, 0, 0, 254F);
+            this.lblBilgi.SizeF = new System.Drawing.SizeF(600.5F, 424.9999F);
+            this.lblBilgi.StylePriority.UseFont = false;
+            this.lblBilgi.StylePriority.UseTextAlignment = false;
+            this.lblBilgi.Text = ": {0}\r\n: {1}\r\n: {2}\r\n: {3}\r\n: {4}\r\n: {5}\r\n: {6}\r\n: {7}";
+            this.lblBilgi.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
+            // 
+            // TopMargin
+            // 
+            this.TopMargin.Dpi = 254F;
+            this.TopMargin.HeightF = 0F;
+            this.TopMargin.Name = "TopMargin";
+            this.TopMargin.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 254F);
+            this.TopMargin.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // BottomMargin
+            // 
+            this.BottomMargin.Dpi = 254F;
+            this.BottomMargin.HeightF = 0F;
+            this.BottomMargin.Name = "BottomMargin";
+            this.BottomMargin.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 254F);
+            this.BottomMargin.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // rptPeldanexEtiketBasimi
+            // 
+            this.Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {
+            this.Detail,
+            this.TopMargin,
+            this.BottomMargin});
+            this.Dpi = 254F;
+            this.Margins = new System.Drawing.Printing.Margins(13, 24, 0, 0);
+            this.PageHeight = 600;
+            this.PageWidth = 800;
+            this.PaperKind = System.Drawing.Printing.PaperKind.Custom;
+            this.ReportUnit = DevExpress.XtraReports.UI.ReportUnit.TenthsOfAMillimeter;
+            this.SnapGridSize = 25F;
+            this.Version = "20.1";
+            ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
+
+        }
+
+
+
+        #endregion
+    }
+}
