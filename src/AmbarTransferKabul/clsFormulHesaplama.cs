@@ -1,4 +1,5 @@
 using System;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.AmbarTransferKabul
 {
@@ -177,7 +178,7 @@ namespace VALSAVIO.AmbarTransferKabul
         public double formulGetir(string skl, string yzy, double cap_kalinlik, double en_et, double _boy, double kilo=0)
         {
             double hesapla = 0;
-            if (clsGenel.SecilenFirma == clsGenel.Firmalar.SELDEBEX)
+            if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.SELDEBEX)
             {
                 // Groups are tested in order, and the first match decides.
                 if ((skl == "YUVARLAK" && yzy == "HADDE") || (skl == "YUVARLAK" && yzy == "K.SOYMA")

@@ -8,6 +8,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using MyLibrary;
+using VALSAVIO.Genel;
 using static MyLibrary.MyConnect;
 
 namespace VALSAVIO.AmbarTransferKabul

@@ -1,6 +1,7 @@
 using MyLibrary;
 using System;
 using System.Data;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.IadeYonetim
 {

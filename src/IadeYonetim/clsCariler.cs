@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using MyLibrary;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.IadeYonetim
 {

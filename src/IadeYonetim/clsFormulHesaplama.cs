@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.IadeYonetim
 {
@@ -79,7 +80,7 @@ namespace VALSAVIO.IadeYonetim
         public double formulGetir(string skl, string yzy, double cap_kalinlik, double en_et, double _boy, double kilo = 0)
         {
             double deg = 0;
-            if (clsGenel.SecilenFirma == clsGenel.SecilenCariFirma.LANRERO)
+            if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.LANRERO)
             {
                 //YUVARLAK CAPLAR
                 if ((skl == "YUVARLAK" && yzy == "HADDE") || (skl == "YUVARLAK" && yzy == "K.SOYMA") || (skl == "YUVARLAK" && yzy == "TORNALI") || (skl == "YUVARLAK" && yzy == "SOĞUK") || (skl == "YUVARLAK" && yzy == "Y.DOĞ.") || (skl == "MİL" && yzy == "SOĞUK") || (skl == "OTOMAT" && yzy == "HADDE") || (skl == "OTOMAT" && yzy == "SOĞUK")) { deg = formul1(cap_kalinlik, _boy); }

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using VALSAVIO.Genel;
 using static MyLibrary.MyConnect;
 
 namespace VALSAVIO.IadeYonetim

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using MyLibrary;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.IadeYonetim
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using MyLibrary;
 using System.Data;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.IadeYonetim
 {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using MyLibrary;
 using VALSAVIO.AmbarTransferKabul;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.IadeYonetim
 {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid.Views.Grid;
 using MyLibrary;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.MalKabulYonetimi
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
+using VALSAVIO.Genel;
 
 
 namespace VALSAVIO.MalKabulYonetimi

@@ -15,6 +15,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.MalKabulYonetimi
 {

@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using MyLibrary;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.MalKabulYonetimi
 {

@@ -9,6 +9,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.MalKabulYonetimi
 {
@@ -51,7 +52,7 @@ namespace VALSAVIO.MalKabulYonetimi
 
         private void frmReferansLotlari_Load(object sender, EventArgs e)
         {
-            if (clsGenel.SecilenFirma == clsGenel.GARMEREN)
+            if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.GARMEREN)
             {
                 // The ratio CARPAN2/CARPAN1 converts the summed main quantity into the unit given
                 // by _birimID before lot kilos are compared.
@@ -216,7 +217,7 @@ namespace VALSAVIO.MalKabulYonetimi
             // GARMEREN checks total length (piece length times count) against lot length; other
             // firms check requested kilos against lot kilos. The grey row marks a pick that
             // exceeds stock.
-            if ((clsGenel.SecilenFirma == clsGenel.GARMEREN ? (cboy * adet) > q : ckilo > kilo))
+            if ((clsGenel.SecilenFirma == clsGenel.FirmaSecimi.GARMEREN ? (cboy * adet) > q : ckilo > kilo))
             {
                 e.Appearance.BackColor = e.Appearance.BackColor2 = System.Drawing.Color.Gray;
                 return;
@@ -234,7 +235,7 @@ namespace VALSAVIO.MalKabulYonetimi
             }
 
 
-            if (clsGenel.SecilenFirma == clsGenel.GARMEREN)
+            if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.GARMEREN)
             {
                 // One kilo of slack is allowed, so a request up to LotKilo + 1 passes; with
                 // LotKilo 500, a request of 501 is accepted and 501.5 is refused.
@@ -333,7 +334,7 @@ namespace VALSAVIO.MalKabulYonetimi
 
             if (e.Column == gridView1.Columns[4])
             {
-                if (clsGenel.SecilenFirma == clsGenel.GARMEREN)
+                if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.GARMEREN)
                 {
                     double q = MyExtension._ToDoubleR(gridView1.GetFocusedRowCellValue(gridView1.Columns[6]));
                     // formulGetir with a zero weight is taken here as the weight of one piece of
@@ -351,7 +352,7 @@ namespace VALSAVIO.MalKabulYonetimi
             }
             else if (e.Column == gridView1.Columns[5])
             {
-                if (clsGenel.SecilenFirma == clsGenel.GARMEREN)
+                if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.GARMEREN)
                 {
                     double boy = MyExtension._ToDoubleR(gridView1.GetFocusedRowCellValue(gridView1.Columns[4]));
                     double result = clsFormulHesaplama.Instance.formulGetir(_sekil, _yuzey, _cap_kalinlik, _en_et, MyExtension._ToDoubleR(e.Value), 0);
@@ -390,7 +391,7 @@ namespace VALSAVIO.MalKabulYonetimi
                 bool w = MyExtension._ToBooleanR(gridView1.GetFocusedRowCellValue(gridView1.Columns[9]));
                 if (w == true)
                 {
-                    if (clsGenel.SecilenFirma == clsGenel.GARMEREN)
+                    if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.GARMEREN)
                     {
                         // e.Value here is the flag value (a bool) converted to a double, not a
                         // piece count.

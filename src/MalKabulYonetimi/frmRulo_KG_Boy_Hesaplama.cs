@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.MalKabulYonetimi
 {
@@ -181,7 +182,7 @@ namespace VALSAVIO.MalKabulYonetimi
 
             // Only this firm uses the rules that depend on both shape and surface. Every other
             // firm chooses by shape alone.
-            if (clsGenel.SecilenFirma == enmFirma.BABADEMİR)
+            if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.BABADEMİR)
             {
 
                 // The branches are checked in order and the first match wins. Because KARE with

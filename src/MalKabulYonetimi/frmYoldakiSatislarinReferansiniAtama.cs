@@ -13,6 +13,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using MyLibrary;
 using static MyLibrary.MyConnect;
 using VALSAVIO.Properties;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.MalKabulYonetimi
 {
@@ -167,7 +168,7 @@ namespace VALSAVIO.MalKabulYonetimi
                             double cikilacakmiktar = item.Adet * item.CikilacakBoy;
                             // On a failed check the line keeps the new quantities but its lot list
                             // stays empty, so the save filter skips it.
-                            if (clsGenel.SecilenFirma == FIRMA.INOX ? cikilacakmiktar > item.LotBoy : item.CikilacakKilo > item.LotKilo)
+                            if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.INOX ? cikilacakmiktar > item.LotBoy : item.CikilacakKilo > item.LotKilo)
                             {
                                 MessageBox.Show("TOPLAM KULLANILAN BOY LOT BOYUNU AŞAMAZ", "KULLANICI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }

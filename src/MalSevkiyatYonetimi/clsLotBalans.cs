@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using MyLibrary;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.MalSevkiyatYonetimi
 {
@@ -118,7 +119,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
                         "AMBAR_ID = {3} AND " +
                         "LOT_NO = @LOT_NO AND " +
                         "TUR<>12",
-                    clsGenel.SecilenFirma == MyEnums.Firma.Okmeydani ? "BOY" : "BOY_PELDANEX",
+                    clsGenel.SecilenFirma == clsGenel.FirmaSecimi.Okmeydani ? "BOY" : "BOY_PELDANEX",
                         clsGenel.User.firmaBilgileri.FirmaKodu,
                         MyExtension._ToIntegerR(row[0]),
                         MyExtension._ToIntegerR(row[14]));
@@ -161,7 +162,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             // Okmeydani keeps lots with remaining length above zero, others lots with remaining
             // weight above zero. A lot with Kilo 120 and Boy 0 is kept for the other company but
             // dropped for Okmeydani.
-            return sonLot.Where(x => (clsGenel.SecilenFirma == MyEnums.Firma.Okmeydani ? x.Boy > 0 : x.Kilo > 0)).ToList();
+            return sonLot.Where(x => (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.Okmeydani ? x.Boy > 0 : x.Kilo > 0)).ToList();
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Net;
 using System.Text;
+using VALSAVIO.Genel;
 using static MyLibrary.MyConnect;
 namespace VALSAVIO.MalSevkiyatYonetimi
 {

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.MalSevkiyatYonetimi
 {
@@ -382,7 +383,7 @@ VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETD
         internal void IrsaliyeYazdir(int fisID, string Not)
         {
 
-            if (clsGenel.SecilenFirma == FirmaBilgileri.welleto)
+            if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.welleto)
             {
                 var rapor = new rptTelritroSevkiyatFisi();
                 rapor.lblDepocu.Text = clsGenel.User.UNVAN;
@@ -469,7 +470,7 @@ WHERE FB.ID = {item[11]._ToIntegerR()}").ToString();
                 }
                 rapor.ShowPreviewDialog();
             }
-            else if (clsGenel.SecilenFirma == FirmaBilgileri.sydefen)
+            else if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.sydefen)
             {
 
                 // Same delivery-note logic as the branch above, with the other customer layout.
@@ -555,7 +556,7 @@ WHERE FB.ID = {item[11]._ToIntegerR()}").ToString();
         internal void SiparisYazdir(int fisID)
         {
 
-            if (clsGenel.SecilenFirma == FirmaBilgileri.welleto)
+            if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.welleto)
             {
                 var rapor = new rptTelritroSiparisFisi();
                 rapor.lblDepocu.Text = clsGenel.User.UNVAN;
@@ -606,7 +607,7 @@ WHERE FS.BASLIK_ID = {fisID}";
                              /*Miktar 9     */           item[7]._ToDoubleR(),
                              /*Tedarikci 10 */           item[8]._ToString(),
                              /*LotNo 11     */           item[9]._ToString(),
-                             /*en_et,cap kal*/           clsGenel.SecilenFirma == FirmaBilgileri.welleto ? item[14]._ToDoubleR() - (item[6]._ToDoubleR() * item[15]._ToDoubleR()) : (item[14]._ToDoubleR() - item[6]._ToDoubleR()),
+                             /*en_et,cap kal*/           clsGenel.SecilenFirma == clsGenel.FirmaSecimi.welleto ? item[14]._ToDoubleR() - (item[6]._ToDoubleR() * item[15]._ToDoubleR()) : (item[14]._ToDoubleR() - item[6]._ToDoubleR()),
                              /*Miktar 13    */           (item[15]._ToDoubleR() == 0 ? item[11]._ToDoubleR() : item[15]._ToDoubleR()),
                              /*NotAciklama 1*/           item[16]._ToDecimalR()
                              );
@@ -686,7 +687,7 @@ WHERE FS.BASLIK_ID = {fisID}";
                              /*Miktar 9     */           item[7]._ToDoubleR(),
                              /*Tedarikci 10 */           item[8]._ToString(),
                              /*LotNo 11     */           item[9]._ToString(),
-                             /*en_et,cap kal*/           clsGenel.SecilenFirma == FirmaBilgileri.welleto ? item[14]._ToDoubleR() - (item[6]._ToDoubleR() * item[15]._ToDoubleR()) : (item[14]._ToDoubleR() - item[6]._ToDoubleR()),
+                             /*en_et,cap kal*/           clsGenel.SecilenFirma == clsGenel.FirmaSecimi.welleto ? item[14]._ToDoubleR() - (item[6]._ToDoubleR() * item[15]._ToDoubleR()) : (item[14]._ToDoubleR() - item[6]._ToDoubleR()),
                              /*Miktar 13    */           (item[15]._ToDoubleR() == 0 ? item[11]._ToDoubleR() : item[15]._ToDoubleR()),
                              /*NotAciklama 1*/           item[16]._ToDecimalR()
                              );

@@ -3,6 +3,7 @@ using MyLibrary;
 using System;
 using System.Data;
 using System.Windows.Forms;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.MalSevkiyatYonetimi
 {

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.MalSevkiyatYonetimi
 {

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.Rezerv
 {
@@ -769,7 +770,7 @@ namespace VALSAVIO.Rezerv
                 // already reduced quantity, and the result never goes below 0. For example,
                 // remaining 50 with 20 moved gives 30. Type 12 is left out, so existing
                 // reservations do not shrink the new one.
-                if (clsGenel.SecilenFirma == Enums.FirmaAdi.Zaltevan)
+                if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.Zaltevan)
                 {
                     query = $"SELECT SIPARIS_SATIR_ID, SUM(MIKTAR) FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE SIPARIS_SATIR_ID IN ({string.Join(",", donecek.Satirlar.Select(X => X.ID))}) AND TURU NOT IN (4, 8,12) AND ISNULL(CANCELLED, 0) = 0 GROUP BY SIPARIS_SATIR_ID";
                     foreach (DataRow item in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, query, System.Data.CommandType.Text, 60, out MyConnect.Instance.exp).Rows)

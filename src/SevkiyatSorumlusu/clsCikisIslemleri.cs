@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.SevkiyatSorumlusu
 {

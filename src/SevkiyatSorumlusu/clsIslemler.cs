@@ -2,6 +2,7 @@ using MyLibrary;
 using VALSAVIO.Model;
 using System.Collections.Generic;
 using System.Data;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.SevkiyatSorumlusu
 {

@@ -7,6 +7,7 @@ using System.IO;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.MalSevkiyatYonetimi.DosyaGoruntuleme
 {
@@ -35,7 +36,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi.DosyaGoruntuleme
 
                 // Only company 0 has a share path; for any other company the path stays empty and
                 // no listing is attempted.
-                if (clsGenel.SecilenFirma == 0)
+                if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.Tallalio)
                     ag_yolu = @"\\192.168.10.11\MasterDepo\Program\SIPARISLER\" + _siparisID.ToString();
                 else
                     ag_yolu = "";

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.SevkiyatSorumlusu.ArtikLotPaketleri
 {

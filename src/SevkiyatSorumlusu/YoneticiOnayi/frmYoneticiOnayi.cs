@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Timers;
 using System.Windows.Forms;
+using VALSAVIO.Genel;
 
 namespace VALSAVIO.SevkiyatSorumlusu.YoneticiOnayi
 {

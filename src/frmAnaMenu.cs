@@ -1,0 +1,19 @@
+using DevExpress.XtraEditors;
+using VALSAVIO.Genel;
+
+namespace VALSAVIO
+{
+    public partial class frmAnaMenu : XtraForm
+    {
+        public frmAnaMenu()
+        {
+            InitializeComponent();
+            Text = "VALSAVIO - " + clsGenel.User.UNVAN;
+        }
+
+        private void btnKapat_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            Close();
+        }
+    }
+}

@@ -1,0 +1,65 @@
+using MyLibrary;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using VALSAVIO.Genel;
+using VALSAVIO.MalKabulYonetimi;
+using Xunit;
+
+namespace VALSAVIO.Tests.MalKabulYonetimi
+{
+    [Collection("Veritabani")]
+    public class StokFisiTestleri
+    {
+        static clsFisB Fis(string fisNo, params clsSiparisSatir[] satirlar)
+        {
+            return new clsFisB { TUR = 3, FIS_NO = fisNo, TARIH = DateTime.Today, AMBAR_ID1 = 1, EKLEYEN_ID = clsGenel.User.ID, EKLEYEN_TARIHI = DateTime.Today, Satirlar = new List<clsSiparisSatir>(satirlar) };
+        }
+
+        static int Say(string sql)
+        {
+            return MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, sql.Replace("{0}", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp);
+        }
+
+        [Fact]
+        public void FisEkle_BaslikSatirVeLotlariYazar_SonrakiNumaraBirFazladir()
+        {
+            var islem = clsStokFisiIslemleri.Instance;
+            string fisNo = islem.YeniFisNo();
+            var satir = new clsSiparisSatir
+            {
+                ItemID = 7, BirimID = 1, Miktar = 250, Fiyat = 2, KdvOran = 20, visi = true, SeriLot = true,
+                SeriLotlar = new List<clsSeriLot>
+                {
+                    new clsSeriLot { LotNo = "L-1", Miktar = 150, ReelBoy = 6000, TahMiktar = 148, ReelMiktar = 150, YuklenecekMiktar = 3 },
+                    new clsSeriLot { LotNo = "L-2", Miktar = 100, ReelBoy = 4000, TahMiktar = 99, ReelMiktar = 100, YuklenecekMiktar = 2 }
+                }
+            };
+
+            int id = islem.FisEkle(Fis(fisNo, satir));
+
+            Assert.True(id > 0, MyConnect.Instance.exp?.Message);
+            Assert.Equal(1, Say("SELECT COUNT(*) FROM LANRERO_{0}_FBASLIK WHERE ID = " + id + " AND TUR = 3 AND AKTARILSIN = 1 AND TOPLAM = 500 AND FIS_NO = '" + fisNo + "'"));
+            int satirId = Say("SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = " + id + " AND TURU = 3 AND ITEM_ID = 7 AND MIKTAR = 250");
+            Assert.True(satirId > 0);
+            Assert.Equal(2, Say("SELECT COUNT(*) FROM LANRERO_{0}_SERILOT WHERE SATIR_ID = " + satirId + " AND G_C = 0 AND LOT_NO IN ('L-1', 'L-2')"));
+            Assert.Equal(fisNo.Substring(0, 3) + (int.Parse(fisNo.Substring(3)) + 1).ToString("000000"), islem.YeniFisNo());
+        }
+
+        [Fact]
+        public void FisEkle_SatirYazilamazsa_HicbirSeyBirakmaz()
+        {
+            int oncekiBaslik = Say("SELECT COUNT(*) FROM LANRERO_{0}_FBASLIK");
+            int oncekiSatir = Say("SELECT COUNT(*) FROM LANRERO_{0}_FSATIR");
+            var iyi = new clsSiparisSatir { ItemID = 7, BirimID = 1, Miktar = 5, visi = true };
+            var bozuk = new clsSiparisSatir { ItemID = 8, BirimID = 1, Miktar = 5, visi = true, MusteriStokKodu = new string('X', 5000) };
+
+            int id = clsStokFisiIslemleri.Instance.FisEkle(Fis("SAI999999", iyi, bozuk));
+
+            Assert.Equal(0, id);
+            Assert.NotNull(MyConnect.Instance.exp);
+            Assert.Equal(oncekiBaslik, Say("SELECT COUNT(*) FROM LANRERO_{0}_FBASLIK"));
+            Assert.Equal(oncekiSatir, Say("SELECT COUNT(*) FROM LANRERO_{0}_FSATIR"));
+        }
+    }
+}
