@@ -273,11 +273,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             OptionsBehavior = new GridOptionsBehavior(this);
             Appearance = new GridViewAppearances(ApplyAppearance);
             grid.CellValueNeeded += (s, e) => e.Value = GetRowCellValue(e.RowIndex, ColumnAt(e.ColumnIndex));
-            grid.CellValuePushed += OnCellValuePushed;
-            grid.CurrentCellDirtyStateChanged += (s, e) =>
-            {
-                if (grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewCheckBoxCell) grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            };
+            grid.CellValuePushed += (s, e) => PushValue(e.RowIndex, ColumnAt(e.ColumnIndex), e.Value);
             grid.CellFormatting += OnCellFormatting;
             grid.CellPainting += OnCellPainting;
             grid.CellClick += OnCellClick;
@@ -338,12 +334,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object GetFocusedRow() => focusedRow >= 0 && focusedRow < rows.Count ? rows[focusedRow] : null;
 
         public void MoveFirst() { if (rows.Count > 0) FocusedRowHandle = 0; }
-        public void MoveNext() { if (focusedRow + 1 < rows.Count) FocusedRowHandle = focusedRow + 1; }
+        public void MoveNext() { if (focusedRow >= 0 && focusedRow + 1 < rows.Count) FocusedRowHandle = focusedRow + 1; }
 
         public void BestFitColumns()
         {
             grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
-            foreach (GridColumn column in Columns)
+            foreach (GridColumn column in visibleColumns)
                 if (column.MaxWidth > 0 && column.Shown.Width > column.MaxWidth) column.Shown.Width = column.MaxWidth;
         }
 
@@ -425,29 +421,40 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private GridColumn ColumnAt(int index) => (GridColumn)grid.Columns[index].Tag;
 
-        /// <summary>Gives every column its grid column and shows the visible ones in their order.</summary>
+        /// <summary>
+        /// Puts the visible columns into the grid in their order; hidden columns have no grid column.
+        /// Mono's DataGridView does not reorder by DisplayIndex reliably, so a new order rebuilds them.
+        /// </summary>
         internal void SyncColumns()
         {
-            foreach (GridColumn column in Columns)
+            if (!visibleColumns.Select(c => c.Shown).SequenceEqual(grid.Columns.Cast<DataGridViewColumn>()))
             {
-                if (column.Shown == null)
+                int focus = focusedRow;
+                grid.Columns.Clear();
+                foreach (GridColumn column in Columns) if (!column.visible) column.Shown = null;
+                foreach (GridColumn column in visibleColumns)
                 {
                     Type type = FieldType(column.FieldName);
-                    column.Shown = type == null && column.ColumnEdit is RepositoryItemButtonEdit ? new DataGridViewButtonColumn { UseColumnTextForButtonValue = true }
+                    DataGridViewColumn shown = type == null && column.ColumnEdit is RepositoryItemButtonEdit ? new DataGridViewButtonColumn { UseColumnTextForButtonValue = true }
                         : type == typeof(bool) ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
-                    column.Shown.ValueType = type;
-                    column.Shown.SortMode = DataGridViewColumnSortMode.NotSortable;
-                    column.Shown.Tag = column;
-                    grid.Columns.Add(column.Shown);
+                    shown.ValueType = type;
+                    shown.SortMode = DataGridViewColumnSortMode.NotSortable;
+                    shown.Tag = column;
+                    if (column.Shown != null) shown.Width = column.Shown.Width;
+                    column.Shown = shown;
+                    grid.Columns.Add(shown);
                 }
+                if (grid.ColumnCount > 0) grid.RowCount = rows.Count;
+                focusedRow = focus;
+                ShowFocus();
+            }
+            foreach (GridColumn column in visibleColumns)
+            {
                 column.Shown.HeaderText = column.Caption;
                 if (column.Shown is DataGridViewButtonColumn button) button.Text = column.Caption;
-                column.Shown.ReadOnly = !(OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && column.OptionsColumn.AllowEdit
-                    && !column.OptionsColumn.ReadOnly && Writable(column.FieldName));
+                // Check boxes are toggled by OnCellClick, so the grid never edits them itself.
+                column.Shown.ReadOnly = column.Shown is DataGridViewCheckBoxColumn || !CanEdit(column);
             }
-            int index = 0;
-            foreach (GridColumn column in visibleColumns) { column.Shown.Visible = true; column.Shown.DisplayIndex = index++; }
-            foreach (GridColumn column in Columns.Where(c => !c.visible)) { column.Shown.Visible = false; column.Shown.DisplayIndex = index++; }
         }
 
         internal void Attach(GridColumn column)
@@ -470,9 +477,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void ShowFocus()
         {
             if (focusedRow < 0 || focusedRow >= grid.RowCount) return;
-            DataGridViewColumn column = grid.CurrentCell != null && grid.CurrentCell.OwningColumn.Visible ? grid.CurrentCell.OwningColumn
-                : grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).FirstOrDefault();
-            if (column != null) grid.CurrentCell = grid[column.Index, focusedRow];
+            if (grid.ColumnCount > 0) grid.CurrentCell = grid[grid.CurrentCell?.ColumnIndex ?? 0, focusedRow];
         }
 
         private void ApplyAppearance()
@@ -485,14 +490,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (Appearance.HeaderPanel.Font != null) grid.ColumnHeadersDefaultCellStyle.Font = Appearance.HeaderPanel.Font;
         }
 
-        private void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        private bool CanEdit(GridColumn column) => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && column.OptionsColumn.AllowEdit
+            && !column.OptionsColumn.ReadOnly && Writable(column.FieldName);
+
+        /// <summary>An edit by the user: CellValueChanging first, then the value goes into the row.</summary>
+        private void PushValue(int rowHandle, GridColumn column, object value)
         {
-            GridColumn column = ColumnAt(e.ColumnIndex);
             pushing = true;
             try
             {
-                CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, column, e.Value));
-                SetRowCellValue(e.RowIndex, column, e.Value);
+                CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
+                SetRowCellValue(rowHandle, column, value);
             }
             finally { pushing = false; }
         }
@@ -526,7 +534,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             e.Handled = true;
         }
 
-        /// <summary>A click on a button column focuses the row and then fires the editor's ButtonClick.</summary>
+        /// <summary>
+        /// A click on a button column focuses the row and then fires the editor's ButtonClick; a click
+        /// on an editable check box toggles it; a click on an editable text cell opens its editor.
+        /// </summary>
         private void OnCellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
@@ -537,7 +548,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                 FocusedRowHandle = e.RowIndex;
                 grid.BeginInvoke((Action)((RepositoryItemButtonEdit)column.ColumnEdit).RaiseButtonClick);
             }
-            else if (grid.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn && !grid.Columns[e.ColumnIndex].ReadOnly) grid.BeginEdit(true);
+            else if (grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn && CanEdit(column))
+                PushValue(e.RowIndex, column, !true.Equals(GetRowCellValue(e.RowIndex, column)));
+            else if (!grid.Columns[e.ColumnIndex].ReadOnly) grid.BeginEdit(true);
         }
     }
 }
