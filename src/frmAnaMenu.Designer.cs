@@ -17,6 +17,7 @@ namespace VALSAVIO
         {
             this.ribbonControl1 = new DevExpress.XtraBars.Ribbon.RibbonControl();
             this.btnKapat = new DevExpress.XtraBars.BarButtonItem();
+            this.btnMalKabul = new DevExpress.XtraBars.BarButtonItem();
             this.ribbonPage1 = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.ribbonPageGroup1 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             ((System.ComponentModel.ISupportInitialize)(this.ribbonControl1)).BeginInit();
@@ -28,9 +29,10 @@ namespace VALSAVIO
             this.ribbonControl1.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
             this.ribbonControl1.ExpandCollapseItem,
             this.btnKapat,
+            this.btnMalKabul,
             this.ribbonControl1.SearchEditItem});
             this.ribbonControl1.Location = new System.Drawing.Point(0, 0);
-            this.ribbonControl1.MaxItemId = 2;
+            this.ribbonControl1.MaxItemId = 3;
             this.ribbonControl1.Name = "ribbonControl1";
             this.ribbonControl1.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.ribbonPage1});
@@ -46,6 +48,13 @@ namespace VALSAVIO
             this.btnKapat.Name = "btnKapat";
             this.btnKapat.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnKapat_ItemClick);
             // 
+            // btnMalKabul
+            // 
+            this.btnMalKabul.Caption = "MAL KABUL";
+            this.btnMalKabul.Id = 2;
+            this.btnMalKabul.Name = "btnMalKabul";
+            this.btnMalKabul.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnMalKabul_ItemClick);
+            // 
             // ribbonPage1
             // 
             this.ribbonPage1.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
@@ -57,6 +66,7 @@ namespace VALSAVIO
             // 
             this.ribbonPageGroup1.AllowTextClipping = false;
             this.ribbonPageGroup1.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
+            this.ribbonPageGroup1.ItemLinks.Add(this.btnMalKabul);
             this.ribbonPageGroup1.ItemLinks.Add(this.btnKapat);
             this.ribbonPageGroup1.Name = "ribbonPageGroup1";
             this.ribbonPageGroup1.Text = "MODÜLLER";
@@ -79,5 +89,6 @@ namespace VALSAVIO
         private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPage1;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup1;
         private DevExpress.XtraBars.BarButtonItem btnKapat;
+        private DevExpress.XtraBars.BarButtonItem btnMalKabul;
     }
 }

@@ -11,6 +11,11 @@ namespace VALSAVIO
             Text = "VALSAVIO - " + clsGenel.User.UNVAN;
         }
 
+        private void btnMalKabul_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            new MalKabulYonetimi.frmMalKabulListesi().Show();
+        }
+
         private void btnKapat_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             Close();

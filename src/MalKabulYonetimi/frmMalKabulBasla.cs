@@ -65,7 +65,7 @@ private void frmMalKabulBasla_Load(object sender, EventArgs e)
 		{
 			// The order's files live in a shared folder named after the header ID. The button
 			// appears only for this company and only when that folder holds at least one file.
-			string klasorYolu = "\\\\192.168.10.11\\MasterDepo\\Program\\SIPARISLER\\" + this._ID;
+			string klasorYolu = System.Configuration.ConfigurationManager.AppSettings["SiparisKlasoru"] + this._ID;
 			using (new ConnectToSharedFolder(klasorYolu))
 			{
 				this.btnDosyaGor.Visible = MyTools.Instance.FizikselDosyalariGetir(klasorYolu).Count > 0;

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress (DevExpress.Utils): the shared option types that the program's forms set.
 using System;
 using System.Drawing;
+using System.IO;
 
 namespace DevExpress.Utils
 {
@@ -9,6 +10,14 @@ namespace DevExpress.Utils
     public enum VertAlignment { Default, Center }
     public enum WordWrap { Default, NoWrap }
     public enum FormatType { None, Numeric, Custom }
+
+    /// <summary>A point of a report control, in the report's units.</summary>
+    public struct PointFloat
+    {
+        public PointFloat(float x, float y) { X = x; Y = y; }
+        public float X { get; set; }
+        public float Y { get; set; }
+    }
 
     /// <summary>A column's display format: "{0:N0}" or a plain .NET format such as "N0".</summary>
     public class FormatInfo
@@ -63,5 +72,25 @@ namespace DevExpress.Utils
         public HorzAlignment HAlignment { get { return hAlignment; } set { hAlignment = value; changed?.Invoke(); } }
         public VertAlignment VAlignment { get { return vAlignment; } set { vAlignment = value; changed?.Invoke(); } }
         public WordWrap WordWrap { get; set; }
+    }
+}
+
+namespace DevExpress.Utils.Svg
+{
+    /// <summary>
+    /// A vector image of a bar item. It is kept, not drawn. A .resx holds one as a ResXFileRef to an
+    /// .svg file with the type "DevExpress.Utils.Svg.SvgImage, DevExpressStandIn": the resources
+    /// build it at run time through the Stream constructor.
+    /// </summary>
+    public class SvgImage
+    {
+        public SvgImage(Stream stream)
+        {
+            var copy = new MemoryStream();
+            stream.CopyTo(copy);
+            Data = copy.ToArray();
+        }
+
+        internal byte[] Data { get; }
     }
 }

@@ -37,7 +37,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi.DosyaGoruntuleme
                 // Only company 0 has a share path; for any other company the path stays empty and
                 // no listing is attempted.
                 if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.Tallalio)
-                    ag_yolu = @"\\192.168.10.11\MasterDepo\Program\SIPARISLER\" + _siparisID.ToString();
+                    ag_yolu = System.Configuration.ConfigurationManager.AppSettings["SiparisKlasoru"] + _siparisID.ToString();
                 else
                     ag_yolu = "";
 

@@ -1,0 +1,81 @@
+using MyLibrary;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VALSAVIO.Genel;
+
+namespace VALSAVIO.Tests
+{
+    /// <summary>Test data written through MyConnect, and the forms' private controls read by reflection.</summary>
+    static class Yardimci
+    {
+        /// <summary>Runs sql with @p0, @p1 ... bound to degerler; {0} in sql is the firm code. Returns the scalar as int.</summary>
+        public static int Sql(string sql, params object[] degerler)
+        {
+            var args = degerler.Select((d, i) => new MyConnect.KomutArgumanlari { Parametre = d, ParametreAdi = "@p" + i }).ToArray();
+            int sonuc = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, sql.Replace("{0}", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp, args);
+            if (MyConnect.Instance.exp != null) throw MyConnect.Instance.exp;
+            return sonuc;
+        }
+
+        public static T Alan<T>(object nesne, string ad)
+        {
+            return (T)nesne.GetType().GetField(ad, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(nesne);
+        }
+
+        /// <summary>Clicks a button of the form: a ribbon item by its field name or a button by its text.</summary>
+        public static void Tikla(Form form, string ad)
+        {
+            var alan = form.GetType().GetField(ad, BindingFlags.Instance | BindingFlags.NonPublic);
+            if (alan?.GetValue(form) is DevExpress.XtraBars.BarItem item) { item.PerformClick(); return; }
+            Kontroller(form).OfType<Button>().First(b => b.Name == ad || b.Text == ad).PerformClick();
+        }
+
+        static IEnumerable<Control> Kontroller(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (var a in Kontroller(k)) yield return a;
+            }
+        }
+
+        public static T AcikForm<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Last();
+        }
+    }
+
+    /// <summary>
+    /// Answers the modal windows (dialogs, message boxes) that the code under test opens, in order:
+    /// each answer gets the new window once it shows; a window with no answer left is closed.
+    /// </summary>
+    sealed class DialogYanitlayici : IDisposable
+    {
+        readonly Queue<Action<Form>> yanitlar;
+        readonly HashSet<Form> gorulen;
+        readonly Timer zamanlayici = new Timer { Interval = 100 };
+        public readonly List<string> Gorulen = new List<string>();
+
+        public DialogYanitlayici(params Action<Form>[] yanitlar)
+        {
+            this.yanitlar = new Queue<Action<Form>>(yanitlar);
+            gorulen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            zamanlayici.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Visible || !f.Modal || !gorulen.Add(f)) continue;
+                    Gorulen.Add(f.GetType().Name + ": " + f.Text);
+                    if (this.yanitlar.Count > 0) this.yanitlar.Dequeue()(f); else f.Close();
+                }
+            };
+            zamanlayici.Start();
+        }
+
+        public void Dispose() { zamanlayici.Dispose(); }
+    }
+}
