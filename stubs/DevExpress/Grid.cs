@@ -374,6 +374,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override void SetDataSource(object source)
         {
+            if (grid.IsCurrentCellInEditMode) grid.CancelEdit();
             Type type = source?.GetType();
             Bind(source, type != null && type.IsGenericType ? type.GetGenericArguments()[0] : null);
         }
@@ -487,7 +488,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.DefaultCellStyle.Font = Appearance.Row.Font;
                 grid.RowTemplate.Height = Appearance.Row.Font.Height + 8;
             }
-            if (Appearance.HeaderPanel.Font != null) grid.ColumnHeadersDefaultCellStyle.Font = Appearance.HeaderPanel.Font;
+            if (Appearance.HeaderPanel.Font != null)
+            {
+                grid.ColumnHeadersDefaultCellStyle.Font = Appearance.HeaderPanel.Font;
+                grid.ColumnHeadersHeight = Appearance.HeaderPanel.Font.Height + 10;
+            }
         }
 
         private bool CanEdit(GridColumn column) => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && column.OptionsColumn.AllowEdit
