@@ -82,7 +82,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
                 var myWebClient = new WebClient();
                 myWebClient.Headers.Add("Content-Type", "text/xml; charset=UTF-8");
                 var requestHTML = UTF8Encoding.UTF8.GetBytes(sms);
-                byte[] responseArray = myWebClient.UploadData("https://smsgw.mutlucell.com/smsgw-ws/sndblkex", "POST", requestHTML);
+                byte[] responseArray = myWebClient.UploadData(System.Configuration.ConfigurationManager.AppSettings["SmsAdresi"], "POST", requestHTML);
                 return Encoding.UTF8.GetString(responseArray);
             }
             catch (Exception ex)

@@ -4,7 +4,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using MyLibrary;
-using VALSAVIO.Classes;
+using MyConnect = MyLibrary.MyConnect;
 using VALSAVIO.MalSevkiyatYonetimi;
 using VALSAVIO.Properties;
 using VALSAVIO.Wait;

@@ -45,7 +45,7 @@ namespace DevExpress.XtraSplashScreen
             form = (Form)Activator.CreateInstance(formType);
             form.TopMost = true;
             form.Show();
-            form.Refresh();
+            Application.DoEvents(); // Mono paints a new window only from the message loop
             Default = new SplashScreenManager();
         }
 
@@ -57,7 +57,7 @@ namespace DevExpress.XtraSplashScreen
             Default = null;
         }
 
-        public void SetWaitFormCaption(string caption) { (form as WaitForm)?.SetCaption(caption); form?.Refresh(); }
-        public void SetWaitFormDescription(string description) { (form as WaitForm)?.SetDescription(description); form?.Refresh(); }
+        public void SetWaitFormCaption(string caption) { (form as WaitForm)?.SetCaption(caption); Application.DoEvents(); }
+        public void SetWaitFormDescription(string description) { (form as WaitForm)?.SetDescription(description); Application.DoEvents(); }
     }
 }

@@ -1,8 +1,5 @@
 using DevExpress.XtraWaitForm;
 using MyLibrary;
-using VALSAVIO.Kalite.Olcumİslemleri;
-using VALSAVIO.MalSevkiyatYonetimi.Gruplandirma;
-using VALSAVIO.MalSevkiyatYonetimi.RezervSevkiyat;
 using System;
 using System.Collections.Generic;
 using System.Data;
