@@ -18,6 +18,7 @@ namespace VALSAVIO
             this.ribbonControl1 = new DevExpress.XtraBars.Ribbon.RibbonControl();
             this.btnKapat = new DevExpress.XtraBars.BarButtonItem();
             this.btnMalKabul = new DevExpress.XtraBars.BarButtonItem();
+            this.btnIadeYonetim = new DevExpress.XtraBars.BarButtonItem();
             this.ribbonPage1 = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.ribbonPageGroup1 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             ((System.ComponentModel.ISupportInitialize)(this.ribbonControl1)).BeginInit();
@@ -30,9 +31,10 @@ namespace VALSAVIO
             this.ribbonControl1.ExpandCollapseItem,
             this.btnKapat,
             this.btnMalKabul,
+            this.btnIadeYonetim,
             this.ribbonControl1.SearchEditItem});
             this.ribbonControl1.Location = new System.Drawing.Point(0, 0);
-            this.ribbonControl1.MaxItemId = 3;
+            this.ribbonControl1.MaxItemId = 4;
             this.ribbonControl1.Name = "ribbonControl1";
             this.ribbonControl1.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.ribbonPage1});
@@ -55,6 +57,13 @@ namespace VALSAVIO
             this.btnMalKabul.Name = "btnMalKabul";
             this.btnMalKabul.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnMalKabul_ItemClick);
             // 
+            // btnIadeYonetim
+            // 
+            this.btnIadeYonetim.Caption = "İADE YÖNETİM";
+            this.btnIadeYonetim.Id = 3;
+            this.btnIadeYonetim.Name = "btnIadeYonetim";
+            this.btnIadeYonetim.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnIadeYonetim_ItemClick);
+            // 
             // ribbonPage1
             // 
             this.ribbonPage1.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
@@ -67,6 +76,7 @@ namespace VALSAVIO
             this.ribbonPageGroup1.AllowTextClipping = false;
             this.ribbonPageGroup1.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
             this.ribbonPageGroup1.ItemLinks.Add(this.btnMalKabul);
+            this.ribbonPageGroup1.ItemLinks.Add(this.btnIadeYonetim);
             this.ribbonPageGroup1.ItemLinks.Add(this.btnKapat);
             this.ribbonPageGroup1.Name = "ribbonPageGroup1";
             this.ribbonPageGroup1.Text = "MODÜLLER";
@@ -90,5 +100,6 @@ namespace VALSAVIO
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup1;
         private DevExpress.XtraBars.BarButtonItem btnKapat;
         private DevExpress.XtraBars.BarButtonItem btnMalKabul;
+        private DevExpress.XtraBars.BarButtonItem btnIadeYonetim;
     }
 }

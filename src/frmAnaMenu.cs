@@ -16,6 +16,11 @@ namespace VALSAVIO
             new MalKabulYonetimi.frmMalKabulListesi().Show();
         }
 
+        private void btnIadeYonetim_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            new IadeYonetim.frnIadeYonetim().Show();
+        }
+
         private void btnKapat_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             Close();

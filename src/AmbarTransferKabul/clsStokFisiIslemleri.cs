@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using VALSAVIO.Genel;
+using VALSAVIO.MalKabulYonetimi;
+using FisTipi = VALSAVIO.MalSevkiyatYonetimi.FisTipi;
 
 namespace VALSAVIO.AmbarTransferKabul
 {
@@ -119,7 +121,7 @@ namespace VALSAVIO.AmbarTransferKabul
                     Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = item.SIPARIS_SATIR_ID, ParametreAdi = "@SIPARIS_SATIR_ID" });
                 // For ProjeDonemBitis the order header ID is not stored as a link, because that
                 // value is written to TURU instead.
-                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR == (int)clsFisB.FisTuru.ProjeDonemBitis)
+                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR == (int)FisTipi.UretimTuketim)
                     Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_BASLIK_ID" });
                 else
                     Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = item.SIPARIS_BASLIK_ID, ParametreAdi = "@SIPARIS_BASLIK_ID" });
@@ -134,9 +136,9 @@ namespace VALSAVIO.AmbarTransferKabul
                 // A shipment slip stores its lines as shipment waybill type, and ProjeDonemBitis
                 // lines take their type from SIPARIS_BASLIK_ID. Every other slip copies its own
                 // TUR.
-                if (gelen.TUR == (int)clsFisB.FisTuru.SevkiyatFisi)
-                    Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = (int)clsFisB.FisTuru.SevkiyatIrsaliyesi, ParametreAdi = "@TURU" });
-                else if (gelen.TUR == (int)clsFisB.FisTuru.ProjeDonemBitis)
+                if (gelen.TUR == (int)FisTipi.AmbarTransfer)
+                    Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = (int)FisTipi.KonsinyeCikis, ParametreAdi = "@TURU" });
+                else if (gelen.TUR == (int)FisTipi.TeklifSiparisTransferFormu)
                     Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = item.SIPARIS_BASLIK_ID, ParametreAdi = "@TURU" });
                 else
                     Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = gelen.TUR, ParametreAdi = "@TURU" });

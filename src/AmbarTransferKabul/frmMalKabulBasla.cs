@@ -9,6 +9,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using MyLibrary;
 using VALSAVIO.Genel;
+using VALSAVIO.MalKabulYonetimi;
 using static MyLibrary.MyConnect;
 
 namespace VALSAVIO.AmbarTransferKabul

@@ -527,6 +527,8 @@ namespace VALSAVIO.MalKabulYonetimi
         /// The internal setter means only code in the same assembly can assign Adet.
         /// </summary>
         public int Adet { get; internal set; }
+        // Read and written by AmbarTransferKabul (SERILOT.ADET).
+        public int ADET { get; set; }
     }
 
     #endregion

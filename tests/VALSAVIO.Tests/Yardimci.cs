@@ -21,6 +21,23 @@ namespace VALSAVIO.Tests
             return sonuc;
         }
 
+        /// <summary>Storemen 2 and 3 of depot 1 (TURU 5), once.</summary>
+        public static void Depocular()
+        {
+            Sql("INSERT INTO LANRERO_KULLANICILAR (ID, UNVAN, TURU, DURUMU, DEPO_ID) SELECT 2, 'USTA ALİ', 5, 1, 1 FROM LANRERO_AMBARLAR WHERE ID = 1 AND NOT EXISTS (SELECT 1 FROM LANRERO_KULLANICILAR WHERE ID = 2)");
+            Sql("INSERT INTO LANRERO_KULLANICILAR (ID, UNVAN, TURU, DURUMU, DEPO_ID) SELECT 3, 'USTA VELİ', 5, 1, 1 FROM LANRERO_AMBARLAR WHERE ID = 1 AND NOT EXISTS (SELECT 1 FROM LANRERO_KULLANICILAR WHERE ID = 3)");
+        }
+
+        /// <summary>Presses the unbound button column captioned baslik on row satir, as a click on it does.</summary>
+        public static void ButonaBas(DevExpress.XtraGrid.Views.Grid.GridView gv, int satir, string baslik)
+        {
+            gv.FocusedRowHandle = satir;
+            var edit = gv.Columns.First(c => c.Caption == baslik).ColumnEdit;
+            edit.GetType().GetMethod("RaiseButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, null);
+        }
+
+        public static readonly Action<Form> Evet = f => f.DialogResult = DialogResult.Yes;
+
         public static T Alan<T>(object nesne, string ad)
         {
             return (T)nesne.GetType().GetField(ad, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(nesne);

@@ -11,13 +11,9 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
     [Collection("Veritabani")]
     public class MalKabulListesiTestleri
     {
-        static bool kullanicilarVar;
-
         public MalKabulListesiTestleri()
         {
-            if (kullanicilarVar) return;
-            Sql("INSERT INTO LANRERO_KULLANICILAR (ID, UNVAN, TURU, DURUMU, DEPO_ID) VALUES (2, 'USTA ALİ', 5, 1, 1), (3, 'USTA VELİ', 5, 1, 1)");
-            kullanicilarVar = true;
+            Depocular();
         }
 
         /// <summary>A purchase order (TUR 0) with one line, for depot personnel personel; returns its ID.</summary>
