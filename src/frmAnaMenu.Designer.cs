@@ -19,6 +19,7 @@ namespace VALSAVIO
             this.btnKapat = new DevExpress.XtraBars.BarButtonItem();
             this.btnMalKabul = new DevExpress.XtraBars.BarButtonItem();
             this.btnIadeYonetim = new DevExpress.XtraBars.BarButtonItem();
+            this.btnSevkiyatSorumlusu = new DevExpress.XtraBars.BarButtonItem();
             this.ribbonPage1 = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.ribbonPageGroup1 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             ((System.ComponentModel.ISupportInitialize)(this.ribbonControl1)).BeginInit();
@@ -32,9 +33,10 @@ namespace VALSAVIO
             this.btnKapat,
             this.btnMalKabul,
             this.btnIadeYonetim,
+            this.btnSevkiyatSorumlusu,
             this.ribbonControl1.SearchEditItem});
             this.ribbonControl1.Location = new System.Drawing.Point(0, 0);
-            this.ribbonControl1.MaxItemId = 4;
+            this.ribbonControl1.MaxItemId = 5;
             this.ribbonControl1.Name = "ribbonControl1";
             this.ribbonControl1.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.ribbonPage1});
@@ -64,6 +66,13 @@ namespace VALSAVIO
             this.btnIadeYonetim.Name = "btnIadeYonetim";
             this.btnIadeYonetim.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnIadeYonetim_ItemClick);
             // 
+            // btnSevkiyatSorumlusu
+            // 
+            this.btnSevkiyatSorumlusu.Caption = "SEVKİYAT SORUMLUSU";
+            this.btnSevkiyatSorumlusu.Id = 4;
+            this.btnSevkiyatSorumlusu.Name = "btnSevkiyatSorumlusu";
+            this.btnSevkiyatSorumlusu.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnSevkiyatSorumlusu_ItemClick);
+            // 
             // ribbonPage1
             // 
             this.ribbonPage1.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
@@ -77,6 +86,7 @@ namespace VALSAVIO
             this.ribbonPageGroup1.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
             this.ribbonPageGroup1.ItemLinks.Add(this.btnMalKabul);
             this.ribbonPageGroup1.ItemLinks.Add(this.btnIadeYonetim);
+            this.ribbonPageGroup1.ItemLinks.Add(this.btnSevkiyatSorumlusu);
             this.ribbonPageGroup1.ItemLinks.Add(this.btnKapat);
             this.ribbonPageGroup1.Name = "ribbonPageGroup1";
             this.ribbonPageGroup1.Text = "MODÜLLER";
@@ -99,6 +109,7 @@ namespace VALSAVIO
         private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPage1;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup1;
         private DevExpress.XtraBars.BarButtonItem btnKapat;
+        private DevExpress.XtraBars.BarButtonItem btnSevkiyatSorumlusu;
         private DevExpress.XtraBars.BarButtonItem btnMalKabul;
         private DevExpress.XtraBars.BarButtonItem btnIadeYonetim;
     }

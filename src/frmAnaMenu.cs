@@ -21,6 +21,11 @@ namespace VALSAVIO
             new IadeYonetim.frnIadeYonetim().Show();
         }
 
+        private void btnSevkiyatSorumlusu_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            new SevkiyatSorumlusu.frmSevkiyatSorumlusu().Show();
+        }
+
         private void btnKapat_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             Close();

@@ -4,6 +4,8 @@
 # when it is new. The provider in stubs/SqlServer runs the program's T-SQL on it.
 #   bash stubs/mariadb.sh               start (if needed) and create database "valsavio" if missing
 #   bash stubs/mariadb.sh --fresh NAME  start (if needed) and (re)create database NAME from src/Veritabani
+# Either way the Logo ERP stand-in, database "valsavio_logo" from stubs/logo, is created when
+# missing; --fresh recreates it too.
 set -eu
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
 DATA=${VALSAVIO_DB_DIR:-$ROOT/.db}
@@ -36,6 +38,8 @@ create() { # $1 database name, $2 folder of .sql files
 
 if [ "${1:-}" = "--fresh" ]; then
   create "$2" "$ROOT/src/Veritabani"
+  create valsavio_logo "$ROOT/stubs/logo"
 elif ! "${SQL[@]}" -e 'USE valsavio' >/dev/null 2>&1; then
   create valsavio "$ROOT/src/Veritabani"
 fi
+"${SQL[@]}" -e 'USE valsavio_logo' >/dev/null 2>&1 || create valsavio_logo "$ROOT/stubs/logo"
