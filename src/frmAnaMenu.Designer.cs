@@ -20,6 +20,8 @@ namespace VALSAVIO
             this.btnMalKabul = new DevExpress.XtraBars.BarButtonItem();
             this.btnIadeYonetim = new DevExpress.XtraBars.BarButtonItem();
             this.btnSevkiyatSorumlusu = new DevExpress.XtraBars.BarButtonItem();
+            this.btnMalSevkiyat = new DevExpress.XtraBars.BarButtonItem();
+            this.btnAmbarTransfer = new DevExpress.XtraBars.BarButtonItem();
             this.ribbonPage1 = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.ribbonPageGroup1 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             ((System.ComponentModel.ISupportInitialize)(this.ribbonControl1)).BeginInit();
@@ -34,9 +36,11 @@ namespace VALSAVIO
             this.btnMalKabul,
             this.btnIadeYonetim,
             this.btnSevkiyatSorumlusu,
+            this.btnMalSevkiyat,
+            this.btnAmbarTransfer,
             this.ribbonControl1.SearchEditItem});
             this.ribbonControl1.Location = new System.Drawing.Point(0, 0);
-            this.ribbonControl1.MaxItemId = 5;
+            this.ribbonControl1.MaxItemId = 7;
             this.ribbonControl1.Name = "ribbonControl1";
             this.ribbonControl1.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.ribbonPage1});
@@ -73,6 +77,20 @@ namespace VALSAVIO
             this.btnSevkiyatSorumlusu.Name = "btnSevkiyatSorumlusu";
             this.btnSevkiyatSorumlusu.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnSevkiyatSorumlusu_ItemClick);
             // 
+            // btnMalSevkiyat
+            // 
+            this.btnMalSevkiyat.Caption = "MAL SEVKİYAT";
+            this.btnMalSevkiyat.Id = 5;
+            this.btnMalSevkiyat.Name = "btnMalSevkiyat";
+            this.btnMalSevkiyat.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnMalSevkiyat_ItemClick);
+            // 
+            // btnAmbarTransfer
+            // 
+            this.btnAmbarTransfer.Caption = "AMBAR TRANSFER";
+            this.btnAmbarTransfer.Id = 6;
+            this.btnAmbarTransfer.Name = "btnAmbarTransfer";
+            this.btnAmbarTransfer.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnAmbarTransfer_ItemClick);
+            // 
             // ribbonPage1
             // 
             this.ribbonPage1.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
@@ -85,6 +103,8 @@ namespace VALSAVIO
             this.ribbonPageGroup1.AllowTextClipping = false;
             this.ribbonPageGroup1.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
             this.ribbonPageGroup1.ItemLinks.Add(this.btnMalKabul);
+            this.ribbonPageGroup1.ItemLinks.Add(this.btnMalSevkiyat);
+            this.ribbonPageGroup1.ItemLinks.Add(this.btnAmbarTransfer);
             this.ribbonPageGroup1.ItemLinks.Add(this.btnIadeYonetim);
             this.ribbonPageGroup1.ItemLinks.Add(this.btnSevkiyatSorumlusu);
             this.ribbonPageGroup1.ItemLinks.Add(this.btnKapat);
@@ -109,6 +129,8 @@ namespace VALSAVIO
         private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPage1;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup1;
         private DevExpress.XtraBars.BarButtonItem btnKapat;
+        private DevExpress.XtraBars.BarButtonItem btnAmbarTransfer;
+        private DevExpress.XtraBars.BarButtonItem btnMalSevkiyat;
         private DevExpress.XtraBars.BarButtonItem btnSevkiyatSorumlusu;
         private DevExpress.XtraBars.BarButtonItem btnMalKabul;
         private DevExpress.XtraBars.BarButtonItem btnIadeYonetim;

@@ -26,6 +26,16 @@ namespace VALSAVIO
             new SevkiyatSorumlusu.frmSevkiyatSorumlusu().Show();
         }
 
+        private void btnMalSevkiyat_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            new MalSevkiyatYonetimi.frmMalSevkiyatListesi().Show();
+        }
+
+        private void btnAmbarTransfer_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            new MalSevkiyatYonetimi.frmAmbarTransfer().Show();
+        }
+
         private void btnKapat_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             Close();

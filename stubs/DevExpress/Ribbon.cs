@@ -17,7 +17,7 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class RibbonControl : FlowLayoutPanel, ISupportInitialize
     {
-        public RibbonControl() { Dock = DockStyle.Top; }
+        public RibbonControl() { Dock = DockStyle.Top; AutoSize = true; }
 
         public BarItem ExpandCollapseItem { get; } = new BarItem();
         public BarItem SearchEditItem { get; } = new BarItem();
