@@ -1,16 +1,14 @@
-using DevExpress.XtraReports.UI;
-
 namespace VALSAVIO.MalSevkiyatYonetimi
 {
     /// <summary>
-    /// Dispatch note of the sydefen firm (clsStokFisiIslemleri.IrsaliyeYazdir). It receives the same rows
-    /// as rptTelritroSevkiyatFisi and differs only in its heading.
+    /// Dispatch note of the sydefen firm (clsStokFisiIslemleri.IrsaliyeYazdir): the welleto layout, which
+    /// the code fills with the same data, under this firm's name.
     /// </summary>
-    public partial class rptPeldanexSevkiyatFisi : XtraReport
+    public class rptPeldanexSevkiyatFisi : rptTelritroSevkiyatFisi
     {
         public rptPeldanexSevkiyatFisi()
         {
-            InitializeComponent();
+            lblFirma.Text = "PELDANEX";
         }
     }
 }

@@ -789,7 +789,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         private DevExpress.XtraReports.UI.DetailBand Detail;
         private DevExpress.XtraReports.UI.ReportFooterBand ReportFooter;
         private DevExpress.XtraReports.UI.BottomMarginBand BottomMargin;
-        private DevExpress.XtraReports.UI.XRLabel lblFirma;
+        protected DevExpress.XtraReports.UI.XRLabel lblFirma;
         private DevExpress.XtraReports.UI.XRLabel lblBaslik;
         private DevExpress.XtraReports.UI.XRLabel lblFisNoBaslik;
         private DevExpress.XtraReports.UI.XRLabel lblFisNo;

@@ -791,7 +791,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         private DevExpress.XtraReports.UI.DetailBand Detail;
         private DevExpress.XtraReports.UI.ReportFooterBand ReportFooter;
         private DevExpress.XtraReports.UI.BottomMarginBand BottomMargin;
-        private DevExpress.XtraReports.UI.XRLabel lblFirma;
+        protected DevExpress.XtraReports.UI.XRLabel lblFirma;
         private DevExpress.XtraReports.UI.XRLabel lblBaslik;
         private DevExpress.XtraReports.UI.XRLabel lblFisNoBaslik;
         private DevExpress.XtraReports.UI.XRLabel lblFisNo;
@@ -821,7 +821,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         private DevExpress.XtraReports.UI.XRLabel lblMiktarBaslik;
         private DevExpress.XtraReports.UI.XRLabel lblTedarikciBaslik;
         private DevExpress.XtraReports.UI.XRLabel lblLotNoBaslik;
-        private DevExpress.XtraReports.UI.XRLabel lblKalanBaslik;
+        protected DevExpress.XtraReports.UI.XRLabel lblKalanBaslik;
         private DevExpress.XtraReports.UI.XRLabel lblNotAciklamaBaslik;
         private DevExpress.XtraReports.UI.XRLabel lblSatir;
         private DevExpress.XtraReports.UI.XRLabel lblStokKodu;
