@@ -102,9 +102,22 @@ namespace VALSAVIO.MalSevkiyatYonetimi.ArtikLotPaketleri
                     // shared items, so the removal slip must already hold the original IDs.
                     StoktanLotDusur(ArtikLotlar.Where(x => x.Isaret).ToList());
                     StoktanLotEkle(ArtikLotlar.Where(x => x.Isaret).ToList());
+                    foreach (clsArtikLotModal item in ArtikLotlar.Where(x => x.Isaret))
+                        EtiketYazdir(item);
                 }
                 Close();
             }
+        }
+
+        /// <summary>
+        /// Prints the lot label of a package put back on the shelf; the package carries no origin.
+        /// </summary>
+        private void EtiketYazdir(clsArtikLotModal item)
+        {
+            rptPeldanexEtiketBasimi rapor = new rptPeldanexEtiketBasimi();
+            rapor.lblBilgi.Text = string.Format(rapor.lblBilgi.Text, item.Sekil, item.Kalite, item.Yuzey, "", item.CapKalinlik, item.EnEt, item.Boy, item.LotNo);
+            rapor.barKod.Text = item.LotNo;
+            rapor.ShowPreviewDialog();
         }
 
         /// <summary>
