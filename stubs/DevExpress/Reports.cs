@@ -378,9 +378,12 @@ namespace DevExpress.XtraReports.UI
     internal class ReportPreviewForm : XtraForm
     {
         private readonly Bitmap[] pages;
+        /// <summary>The report shown.</summary>
+        public readonly XtraReport Report;
 
         internal ReportPreviewForm(XtraReport report)
         {
+            Report = report;
             float width96 = (report.PageWidth > 0 ? report.PageWidth : report.Dpi * 210 / 25.4f) * 96 / report.Dpi;
             pages = report.RenderPages(96 * Math.Max(1f, Math.Min(3f, 600 / width96)));
             Text = "Baskı Önizleme";
