@@ -1,3 +1,9 @@
+using MyLibrary;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using VALSAVIO.Genel;
+
 namespace VALSAVIO
 {
     /// <summary>
@@ -19,5 +25,28 @@ namespace VALSAVIO
         public double Boy { get; set; }
         public double Adet { get; set; }
         public int SekilId { get; set; }
+
+        /// <summary>
+        /// Bir irsaliyeden çıkan ve stokta kalanı olan lotlar (clsDepoLotBalans), rafa geri konacak paketler olarak.
+        /// </summary>
+        public static List<clsArtikLotModal> IrsaliyeninKalanLotlari(int irsaliyeID)
+        {
+            return MalSevkiyatYonetimi.clsDepoLotBalans.instance.VeriGetir(irsaliyeID).Select(x => new clsArtikLotModal
+            {
+                UrunID = x.ID,
+                BirimID = x.BirimID,
+                Sekil = x.Sekil,
+                Yuzey = x.Yuzey,
+                Kalite = x.Kalite,
+                CapKalinlik = x.CapKalinlik,
+                EnEt = x.EnEt,
+                LotNo = x.LotNo,
+                Miktar = x.Kilo,
+                Boy = x.Boy,
+                Adet = 1,
+                SekilId = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT SEKIL_ID FROM LANRERO_{0}_MALZEME WHERE ID = @ID", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp,
+                    new MyConnect.KomutArgumanlari { Parametre = x.ID, ParametreAdi = "@ID" })
+            }).ToList();
+        }
     }
 }

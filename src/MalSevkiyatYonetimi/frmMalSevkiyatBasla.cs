@@ -90,7 +90,8 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             string fk = clsGenel.User.firmaBilgileri.FirmaKodu;
             string sevkEdilen = string.Format("ISNULL((SELECT SUM(MIKTAR) FROM LANRERO_{0}_FSATIR WHERE SIPARIS_SATIR_ID = FS.ID AND TURU = 7), 0)", fk);
             List<clsModel> satirlar = new List<clsModel>();
-            foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT FS.ID, MZ.KODU, TDK.ACIKLAMA, MNS.ACIKLAMA, SKL.ACIKLAMA, MZ.YUZEY, MZ.KALITE, MZ.EN_ET, MZ.CAP_KALINLIK, FS.MIKTAR - {2}, FS.ITEM_ID, FS.CIKILACAK_BOY_ADEDI, MZ.LOGO_KODU, MZ.SERI_LOT, FS.TAM_BOY FROM LANRERO_{0}_SIPARIS_S AS FS LEFT OUTER JOIN LANRERO_{0}_MALZEME AS MZ ON FS.ITEM_ID = MZ.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS MNS ON MZ.MENSEI_ID = MNS.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS SKL ON MZ.SEKIL_ID = SKL.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS TDK ON MZ.TEDARIKCI_ID = TDK.ID WHERE FS.BASLIK_ID = {1} AND FS.MIKTAR > {2}{3} ORDER BY FS.SATIR_NO, FS.ID", fk, _ID, sevkEdilen, satirID > 0 ? " AND FS.ID = " + satirID : ""), CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
+            foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT FS.ID, MZ.KODU, TDK.ACIKLAMA, MNS.ACIKLAMA, SKL.ACIKLAMA, MZ.YUZEY, MZ.KALITE, MZ.EN_ET, MZ.CAP_KALINLIK, FS.MIKTAR - {1}, FS.ITEM_ID, FS.CIKILACAK_BOY_ADEDI, MZ.LOGO_KODU, MZ.SERI_LOT, FS.TAM_BOY FROM LANRERO_{0}_SIPARIS_S AS FS LEFT OUTER JOIN LANRERO_{0}_MALZEME AS MZ ON FS.ITEM_ID = MZ.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS MNS ON MZ.MENSEI_ID = MNS.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS SKL ON MZ.SEKIL_ID = SKL.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS TDK ON MZ.TEDARIKCI_ID = TDK.ID WHERE FS.BASLIK_ID = @ID AND FS.MIKTAR > {1}{2} ORDER BY FS.SATIR_NO, FS.ID", fk, sevkEdilen, satirID > 0 ? " AND FS.ID = @SATIR_ID" : ""), CommandType.Text, 60, out MyConnect.Instance.exp,
+                new MyConnect.KomutArgumanlari { Parametre = _ID, ParametreAdi = "@ID" }, new MyConnect.KomutArgumanlari { Parametre = satirID, ParametreAdi = "@SATIR_ID" }).Rows)
             {
                 satirlar.Add(new clsModel
                 {
@@ -135,7 +136,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
 
         private string DepocuGetir()
         {
-            return MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect, string.Format("SELECT UNVAN FROM LANRERO_{0}_SIPARIS_B AS FB LEFT OUTER JOIN LANRERO_KULLANICILAR AS KL ON FB.DEPOCU_ID = KL.ID WHERE FB.ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, _ID), CommandType.Text, 60, out MyConnect.Instance.exp)._ToString();
+            return MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect, string.Format("SELECT UNVAN FROM LANRERO_{0}_SIPARIS_B AS FB LEFT OUTER JOIN LANRERO_KULLANICILAR AS KL ON FB.DEPOCU_ID = KL.ID WHERE FB.ID = @ID", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = _ID, ParametreAdi = "@ID" })._ToString();
         }
 
         private void Lotlar_ButtonClick(object sender, ButtonPressedEventArgs e)
@@ -204,7 +205,8 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             {
                 foreach (clsLot lot in item.DETAYLAR.Where(x => x.Sec))
                 {
-                    foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT DISTINCT SB.FIS_NO, CR.ACIKLAMASI FROM LANRERO_{0}_LOT_REFERANSLARI AS LR INNER JOIN LANRERO_{0}_SIPARIS_S AS SS ON LR.SATIR_ID = SS.ID INNER JOIN LANRERO_{0}_SIPARIS_B AS SB ON SS.BASLIK_ID = SB.ID LEFT OUTER JOIN LANRERO_{0}_CARILER AS CR ON SB.CARI_ID = CR.ID WHERE LR.LOT_NO = @LOT_NO AND SS.ITEM_ID = {1} AND SB.ID <> {2} AND SB.IPTAL_EDEN IS NULL AND SB.SILEN_KULLANICI IS NULL AND SS.MIKTAR > ISNULL((SELECT SUM(MIKTAR) FROM LANRERO_{0}_FSATIR WHERE SIPARIS_SATIR_ID = SS.ID AND TURU = 7), 0)", fk, item.UrunID, _ID), CommandType.Text, 60, out MyConnect.Instance.exp,
+                    foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT DISTINCT SB.FIS_NO, CR.ACIKLAMASI FROM LANRERO_{0}_LOT_REFERANSLARI AS LR INNER JOIN LANRERO_{0}_SIPARIS_S AS SS ON LR.SATIR_ID = SS.ID INNER JOIN LANRERO_{0}_SIPARIS_B AS SB ON SS.BASLIK_ID = SB.ID LEFT OUTER JOIN LANRERO_{0}_CARILER AS CR ON SB.CARI_ID = CR.ID WHERE LR.LOT_NO = @LOT_NO AND SS.ITEM_ID = @ITEM_ID AND SB.ID <> @ID AND SB.IPTAL_EDEN IS NULL AND SB.SILEN_KULLANICI IS NULL AND SS.MIKTAR > ISNULL((SELECT SUM(MIKTAR) FROM LANRERO_{0}_FSATIR WHERE SIPARIS_SATIR_ID = SS.ID AND TURU = 7), 0)", fk), CommandType.Text, 60, out MyConnect.Instance.exp,
+                        new MyConnect.KomutArgumanlari { Parametre = item.UrunID, ParametreAdi = "@ITEM_ID" }, new MyConnect.KomutArgumanlari { Parametre = _ID, ParametreAdi = "@ID" },
                         new MyConnect.KomutArgumanlari { Parametre = lot.LotNo, ParametreAdi = "@LOT_NO" }).Rows)
                     {
                         donecek.Add(string.Format("LOT NO: {0} - SİPARİŞ NO: {1} - MÜŞTERİ: {2}", lot.LotNo, row[0]._ToString(), row[1]._ToString()));
@@ -231,7 +233,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             string fk = clsGenel.User.firmaBilgileri.FirmaKodu;
             string belgeNo = "", musteriSiparisNo = "", aciklamasi = "";
             int cariID = 0, ambarID = 0;
-            foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT CARI_ID, BELGE_NO, MUSTERI_SIPARIS_NO, ACIKLAMASI, AMBAR_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", fk, _ID), CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
+            foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT CARI_ID, BELGE_NO, MUSTERI_SIPARIS_NO, ACIKLAMASI, AMBAR_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = @ID", fk), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = _ID, ParametreAdi = "@ID" }).Rows)
             {
                 cariID = row[0]._ToIntegerR();
                 belgeNo = row[1]._ToString();
@@ -258,7 +260,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
                     ReelMiktar = x.CikilacakKilo,
                     Adet = x.Adet
                 }).ToList();
-                foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT FS.ID, FS.BASLIK_ID, FS.ITEM_ID, FS.BIRIM_ID, FS.BIRIM_FIYAT, FS.CARPAN1, FS.CARPAN2, FS.INDIRIM_TURU, FS.INDIRIM, FS.KDV_ORAN, MZ.SERI_LOT, FS.MUSTERI_STOK_KODU FROM LANRERO_{0}_SIPARIS_S AS FS LEFT OUTER JOIN LANRERO_{0}_MALZEME AS MZ ON FS.ITEM_ID = MZ.ID WHERE FS.ID = {1}", fk, item.ID), CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
+                foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT FS.ID, FS.BASLIK_ID, FS.ITEM_ID, FS.BIRIM_ID, FS.BIRIM_FIYAT, FS.CARPAN1, FS.CARPAN2, FS.INDIRIM_TURU, FS.INDIRIM, FS.KDV_ORAN, MZ.SERI_LOT, FS.MUSTERI_STOK_KODU FROM LANRERO_{0}_SIPARIS_S AS FS LEFT OUTER JOIN LANRERO_{0}_MALZEME AS MZ ON FS.ITEM_ID = MZ.ID WHERE FS.ID = @ID", fk), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = item.ID, ParametreAdi = "@ID" }).Rows)
                 {
                     satirlar.Add(new clsSiparisSatir
                     {
@@ -319,25 +321,11 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             MessageBox.Show("FİŞİNİZ SİSTEME İŞLENMİŞTİR.", "KULLANICI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
             // Dispatched lots that still have stock are offered to go back to the shelf.
-            List<clsLotBalans> kalanlar = clsDepoLotBalans.instance.VeriGetir(irsaliyeID);
+            List<clsArtikLotModal> kalanlar = clsArtikLotModal.IrsaliyeninKalanLotlari(irsaliyeID);
             if (kalanlar.Count > 0)
             {
                 ArtikLotPaketleri.frmArtikLotPaketleri frm = new ArtikLotPaketleri.frmArtikLotPaketleri();
-                frm.ArtikLotlar = kalanlar.Select(x => new clsArtikLotModal
-                {
-                    UrunID = x.ID,
-                    BirimID = x.BirimID,
-                    Sekil = x.Sekil,
-                    Yuzey = x.Yuzey,
-                    Kalite = x.Kalite,
-                    CapKalinlik = x.CapKalinlik,
-                    EnEt = x.EnEt,
-                    LotNo = x.LotNo,
-                    Miktar = x.Kilo,
-                    Boy = x.Boy,
-                    Adet = 1,
-                    SekilId = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT SEKIL_ID FROM LANRERO_{0}_MALZEME WHERE ID = {1}", fk, x.ID), CommandType.Text, 60, out MyConnect.Instance.exp)
-                }).ToList();
+                frm.ArtikLotlar = kalanlar;
                 frm.ShowDialog();
             }
             Close();
@@ -351,7 +339,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
 
         private void btnDepocuDegistir_Click(object sender, EventArgs e)
         {
-            int depocuID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, _ID), CommandType.Text, 60, out MyConnect.Instance.exp);
+            int depocuID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = @ID", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = _ID, ParametreAdi = "@ID" });
             new frmDepocuSecimi(_ID, _AmbarID, depocuID, true).ShowDialog();
             lblDepocu.Text = DepocuGetir();
         }

@@ -122,8 +122,8 @@ namespace VALSAVIO.SevkiyatSorumlusu
                 return;
             }
             // Logo'daki cari kodu, siparişin carisinin KODU'dur.
-            string cariKodu = MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect, string.Format("SELECT CR.KODU FROM LANRERO_{0}_SIPARIS_B AS FB LEFT OUTER JOIN LANRERO_{0}_CARILER AS CR ON FB.CARI_ID = CR.ID WHERE FB.ID = {1}",
-                clsGenel.User.firmaBilgileri.FirmaKodu, fis.ID))._ToString();
+            string cariKodu = MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect, string.Format("SELECT CR.KODU FROM LANRERO_{0}_SIPARIS_B AS FB LEFT OUTER JOIN LANRERO_{0}_CARILER AS CR ON FB.CARI_ID = CR.ID WHERE FB.ID = @ID",
+                clsGenel.User.firmaBilgileri.FirmaKodu), new MyConnect.KomutArgumanlari { Parametre = fis.ID, ParametreAdi = "@ID" })._ToString();
             decimal kullanilabilirLimit = YoneticiOnayi.clsCariler.Instance.LogoCariBakiye(cariKodu).Item1;
             if (fis.Net > kullanilabilirLimit)
             {
@@ -143,21 +143,7 @@ namespace VALSAVIO.SevkiyatSorumlusu
                 return;
             }
 
-            var artikLotlar = MalSevkiyatYonetimi.clsDepoLotBalans.instance.VeriGetir(fis.KayitID).Select(x => new clsArtikLotModal
-            {
-                UrunID = x.ID,
-                BirimID = x.BirimID,
-                Sekil = x.Sekil,
-                Yuzey = x.Yuzey,
-                Kalite = x.Kalite,
-                CapKalinlik = x.CapKalinlik,
-                EnEt = x.EnEt,
-                LotNo = x.LotNo,
-                Miktar = x.Kilo,
-                Boy = x.Boy,
-                Adet = 1,
-                SekilId = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT SEKIL_ID FROM LANRERO_{0}_MALZEME WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, x.ID))
-            }).ToList();
+            var artikLotlar = clsArtikLotModal.IrsaliyeninKalanLotlari(fis.KayitID);
             if (artikLotlar.Count > 0)
             {
                 using (var artik = new ArtikLotPaketleri.frmArtikLotPaketleri { fis = fis, ArtikLotlar = artikLotlar })
