@@ -519,8 +519,7 @@ namespace VALSAVIO.Rezerv
             {
                 // Only lot-tracked lines carry lot rows. Each reference lot becomes one lot row
                 // with ID 0, so the save treats it as new. Its Miktar is the kilos still to be
-                // taken from that lot, and its YuklenecekMiktar is the whole line's remaining
-                // amount, not a per-lot share.
+                // taken from that lot, and so is its YuklenecekMiktar (a fully taken lot gets 0).
                 if (item.SeriLot)
                 {
                     // A new list is made for every line, so lines never share one lot collection.
@@ -531,7 +530,7 @@ namespace VALSAVIO.Rezerv
                         {
                             Birim = item.Birim,
                             ID = 0,
-                            YuklenecekMiktar = item.YuklenenMiktar,
+                            YuklenecekMiktar = satir.CikilacakKilo,
                             Boy = satir.LotBoy,
                             LotNo = satir.LotNo,
                             CikilacakBoy = satir.CikilacakBoy,

@@ -297,11 +297,13 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
             Assert.Equal(1, Sql("SELECT COUNT(DISTINCT BASLIK_ID) FROM LANRERO_{0}_FSATIR WHERE TURU = 12 AND SIPARIS_BASLIK_ID = @p0", id));
             int rezerv = Sql("SELECT MAX(BASLIK_ID) FROM LANRERO_{0}_FSATIR WHERE TURU = 12 AND SIPARIS_BASLIK_ID = @p0", id);
             Assert.Equal(1, Sql("SELECT COUNT(*) FROM LANRERO_{0}_FBASLIK WHERE ID = @p0 AND TUR = 12 AND AMBAR_ID1 = 1", rezerv));
-            // 500 - 300 left on line 1, line 2 untouched; lot B and C still to take.
+            // 500 - 300 left on line 1, line 2 untouched; each lot keeps its own remainder (A fully taken: 0),
+            // so a line's lot rows add up to its remainder.
             Assert.Equal(2, Sql("SELECT COUNT(*) FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = @p0", rezerv));
             Assert.Equal(2, Sql("SELECT COUNT(*) FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = @p0 AND ITEM_ID = @p1 AND ((SIPARIS_SATIR_ID = @p2 AND MIKTAR = 200) OR (SIPARIS_SATIR_ID = @p3 AND MIKTAR = 300))", rezerv, item, satirlar[0], satirlar[1]));
-            Assert.Equal(2, Sql("SELECT COUNT(*) FROM LANRERO_{0}_SERILOT AS SL INNER JOIN LANRERO_{0}_FSATIR AS FS ON SL.SATIR_ID = FS.ID WHERE FS.BASLIK_ID = @p0 AND SL.TURU = 12 AND SL.G_C = 1 AND " +
-                "((FS.SIPARIS_SATIR_ID = @p1 AND SL.LOT_NO = @p3 AND SL.MIKTAR = 200) OR (FS.SIPARIS_SATIR_ID = @p2 AND SL.LOT_NO = @p4 AND SL.MIKTAR = 300))", rezerv, satirlar[0], satirlar[1], b, c));
+            Assert.Equal(3, Sql("SELECT COUNT(*) FROM LANRERO_{0}_SERILOT AS SL INNER JOIN LANRERO_{0}_FSATIR AS FS ON SL.SATIR_ID = FS.ID WHERE FS.BASLIK_ID = @p0", rezerv));
+            Assert.Equal(3, Sql("SELECT COUNT(*) FROM LANRERO_{0}_SERILOT AS SL INNER JOIN LANRERO_{0}_FSATIR AS FS ON SL.SATIR_ID = FS.ID WHERE FS.BASLIK_ID = @p0 AND SL.TURU = 12 AND SL.G_C = 1 AND " +
+                "((FS.SIPARIS_SATIR_ID = @p1 AND ((SL.LOT_NO = @p3 AND SL.MIKTAR = 0) OR (SL.LOT_NO = @p4 AND SL.MIKTAR = 200))) OR (FS.SIPARIS_SATIR_ID = @p2 AND SL.LOT_NO = @p5 AND SL.MIKTAR = 300))", rezerv, satirlar[0], satirlar[1], a, b, c));
         }
 
         [Fact]
