@@ -21,6 +21,9 @@ namespace VALSAVIO.Tests
             return sonuc;
         }
 
+        /// <summary>Six characters that make a test's codes and numbers unique.</summary>
+        public static string Kisa() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
+
         /// <summary>Storemen 2 and 3 of depot 1 (TURU 5), once.</summary>
         public static void Depocular()
         {
@@ -37,6 +40,19 @@ namespace VALSAVIO.Tests
         }
 
         public static readonly Action<Form> Evet = f => f.DialogResult = DialogResult.Yes;
+
+        /// <summary>An answer run after the tick that found the window, so the windows it opens are answered too; the window is closed if left open.</summary>
+        public static Action<Form> Sonra(Action<Form> yanit)
+        {
+            return f => f.BeginInvoke((Action)(() => { try { yanit(f); } finally { if (!f.IsDisposed && f.Visible) f.Close(); } }));
+        }
+
+        /// <summary>The IDs (first column) of the rows of the form's gridView1.</summary>
+        public static int[] Listelenen(Form liste)
+        {
+            var gv = Alan<DevExpress.XtraGrid.Views.Grid.GridView>(liste, "gridView1");
+            return Enumerable.Range(0, gv.RowCount).Select(i => Convert.ToInt32(gv.GetRowCellValue(i, gv.Columns[0]))).ToArray();
+        }
 
         public static T Alan<T>(object nesne, string ad)
         {

@@ -20,15 +20,9 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
         public static int Siparis(int personel, int depocu = 2)
         {
             int id = Sql("INSERT INTO LANRERO_{0}_SIPARIS_B (FIS_NO, TUR, AMBAR_ID, TARIH, DEPO_PERSONELI, DEPOCU_ID) VALUES (@p0, 0, 1, @p1, @p2, @p3); SELECT SCOPE_IDENTITY()",
-                "SAS" + Guid.NewGuid().ToString("N").Substring(0, 6), DateTime.Today, personel, depocu);
+                "SAS" + Kisa(), DateTime.Today, personel, depocu);
             Sql("INSERT INTO LANRERO_{0}_SIPARIS_S (BASLIK_ID, TUR, ITEM_ID, MIKTAR) VALUES (@p0, 0, 1, 100)", id);
             return id;
-        }
-
-        static int[] Listelenen(frmMalKabulListesi frm)
-        {
-            var gv = Alan<GridView>(frm, "gridView1");
-            return Enumerable.Range(0, gv.RowCount).Select(i => Convert.ToInt32(gv.GetRowCellValue(i, gv.Columns[0]))).ToArray();
         }
 
         static void Odakla(GridView gv, int id)

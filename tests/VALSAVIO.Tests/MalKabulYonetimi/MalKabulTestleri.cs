@@ -21,8 +21,6 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
     [Collection("Veritabani")]
     public class MalKabulTestleri
     {
-        static string Kisa() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
-
         /// <summary>A lot-tracked round bar (YUVARLAK HADDE S235, Ø50, EN/ET 10, from TÜRKİYE) with a 1:1 unit.</summary>
         static int Malzeme(out int birim)
         {
@@ -48,14 +46,6 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
             frm.Show();
             return frm;
         }
-
-        /// <summary>Presses the button of a grid's button column on a row: the row is focused, then the column editor's ButtonClick fires.</summary>
-        /// <summary>An answer run after the tick that found the window, so the windows it opens are answered too; the window is closed if left open.</summary>
-        static Action<Form> Sonra(Action<Form> yanit)
-        {
-            return f => f.BeginInvoke((Action)(() => { try { yanit(f); } finally { if (!f.IsDisposed && f.Visible) f.Close(); } }));
-        }
-
 
         /// <summary>Answers frmIslemeAl: puts the lots into its grid (YENİ LOT for each after the first) and presses KAYDET.</summary>
         static Action<Form> LotGir(params clsLot[] lotlar)

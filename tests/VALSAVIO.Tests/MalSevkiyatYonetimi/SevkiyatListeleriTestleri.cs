@@ -28,8 +28,6 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
             cari = Sql("INSERT INTO LANRERO_{0}_CARILER (ACIKLAMASI, ADRES, TELEFON1, IL_ID) VALUES ('ÖRNEK METAL', 'SANAYİ SİT. 5', '0232 555 00 00', @p0); SELECT SCOPE_IDENTITY()", il);
         }
 
-        static string Kisa() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
-
         static int Kategori(string ad) { return Sql("INSERT INTO LANRERO_{0}_KATEGORI (ACIKLAMA) VALUES (@p0); SELECT SCOPE_IDENTITY()", ad); }
 
         /// <summary>An order of type tur (1 sale, 12 transfer request) from depot 1, added by USTA ALİ, with one line of 10; returns its ID.</summary>
@@ -63,12 +61,6 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
             Form liste = tur == 1 ? new frmMalSevkiyatListesi() : (Form)new frmAmbarTransfer();
             liste.Show();
             return liste;
-        }
-
-        static int[] Listelenen(Form liste)
-        {
-            var gv = Alan<GridView>(liste, "gridView1");
-            return Enumerable.Range(0, gv.RowCount).Select(i => Convert.ToInt32(gv.GetRowCellValue(i, gv.Columns[0]))).ToArray();
         }
 
         /// <summary>Focuses the row of the grid whose first column is id; returns the row.</summary>

@@ -24,8 +24,6 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
     [Collection("Veritabani")]
     public class SevkiyatTestleri
     {
-        static string Kisa() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
-
         /// <summary>A lot-tracked round bar S235 Ø50 with a 1:1 KG unit; a new shape row unless sekil is given.</summary>
         static int Malzeme(out int birim, int sekil = 0, int grup = 0, int tedarikci = 0, int mensei = 0, string kodu = null)
         {
@@ -73,12 +71,6 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
             return frm;
         }
 
-        /// <summary>An answer run after the tick that found the window, so the windows it opens are answered too; the window is closed if left open.</summary>
-        static Action<Form> Sonra(Action<Form> yanit)
-        {
-            return f => f.BeginInvoke((Action)(() => { try { yanit(f); } finally { if (!f.IsDisposed && f.Visible) f.Close(); } }));
-        }
-
         /// <summary>
         /// An answer for frmUrunSecimi run once its Load is over: Load pumps messages while the wait
         /// form shows (stand-in SplashScreenManager), so an earlier answer would close it mid-Load.
@@ -115,12 +107,6 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
             var detay = (GridView)gv.GetDetailView(satir, 0);
             foreach (string lot in lotlar)
                 KutuyaTikla(detay, Enumerable.Range(0, detay.RowCount).First(i => (string)detay.GetRowCellValue(i, detay.Columns[1]) == lot), "YÜKLENDİ");
-        }
-
-        static int[] Listelenen(Form liste)
-        {
-            var gv = Alan<GridView>(liste, "gridView1");
-            return Enumerable.Range(0, gv.RowCount).Select(i => Convert.ToInt32(gv.GetRowCellValue(i, gv.Columns[0]))).ToArray();
         }
 
         static void Firmada(clsGenel.FirmaSecimi firma, Action is_)

@@ -33,8 +33,6 @@ namespace VALSAVIO.Tests.SevkiyatSorumlusu
             Sql("INSERT INTO LANRERO_KULLANICILAR (ID, UNVAN, TURU, DURUMU, DEPO_ID) SELECT @p0, 'YÖNETİCİ AYŞE', 0, 1, 1 FROM LANRERO_AMBARLAR WHERE ID = 1 AND NOT EXISTS (SELECT 1 FROM LANRERO_KULLANICILAR WHERE ID = @p0)", Yonetici);
         }
 
-        static string Kisa() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
-
         /// <summary>Runs sql on the Logo stand-in (App.config's connection with database valsavio_logo), as Sql does.</summary>
         static int Logo(string sql, params object[] degerler)
         {
@@ -130,12 +128,6 @@ namespace VALSAVIO.Tests.SevkiyatSorumlusu
             Assert.DoesNotContain(clsGenel.User.ID, ids); // a storeman is no manager
             liste.SetItemChecked(ids.IndexOf(Yonetici), true);
             Tikla(f, "btnOnayBekle");
-        }
-
-        /// <summary>An answer run after the tick that found the window, so the windows it opens are answered too.</summary>
-        static Action<Form> Sonra(Action<Form> yanit)
-        {
-            return f => f.BeginInvoke((Action)(() => { try { yanit(f); } finally { if (!f.IsDisposed && f.Visible) f.Close(); } }));
         }
 
         [Fact]
