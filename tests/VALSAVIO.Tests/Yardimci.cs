@@ -59,6 +59,15 @@ namespace VALSAVIO.Tests
             return (T)nesne.GetType().GetField(ad, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(nesne);
         }
 
+        /// <summary>Focuses the row of the form's gridView1 whose first column is id; returns the row.</summary>
+        public static int Odakla(Form form, int id)
+        {
+            var gv = Alan<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView1");
+            int satir = Enumerable.Range(0, gv.RowCount).Single(i => Convert.ToInt32(gv.GetRowCellValue(i, gv.Columns[0])) == id);
+            gv.FocusedRowHandle = satir;
+            return satir;
+        }
+
         /// <summary>Clicks a button of the form: a ribbon item by its field name or a button by its text.</summary>
         public static void Tikla(Form form, string ad)
         {

@@ -31,11 +31,6 @@ namespace VALSAVIO.Tests.IadeYonetim
             return id;
         }
 
-        static int Satir(GridView gv, int id)
-        {
-            return Enumerable.Range(0, gv.RowCount).First(i => Convert.ToInt32(gv.GetRowCellValue(i, gv.Columns[0])) == id);
-        }
-
         [Fact]
         public void AnaMenudenAcilanIadeListesi_AcikIadeleriGosterir()
         {
@@ -45,8 +40,7 @@ namespace VALSAVIO.Tests.IadeYonetim
                 Tikla(menu, "btnIadeYonetim");
                 using (var liste = AcikForm<frnIadeYonetim>())
                 {
-                    var gv = Alan<GridView>(liste, "gridView1");
-                    var ids = Enumerable.Range(0, gv.RowCount).Select(i => Convert.ToInt32(gv.GetRowCellValue(i, gv.Columns[0]))).ToArray();
+                    var ids = Listelenen(liste);
                     Assert.Contains(acik, ids);
                     Assert.DoesNotContain(kapali, ids);
                 }
@@ -61,8 +55,7 @@ namespace VALSAVIO.Tests.IadeYonetim
             using (var yanit = new DialogYanitlayici(f => { Alan<GridView>(f, "gridView1").FocusedRowHandle = 0; Tikla(f, "btnSec"); }, f => f.Close()))
             {
                 liste.Show();
-                var gv = Alan<GridView>(liste, "gridView1");
-                gv.FocusedRowHandle = Satir(gv, id);
+                Odakla(liste, id);
                 Tikla(liste, "btnMalKabuleBasla");
                 Assert.StartsWith("frmDepocuSecimi", yanit.Gorulen[0]);
                 Assert.StartsWith("frmMalKabulBasla", yanit.Gorulen[1]);
@@ -77,8 +70,7 @@ namespace VALSAVIO.Tests.IadeYonetim
             using (var kabul = new AmbarTransferKabul.frmMalKabulBasla(id, DateTime.Today.ToString("dd/MM/yyyy"), "IAD000001", 1))
             {
                 kabul.Show();
-                var gv = Alan<GridView>(kabul, "gridView1");
-                ButonaBas(gv, Satir(gv, satirlar[0]), "ONAYLA");
+                ButonaBas(Alan<GridView>(kabul, "gridView1"), Odakla(kabul, satirlar[0]), "ONAYLA");
                 using (new DialogYanitlayici(Evet, f => f.Close()))
                     Tikla(kabul, "btnKaydet");
             }

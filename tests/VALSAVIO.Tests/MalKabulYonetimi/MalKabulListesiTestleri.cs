@@ -25,12 +25,6 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
             return id;
         }
 
-        static void Odakla(GridView gv, int id)
-        {
-            for (int i = 0; i < gv.RowCount; i++)
-                if (Convert.ToInt32(gv.GetRowCellValue(i, gv.Columns[0])) == id) gv.FocusedRowHandle = i;
-        }
-
         [Fact]
         public void AnaMenudenAcilanListe_KullanicininAcikSiparisleriniGosterir()
         {
@@ -57,7 +51,7 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
             using (var liste = new frmMalKabulListesi())
             using (new DialogYanitlayici(f => { Alan<TextBox>(f, "txtIptalSebebi").Text = "HASARLI GELDİ"; Tikla(f, "btnTamam"); }))
             {
-                Odakla(Alan<GridView>(liste, "gridView1"), id);
+                Odakla(liste, id);
                 Tikla(liste, "btnTeslimatiRedde");
                 Assert.DoesNotContain(id, Listelenen(liste));
             }
@@ -69,9 +63,9 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
         {
             int id = Siparis(1, depocu: 2);
             using (var liste = new frmMalKabulListesi())
-            using (new DialogYanitlayici(f => { Odakla(Alan<GridView>(f, "gridView1"), 3); Tikla(f, "btnSec"); }))
+            using (new DialogYanitlayici(f => { Odakla(f, 3); Tikla(f, "btnSec"); }))
             {
-                Odakla(Alan<GridView>(liste, "gridView1"), id);
+                Odakla(liste, id);
                 Tikla(liste, "btnUstabasi");
             }
             Assert.Equal(3, Sql("SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = @p0", id));
@@ -82,9 +76,9 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
         {
             int id = Siparis(1);
             using (var liste = new frmMalKabulListesi())
-            using (new DialogYanitlayici(f => { Odakla(Alan<GridView>(f, "gridView1"), 3); Tikla(f, "btnAktar"); }))
+            using (new DialogYanitlayici(f => { Odakla(f, 3); Tikla(f, "btnAktar"); }))
             {
-                Odakla(Alan<GridView>(liste, "gridView1"), id);
+                Odakla(liste, id);
                 Tikla(liste, "btnMalKabulAktar");
                 Assert.DoesNotContain(id, Listelenen(liste));
             }
@@ -99,7 +93,7 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
             using (var yanit = new DialogYanitlayici())
             {
                 Sql("UPDATE LANRERO_{0}_SIPARIS_B SET ACIK_MI = 1 WHERE ID = @p0", id);
-                Odakla(Alan<GridView>(liste, "gridView1"), id);
+                Odakla(liste, id);
                 Tikla(liste, "btnMalKabuleBasla");
                 Assert.Single(yanit.Gorulen);
                 Assert.DoesNotContain(yanit.Gorulen, g => g.StartsWith("frmMalKabulBasla"));
@@ -111,9 +105,9 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
         {
             int id = Siparis(1, depocu: 0);
             using (var liste = new frmMalKabulListesi())
-            using (var yanit = new DialogYanitlayici(f => { Odakla(Alan<GridView>(f, "gridView1"), 2); Tikla(f, "btnSec"); }, f => f.Close()))
+            using (var yanit = new DialogYanitlayici(f => { Odakla(f, 2); Tikla(f, "btnSec"); }, f => f.Close()))
             {
-                Odakla(Alan<GridView>(liste, "gridView1"), id);
+                Odakla(liste, id);
                 Tikla(liste, "btnMalKabuleBasla");
                 Assert.StartsWith("frmDepocuSecimi", yanit.Gorulen[0]);
                 Assert.StartsWith("frmMalKabulBasla", yanit.Gorulen[1]);

@@ -63,15 +63,6 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
             return liste;
         }
 
-        /// <summary>Focuses the row of the grid whose first column is id; returns the row.</summary>
-        static int Odakla(Form form, int id)
-        {
-            var gv = Alan<GridView>(form, "gridView1");
-            int satir = Enumerable.Range(0, gv.RowCount).Single(i => Convert.ToInt32(gv.GetRowCellValue(i, gv.Columns[0])) == id);
-            gv.FocusedRowHandle = satir;
-            return satir;
-        }
-
         /// <summary>Answers a report preview: hands over the report shown and closes the window.</summary>
         static Action<Form> Rapor(Action<XtraReport> al)
         {

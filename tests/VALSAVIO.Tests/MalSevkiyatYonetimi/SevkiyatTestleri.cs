@@ -211,7 +211,7 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
                 {
                     var gv = Alan<GridView>(f, "gridView1");
                     secilebilir = gv.Columns.First(c => c.Caption == "ÜRÜNÜ SEÇ").Visible;
-                    ButonaBas(gv, Enumerable.Range(0, gv.RowCount).First(i => Convert.ToInt32(gv.GetRowCellValue(i, gv.Columns[0])) == yeni), "ÜRÜNÜ SEÇ");
+                    ButonaBas(gv, Odakla(f, yeni), "ÜRÜNÜ SEÇ");
                 }), Evet))
                 {
                     ButonaBas(Alan<GridView>(frm, "gridView1"), 0, "ÜRÜN DEĞİŞTİR");
