@@ -41,6 +41,9 @@ namespace DevExpress.XtraReports.UI
         /// <summary>Page size in report units; 0 means A4.</summary>
         public int PageHeight { get; set; }
         public int PageWidth { get; set; }
+        /// <summary>The page's width and height in report units, A4 when not set.</summary>
+        internal float PageWidthF => PageWidth > 0 ? PageWidth : Dpi * 210 / 25.4f;
+        internal float PageHeightF => PageHeight > 0 ? PageHeight : Dpi * 297 / 25.4f;
         public PaperKind PaperKind { get; set; } = PaperKind.A4;
         public ReportUnit ReportUnit { get; set; }
         public float SnapGridSize { get; set; }
@@ -234,8 +237,8 @@ namespace DevExpress.XtraReports.UI
             this.report = report;
             PixelsPerInch = pixelsPerInch;
             float dpi = report.Dpi;
-            pageWidth = Px(report.PageWidth > 0 ? report.PageWidth : dpi * 210 / 25.4f, dpi);
-            pageHeight = Px(report.PageHeight > 0 ? report.PageHeight : dpi * 297 / 25.4f, dpi);
+            pageWidth = Px(report.PageWidthF, dpi);
+            pageHeight = Px(report.PageHeightF, dpi);
             left = Px(report.Margins.Left, dpi);
             topMargin = Math.Max(Px(report.Margins.Top, dpi), HeightOf(Find<TopMarginBand>()));
             bottomMargin = Math.Max(Px(report.Margins.Bottom, dpi), HeightOf(Find<BottomMarginBand>()));
@@ -384,7 +387,7 @@ namespace DevExpress.XtraReports.UI
         internal ReportPreviewForm(XtraReport report)
         {
             Report = report;
-            float width96 = (report.PageWidth > 0 ? report.PageWidth : report.Dpi * 210 / 25.4f) * 96 / report.Dpi;
+            float width96 = report.PageWidthF * 96 / report.Dpi;
             pages = report.RenderPages(96 * Math.Max(1f, Math.Min(3f, 600 / width96)));
             Text = "Baskı Önizleme";
             StartPosition = FormStartPosition.CenterScreen;

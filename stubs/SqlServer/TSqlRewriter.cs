@@ -124,9 +124,15 @@ namespace SqlServerStandIn
                     }
                 }
                 else if (c == '[' || c == '`')
-                    j = sql.IndexOf(c == '[' ? ']' : '`', j) < 0 ? sql.Length : sql.IndexOf(c == '[' ? ']' : '`', j) + 1;
+                {
+                    int kapa = sql.IndexOf(c == '[' ? ']' : '`', j);
+                    j = kapa < 0 ? sql.Length : kapa + 1;
+                }
                 else if (c == '-' && j < sql.Length && sql[j] == '-')
-                    j = sql.IndexOf('\n', i) < 0 ? sql.Length : sql.IndexOf('\n', i);
+                {
+                    int satirSonu = sql.IndexOf('\n', i);
+                    j = satirSonu < 0 ? sql.Length : satirSonu;
+                }
                 else if (char.IsWhiteSpace(c))
                     while (j < sql.Length && char.IsWhiteSpace(sql[j])) j++;
                 else if (IsWordChar(c))
