@@ -32,17 +32,14 @@ namespace MyLibrary
             return string.IsNullOrWhiteSpace(deger._ToString());
         }
 
+        /// <summary>The decimal value rounded to the nearest integer (halves to even); 0 when it does not fit.</summary>
         public static int _ToIntegerR(this object deger)
         {
-            if (Bos(deger)) return 0;
             try
             {
-                string metin = deger as string;
-                if (metin == null) return Convert.ToInt32(deger);
-                decimal d;
-                return SayiOku(metin, out d) ? Convert.ToInt32(d) : 0;
+                return Convert.ToInt32(deger._ToDecimalR());
             }
-            catch
+            catch (OverflowException)
             {
                 return 0;
             }
