@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using VALSAVIO.Genel;
 
 namespace VALSAVIO.AmbarTransferKabul
@@ -159,11 +159,12 @@ namespace VALSAVIO.AmbarTransferKabul
             return ((kilo) * 1000) / (kalinlik * 0.008 * ((2 * en) - kalinlik));
         }
 
-        private double formul10(double cap, double kilo)
+        /// <summary>
+        /// (Çap^2) x 0.00616 x BOY/1000, a wire weighed as a round bar of its length
+        /// </summary>
+        private double formul10(double cap, double boy)
         {
-            // Ignores length. With kilo 0, which is formulGetir's default, any nonzero cap gives
-            // positive infinity.
-            return (Math.Pow(cap, 2) * 0.00616) / kilo;
+            return ((Math.Pow(cap, 2) * 0.00616) * boy) / 1000;
         }
         private double formul10Boy(double cap, double kilo)
         {
@@ -173,7 +174,7 @@ namespace VALSAVIO.AmbarTransferKabul
         /// <summary>
         /// Strings must match exactly, including case and Turkish letters, and any other
         /// combination returns 0. The SELDEBEX branch uses both skl and yzy, the other branch only
-        /// skl. kilo is used only for TEL.
+        /// skl. kilo is not used: every shape, TEL too, is weighed from its length.
         /// </summary>
         public double formulGetir(string skl, string yzy, double cap_kalinlik, double en_et, double _boy, double kilo=0)
         {
@@ -227,7 +228,7 @@ namespace VALSAVIO.AmbarTransferKabul
                     hesapla = formul1(cap_kalinlik, _boy);
                 }else if(skl=="TEL")
                 {
-                    hesapla = formul10(cap_kalinlik, kilo);
+                    hesapla = formul10(cap_kalinlik, _boy);
                 }
                 else if(skl=="LAMA" || skl=="RULO")
                 {

@@ -208,11 +208,10 @@ namespace VALSAVIO.AmbarTransferKabul
                     IrsaliyeEH = true;
                 Komutlar = null;
                 Komutlar = new List<MyConnect.TransacsionArgumanlari>();
-                // The filter reads SeriLotlar.Count, so a line whose SeriLotlar is null throws
-                // here, before the null check inside the loop can run. Lines are picked regardless
-                // of the visi and Miktar filter used for the item insert, so a lot on a skipped
-                // line finds no row ID.
-                foreach (var item in gelen.Satirlar.Where(x => x.SeriLotlar.Count > 0).ToList())
+                bool satirBulunamadi = false;
+                // Lots are written only for the lines the insert above stored, with the same
+                // filter, so each one finds its row ID.
+                foreach (var item in gelen.Satirlar.Where(x => x.ItemID != 0 && x.visi && x.Miktar > 0 && x.SeriLotlar != null && x.SeriLotlar.Count > 0).ToList())
                 {
                     if (item.SeriLotlar == null) item.SeriLotlar = new List<clsSeriLot>();
 
@@ -223,11 +222,11 @@ namespace VALSAVIO.AmbarTransferKabul
                         // assigned before the line insert and must be unique within one slip.
                         var ID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID), CommandType.Text, 60, out MyConnect.Instance.exp,
                                                             new MyConnect.KomutArgumanlari() { Parametre = MyExtension._ToString(item.Guid_), ParametreAdi = "@GUI_ID" });
+                        if (ID == 0) satirBulunamadi = true;
 
-                        // Serial/lot rows are written one at a time outside any transaction, while
-                        // Komutlar stays empty. A failure here does not stop the loop or trigger
-                        // the cleanup below, and rows already written stay in place.
-                        MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C)", CommandType.Text, 60, out MyConnect.Instance.exp,
+                        // Serial/lot rows are collected in Komutlar and written below in one
+                        // transaction, so a failure writes none of them and deletes the slip.
+                        Komutlar.Add(new MyConnect.TransacsionArgumanlari() { KomtTipi = CommandType.Text, Komut = "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C)", KomutArgumanDizisi = new[] {
                                                             new MyConnect.KomutArgumanlari() { Parametre = gelen.TUR, ParametreAdi = "@TURU" },
                                                             new MyConnect.KomutArgumanlari() { Parametre = ID, ParametreAdi = "@SATIR_ID" },
                                                             new MyConnect.KomutArgumanlari() { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" },
@@ -241,16 +240,15 @@ namespace VALSAVIO.AmbarTransferKabul
                                                             new MyConnect.KomutArgumanlari() { Parametre = item1.Cap_Kalinlik, ParametreAdi = "@CAP_KALINLIK" },
                                                             new MyConnect.KomutArgumanlari() { Parametre = item1.TahMiktar, ParametreAdi = "@TAH_MIKTAR" },
                                                             new MyConnect.KomutArgumanlari() { Parametre = IrsaliyeEH, ParametreAdi = "@G_C" },
-                                                            new MyConnect.KomutArgumanlari() { Parametre = item1.ReelMiktar, ParametreAdi = "@REEL_MIKTAR" });
+                                                            new MyConnect.KomutArgumanlari() { Parametre = item1.ReelMiktar, ParametreAdi = "@REEL_MIKTAR" } } });
 
 
                     }
                 }
 
-                // Komutlar holds no commands at this point, so the success of this call decides
-                // between marking the slip for transfer and deleting it, even though no lot insert
-                // goes through it.
-                if (MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, Komutlar.ToArray()))
+                // The lot inserts run in one transaction; a line whose row ID was not found counts
+                // as a failure, and either way the slip is deleted.
+                if (!satirBulunamadi && MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, Komutlar.ToArray()))
                 {
                     Komutlar = null;
 
@@ -266,8 +264,7 @@ namespace VALSAVIO.AmbarTransferKabul
                     // sees why the save failed, not the result of the cleanup.
                     var exp1 = MyConnect.Instance.exp;
                     // Children are deleted before the header, so foreign keys from EKSTRALAR and
-                    // FSATIR to FBASLIK are not violated. SERILOT rows written above are not
-                    // removed here.
+                    // FSATIR to FBASLIK are not violated. No SERILOT row was written.
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_EKSTRALAR WHERE FIS_ID = " + gelen.ID.ToString());
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FSATIR WHERE BASLIK_ID = " + gelen.ID.ToString());
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FBASLIK WHERE ID = " + gelen.ID.ToString());

@@ -45,7 +45,7 @@ namespace VALSAVIO.AmbarTransferKabul
             //BAŞLANAN AMBAR TRANSFER KABUL MODEL LİSTESİ
             liste.Clear();
             // BAŞLANAN AMBAR TRANSFER KABULÜN SATIRLARINI DB'DEN ÇEKER
-            string Sorgu = $@"SELECT FS.ID, MZ.KODU, TDK.ACIKLAMA, MNS.ACIKLAMA, SKL.ACIKLAMA, MZ.YUZEY, MZ.KALITE, MZ.EN_ET, MZ.CAP_KALINLIK, FS.MIKTAR - ISNULL((SELECT SUM(MIKTAR) FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE SIPARIS_SATIR_ID = FS.ID AND TURU=52), 0), FS.MUSTERI_STOK_KODU, MZ.SERI_LOT,FSS.ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SIPARIS_S AS FS LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR AS FSS ON FS.ID=FSS.SIPARIS_SATIR_ID LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_MALZEME AS MZ ON FS.ITEM_ID=MZ.ID LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_KATEGORI AS MNS ON MZ.MENSEI_ID = MNS.ID LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_KATEGORI AS SKL ON MZ.SEKIL_ID = SKL.ID  LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_KATEGORI AS TDK ON MZ.TEDARIKCI_ID = TDK.ID WHERE FS.BASLIK_ID = {_ID}";
+            string Sorgu = $@"SELECT FS.ID, MZ.KODU, TDK.ACIKLAMA, MNS.ACIKLAMA, SKL.ACIKLAMA, MZ.YUZEY, MZ.KALITE, MZ.EN_ET, MZ.CAP_KALINLIK, FS.MIKTAR - ISNULL((SELECT SUM(MIKTAR) FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE SIPARIS_SATIR_ID = FS.ID AND TURU=52), 0), FS.MUSTERI_STOK_KODU, MZ.SERI_LOT,FSS.ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SIPARIS_S AS FS LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR AS FSS ON FS.ID=FSS.SIPARIS_SATIR_ID AND FSS.TURU<>52 LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_MALZEME AS MZ ON FS.ITEM_ID=MZ.ID LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_KATEGORI AS MNS ON MZ.MENSEI_ID = MNS.ID LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_KATEGORI AS SKL ON MZ.SEKIL_ID = SKL.ID  LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_KATEGORI AS TDK ON MZ.TEDARIKCI_ID = TDK.ID WHERE FS.BASLIK_ID = {_ID}";
             // Each grid row is one order line. The KG column is the ordered quantity minus
             // everything already received against that line as type 52 receipt rows. For example,
             // 1000 ordered with 400 already received shows 600.
@@ -53,7 +53,8 @@ namespace VALSAVIO.AmbarTransferKabul
             {
                 List<clsLot> cl = new List<clsLot>();
                 // Lot details are loaded only for materials flagged SERI_LOT. Column 12 is the
-                // joined FSATIR row id, and it is the key for the SERILOT lookup.
+                // joined FSATIR row id (the line that carried the order out, not a type 52
+                // receipt row), and it is the key for the SERILOT lookup.
                 if (MyExtension._ToBooleanR(r[11]))
                 {
                     string SRG = $"SELECT [LOT_NO],[BOY],[MIKTAR],[ADET] FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT WHERE SATIR_ID={MyExtension._ToIntegerR(r[12])}";
@@ -170,9 +171,10 @@ namespace VALSAVIO.AmbarTransferKabul
         {
             gridView1.CollapseMasterRow(gridView1.FocusedRowHandle);
             acikMi = false;
-            // FocusedRowHandle is used directly as an index into liste. This holds only while the
-            // grid shows rows in list order, with no sorting or filtering.
-            liste[gridView1.FocusedRowHandle].ONAYLANDIMI = !liste[gridView1.FocusedRowHandle].ONAYLANDIMI;
+            // The focused row's own item is toggled, so sorting or filtering the grid does not
+            // change which line is approved.
+            var satir = (clsModel)gridView1.GetFocusedRow();
+            satir.ONAYLANDIMI = !satir.ONAYLANDIMI;
             // Assigning the same list again makes the grid pick up the changed approval flag.
             gridControl1.DataSource = liste;
             gridView1.BestFitColumns();
@@ -481,8 +483,7 @@ namespace VALSAVIO.AmbarTransferKabul
             }
 
             // Receipt lines are written in one transaction first, because lot records need the new
-            // line ids. If that transaction fails, the type 52 rows under this receipt header are
-            // deleted.
+            // line ids. If that transaction fails, this save's type 52 rows are deleted.
             if (MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, tl.ToArray()))
             {
                 tl = null;
@@ -499,10 +500,10 @@ namespace VALSAVIO.AmbarTransferKabul
                             // This looks up the inserted receipt line by header, GUID and type 52.
                             // Its id becomes SATIR_ID on each lot record.
                             int fwstID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"SELECT ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE BASLIK_ID = {fwkayitid} AND GUI_ID = '{item.Guid_}' AND TURU = 52", CommandType.Text, 60, out MyConnect.Instance.exp);
-                            // Each lot record is written with its own command, outside any
-                            // transaction. G_C is false, BARKOD_NO is empty, and SKT is the
+                            // The lot records are collected in tl and written together by the
+                            // transaction below. G_C is false, BARKOD_NO is empty, and SKT is the
                             // database time.
-                            MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"INSERT INTO LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C,ADET) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C,@ADET)", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new KomutArgumanlari { Parametre = 52, ParametreAdi = "@TURU", }, new KomutArgumanlari { Parametre = fwstID, ParametreAdi = "@SATIR_ID" }, new KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" }, new KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" }, new KomutArgumanlari { Parametre = item0.Miktar, ParametreAdi = "@MIKTAR" }, new KomutArgumanlari { Parametre = item0.LotNo, ParametreAdi = "@LOT_NO" }, new KomutArgumanlari { Parametre = MyExtension._ToString(item0.Aciklama), ParametreAdi = "@ACIKLAMA" }, new KomutArgumanlari { Parametre = clsGenel.User.ambarBilgileri.DEPO_ID, ParametreAdi = "@AMBAR_ID" }, new KomutArgumanlari { Parametre = item0.ReelBoy, ParametreAdi = "@BOY" }, new KomutArgumanlari { Parametre = item0.En_Et, ParametreAdi = "@EN_ET" }, new KomutArgumanlari { Parametre = item0.Cap_Kalinlik, ParametreAdi = "@CAP_KALINLIK" }, new KomutArgumanlari { Parametre = item0.TahMiktar, ParametreAdi = "@TAH_MIKTAR" }, new KomutArgumanlari { Parametre = false, ParametreAdi = "@G_C" }, new KomutArgumanlari { Parametre = item0.ReelMiktar, ParametreAdi = "@REEL_MIKTAR" }, new KomutArgumanlari { Parametre = item0.ADET, ParametreAdi = "@ADET" });
+                            tl.Add(new TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut = $"INSERT INTO LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C,ADET) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C,@ADET)", KomutArgumanDizisi = new[] { new KomutArgumanlari { Parametre = 52, ParametreAdi = "@TURU", }, new KomutArgumanlari { Parametre = fwstID, ParametreAdi = "@SATIR_ID" }, new KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" }, new KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" }, new KomutArgumanlari { Parametre = item0.Miktar, ParametreAdi = "@MIKTAR" }, new KomutArgumanlari { Parametre = item0.LotNo, ParametreAdi = "@LOT_NO" }, new KomutArgumanlari { Parametre = MyExtension._ToString(item0.Aciklama), ParametreAdi = "@ACIKLAMA" }, new KomutArgumanlari { Parametre = clsGenel.User.ambarBilgileri.DEPO_ID, ParametreAdi = "@AMBAR_ID" }, new KomutArgumanlari { Parametre = item0.ReelBoy, ParametreAdi = "@BOY" }, new KomutArgumanlari { Parametre = item0.En_Et, ParametreAdi = "@EN_ET" }, new KomutArgumanlari { Parametre = item0.Cap_Kalinlik, ParametreAdi = "@CAP_KALINLIK" }, new KomutArgumanlari { Parametre = item0.TahMiktar, ParametreAdi = "@TAH_MIKTAR" }, new KomutArgumanlari { Parametre = false, ParametreAdi = "@G_C" }, new KomutArgumanlari { Parametre = item0.ReelMiktar, ParametreAdi = "@REEL_MIKTAR" }, new KomutArgumanlari { Parametre = item0.ADET, ParametreAdi = "@ADET" } } });
                         }
                     }
                 // The order is closed only when this later transaction reports success.
@@ -516,21 +517,25 @@ namespace VALSAVIO.AmbarTransferKabul
                 else
                 {
                     // On failure, lot records are deleted again. Each receipt line is found by
-                    // header, line number and type 52.
+                    // header, GUID and type 52, as the lot step found it; then the lines of this
+                    // save are deleted too.
                     foreach (var item in ls.Where(x => x.SeriLotlar.Count > 0).ToList())
                     {
                         foreach (var item0 in item.SeriLotlar)
                         {
-                            int varr = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"SELECT ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE BASLIK_ID = {fwkayitid} AND SATIR_NO = {item.SATIR_NO} AND TURU = 52", CommandType.Text, 60, out MyConnect.Instance.exp);
-                            MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT WHERE TURU=52 AND BASLIK_ID={varr}", CommandType.Text, 60, out MyConnect.Instance.exp);
+                            int varr = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"SELECT ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE BASLIK_ID = {fwkayitid} AND GUI_ID = '{item.Guid_}' AND TURU = 52", CommandType.Text, 60, out MyConnect.Instance.exp);
+                            MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT WHERE TURU=52 AND SATIR_ID={varr}", CommandType.Text, 60, out MyConnect.Instance.exp);
                         }
                     }
+                    foreach (var item in ls) MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE TURU=52 AND BASLIK_ID={fwkayitid} AND GUI_ID=@GUI_ID", CommandType.Text, 60, out MyConnect.Instance.exp, new KomutArgumanlari { Parametre = MyExtension._ToString(item.Guid_), ParametreAdi = "@GUI_ID" });
                     sonuc = false;
                 }
             }
             else
             {
-                MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE TURU=52 AND BASLIK_ID={fwkayitid}", CommandType.Text, 60, out MyConnect.Instance.exp);
+                // Only this save's rows (by GUID) are deleted; earlier receipts under the same
+                // header stay.
+                foreach (var item in ls) MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE TURU=52 AND BASLIK_ID={fwkayitid} AND GUI_ID=@GUI_ID", CommandType.Text, 60, out MyConnect.Instance.exp, new KomutArgumanlari { Parametre = MyExtension._ToString(item.Guid_), ParametreAdi = "@GUI_ID" });
                 sonuc = false;
             }
 

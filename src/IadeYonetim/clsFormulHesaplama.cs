@@ -63,10 +63,9 @@ namespace VALSAVIO.IadeYonetim
 
 
         /// <summary>
-        /// Unlike the other formulas this divides by kilo and takes no length. TEL rows pass kilo,
-        /// which defaults to 0 and then yields infinity.
+        /// A wire is weighed from its length as a round bar is: cap² * 0.00616 * boy / 1000.
         /// </summary>
-        private double formul10(double cap, double kilo) { return  Math.Pow(cap, 2) * 0.00616 / kilo; }
+        private double formul10(double cap, double boy) { return  Math.Pow(cap, 2) * 0.00616 * boy / 1000; }
         private double formul10Boy(double cap, double kilo) { return  kilo / (Math.Pow(cap, 2) * 0.00616); }
 
 
@@ -85,7 +84,7 @@ namespace VALSAVIO.IadeYonetim
                 //YUVARLAK CAPLAR
                 if ((skl == "YUVARLAK" && yzy == "HADDE") || (skl == "YUVARLAK" && yzy == "K.SOYMA") || (skl == "YUVARLAK" && yzy == "TORNALI") || (skl == "YUVARLAK" && yzy == "SOĞUK") || (skl == "YUVARLAK" && yzy == "Y.DOĞ.") || (skl == "MİL" && yzy == "SOĞUK") || (skl == "OTOMAT" && yzy == "HADDE") || (skl == "OTOMAT" && yzy == "SOĞUK")) { deg = formul1(cap_kalinlik, _boy); }
                 else if (skl == "YUVARLAK" && yzy == "DÖVME") { deg = formul2(cap_kalinlik, _boy); }
-                else if (skl == "TEL" && yzy == "SOĞUK") { deg = formul10(cap_kalinlik, kilo); }
+                else if (skl == "TEL" && yzy == "SOĞUK") { deg = formul10(cap_kalinlik, _boy); }
                 //LAMA
                 else if ((skl == "LAMA" && yzy == "HADDE") || (skl == "KARE" && yzy == "HADDE") || (skl == "RULO" && yzy == "HADDE")) { deg = formul3(cap_kalinlik, en_et, _boy); }
                 else if ((skl == "LAMA" && yzy == "SOĞUK") || (skl == "RULO" && yzy == "SOĞUK") || (skl == "KARE" && yzy == "SOĞUK")) { deg = formul8(cap_kalinlik, en_et, _boy); }
@@ -102,7 +101,7 @@ namespace VALSAVIO.IadeYonetim
                 // This rule set ignores the surface and picks by shape alone. KARE passes the
                 // thickness as both sides and never uses the width.
                 if (skl == "YUVARLAK") { deg = formul1(cap_kalinlik, _boy); }
-                else if (skl == "TEL") { deg = formul10(cap_kalinlik, kilo); }
+                else if (skl == "TEL") { deg = formul10(cap_kalinlik, _boy); }
                 else if (skl == "LAMA" || (skl == "RULO")) { deg = formul3(cap_kalinlik, en_et, _boy); }
                 else if (skl == "KARE") { deg = formul3(cap_kalinlik, cap_kalinlik, _boy); }
                 else if (skl == "SAC") { deg = formul5(cap_kalinlik, en_et, _boy); }

@@ -355,10 +355,10 @@ namespace VALSAVIO.MalKabulYonetimi
                 if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.GARMEREN)
                 {
                     double boy = MyExtension._ToDoubleR(gridView1.GetFocusedRowCellValue(gridView1.Columns[4]));
-                    double result = clsFormulHesaplama.Instance.formulGetir(_sekil, _yuzey, _cap_kalinlik, _en_et, MyExtension._ToDoubleR(e.Value), 0);
-                    // For GARMEREN, the formula result for the entered kilos divided by the length
-                    // sets Adet; a length of 0 yields infinity.
-                    gridView1.SetFocusedRowCellValue(gridView1.Columns[6], result / boy); //ADET
+                    double result = clsFormulHesaplama.Instance.formulGetir(_sekil, _yuzey, _cap_kalinlik, _en_et, boy, 0);
+                    // For GARMEREN, the entered kilos divided by the weight of one piece of the
+                    // requested length sets Adet; a length of 0 yields infinity.
+                    gridView1.SetFocusedRowCellValue(gridView1.Columns[6], MyExtension._ToDoubleR(e.Value) / result); //ADET
                 }
                 else if (_telMi == true)
                 {

@@ -159,11 +159,10 @@ namespace VALSAVIO.MalKabulYonetimi
             return ((kilo * 1000) / (kalinlik * 0.008 * (2 * en - kalinlik)));
         }
 
-        private double formul10(double cap, double kilo)
+        private double formul10(double cap, double boy)
         {
-            // Unlike the other formulas, this one takes kilo rather than length and divides by it.
-            // A kilo of 0, the parameter default, yields infinity.
-            return (Math.Pow(cap, 2) * 0.00616 / kilo);
+            // A wire is weighed from its length as a round bar is.
+            return (Math.Pow(cap, 2) * 0.00616 * boy / 1000);
         }
 
         private double formul10Boy(double cap, double kilo)
@@ -201,7 +200,7 @@ namespace VALSAVIO.MalKabulYonetimi
                 else if (skl == "TEL" && yzy == "SOĞUK")
                 {
                     //Boy
-                    sonuc = formul10(cap_kalinlik, kilo);
+                    sonuc = formul10(cap_kalinlik, _boy);
                 }
                 else if ((skl == "LAMA" && yzy == "HADDE") || (skl == "KARE" && yzy == "HADDE") || (skl == "RULO" && yzy == "HADDE"))
                 {
@@ -256,7 +255,7 @@ namespace VALSAVIO.MalKabulYonetimi
                         sonuc = formul6(cap_kalinlik, _boy);
                         break;
                     case "TEL":
-                        sonuc = formul10(cap_kalinlik, kilo);
+                        sonuc = formul10(cap_kalinlik, _boy);
                         break;
                     case "LAMA":
                         sonuc = formul3(cap_kalinlik, en_et, _boy);

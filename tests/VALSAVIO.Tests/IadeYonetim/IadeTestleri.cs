@@ -79,6 +79,12 @@ namespace VALSAVIO.Tests.IadeYonetim
             Assert.Equal(2, Sql("SELECT COUNT(*) FROM LANRERO_{0}_SERILOT WHERE TURU = 52 AND SATIR_ID = @p0 AND LOT_NO IN ('L-001', 'L-002')", yeniSatir));
             Assert.Equal(0, Sql("SELECT COUNT(*) FROM LANRERO_{0}_FSATIR WHERE TURU = 52 AND SIPARIS_SATIR_ID = @p0", satirlar[1]));
             Assert.Equal(2, Sql("SELECT ACIK_MI FROM LANRERO_{0}_SIPARIS_B WHERE ID = @p0", id));
+            // Reopened after the receipt, each order line is listed once.
+            using (var kabul = new AmbarTransferKabul.frmMalKabulBasla(id, DateTime.Today.ToString("dd/MM/yyyy"), "IAD000001", 1))
+            {
+                kabul.Show();
+                Assert.Equal(satirlar, Listelenen(kabul).OrderBy(x => x));
+            }
         }
     }
 }

@@ -224,6 +224,29 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
         }
 
         [Fact]
+        public void ReferansLotlari_GarmerenGirilenKilo_BirParcaninAgirliginaBolunupAdetOlur()
+        {
+            int item = Malzeme(out int birim);
+            int fis = Sql("INSERT INTO LANRERO_{0}_FBASLIK (FIS_NO, TUR, AMBAR_ID1, TARIH) VALUES (@p0, 3, 1, @p1); SELECT SCOPE_IDENTITY()", "SAI" + Kisa(), DateTime.Today);
+            int satir = Sql("INSERT INTO LANRERO_{0}_FSATIR (BASLIK_ID, TURU, ITEM_ID, BIRIM_ID, MIKTAR, SERI_LOT) VALUES (@p0, 3, @p1, @p2, 500, 1); SELECT SCOPE_IDENTITY()", fis, item, birim);
+            Sql("INSERT INTO LANRERO_{0}_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, AMBAR_ID, LOT_NO, MIKTAR, BOY, ADET, G_C) VALUES (3, @p0, @p1, @p2, 1, @p3, 500, 6000, 5, 0)", satir, item, birim, "G-" + Kisa());
+            var firma = clsGenel.SecilenFirma;
+            clsGenel.SecilenFirma = clsGenel.FirmaSecimi.GARMEREN;
+            try
+            {
+                using (var frm = new frmReferansLotlari(item, "YUVARLAK", "HADDE", 50, 10, 1000, "154", new List<clsAnaLot_>(), 1, birim, new List<clsAnaLot_>()))
+                {
+                    frm.Show();
+                    HucreyeYaz(frm, 4, "1000"); // one piece of 1000 mm weighs 15.4 kg
+                    HucreyeYaz(frm, 5, "154");
+                    var gv = Alan<GridView>(frm, "gridView1");
+                    Assert.Equal(10, Convert.ToInt32(gv.GetRowCellValue(0, gv.Columns[6])));
+                }
+            }
+            finally { clsGenel.SecilenFirma = firma; }
+        }
+
+        [Fact]
         public void SiparisKlasoru_DosyalarUzantiSimgesiyleListelenir()
         {
             var firma = clsGenel.SecilenFirma;
@@ -281,6 +304,10 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
                 double diger = clsFormulHesaplama.Instance.formulGetir("KARE", "SOĞUK", 20, 30, 1000);
                 Assert.Equal(4.71, babademir, 6); // 20 × 30 × 0.00785 × 1000 / 1000
                 Assert.Equal(3.2, diger, 6);      // a square: 20 × 20 × 0.008 × 1000 / 1000
+                // A wire is weighed from its length as a round bar: 50² × 0.00616 × 1000 / 1000, in each copy of the formula.
+                Assert.Equal(15.4, clsFormulHesaplama.Instance.formulGetir("TEL", "SOĞUK", 50, 0, 1000), 6);
+                Assert.Equal(15.4, AmbarTransferKabul.clsFormulHesaplama.Instance.formulGetir("TEL", "SOĞUK", 50, 0, 1000), 6);
+                Assert.Equal(15.4, VALSAVIO.IadeYonetim.clsFormulHesaplama.Instance.formulGetir("TEL", "SOĞUK", 50, 0, 1000), 6);
             }
             finally { clsGenel.SecilenFirma = firma; }
         }
