@@ -72,11 +72,11 @@ namespace VALSAVIO.IadeYonetim
                 // zero above, so KdvToplam is then 0.
                 if (Toplam > 0)
                 {
-                    foreach (var item in Satirlar)
+                    foreach (var item in Satirlar.Where(x => x.visi))
                     {
                         // Spreads EkstralarToplam over the rows in proportion to each row's Hesap.
-                        // That share is always 0 because EkstralarToplam returns 0. Unlike Toplam,
-                        // this loop also counts rows whose visi is false.
+                        // That share is always 0 because EkstralarToplam returns 0. As in Toplam,
+                        // rows whose visi is false are left out.
                         n += (item.Hesap + item.Hesap * EkstralarToplam / Toplam) * item.KdvOran / 100;
                     }
                 }

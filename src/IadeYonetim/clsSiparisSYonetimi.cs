@@ -96,6 +96,7 @@ namespace VALSAVIO.IadeYonetim
                     Satirlar = new List<clsSiparisSatirS>()
                 };
             }
+            if (sip == null) return null;
 
             //Sipariş'in satırları getirgeliyor.
             foreach (System.Data.DataRow item in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format(@"SELECT FS.ID, FS.ITEM_ID, FS.BIRIM_ID, MB.KODU,

@@ -222,26 +222,28 @@ namespace VALSAVIO.IadeYonetim
                 _transactionArgumanlari = null;
                 _transactionArgumanlari = new List<MyConnect.TransacsionArgumanlari>();
 
-                // Only lines that carry serial or lot records are visited here.
-                foreach (clsSiparisSatir item in gelen.Satirlar.Where(x=>x.SeriLotlar.Count>0).ToList())
+                bool satirBulunamadi = false;
+                // Only the lines stored above (same filter) that carry serial or lot records are
+                // visited here.
+                foreach (clsSiparisSatir item in gelen.Satirlar.Where(x => x.ItemID != 0 && x.visi && x.Miktar > 0 && x.SeriLotlar != null && x.SeriLotlar.Count > 0).ToList())
                 {
                     if (item.SeriLotlar == null)
                         item.SeriLotlar = new List<clsSeriLot>();
                     foreach (var lotA in item.SeriLotlar)
                     {
                         // Each lot line needs the database ID of the slip line it belongs to. That
-                        // ID is found again by header, GUI_ID and TURU, so item.Turu must equal
-                        // the TURU the line was inserted with. The GUI_ID must also be the one
-                        // stored by the line insert.
+                        // ID is found again by header and GUI_ID (the TURU stored may differ from
+                        // item.Turu). The GUI_ID must be the one stored by the line insert.
                         var s_id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, 
-                            $"SELECT ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE BASLIK_ID = {gelen.ID} AND GUI_ID = @GUI_ID AND TURU = {item.Turu}",
+                            $"SELECT ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE BASLIK_ID = {gelen.ID} AND GUI_ID = @GUI_ID",
                             CommandType.Text, 60, out MyConnect.Instance.exp,
                             new MyConnect.KomutArgumanlari { Parametre = item.Guid_ ?? "", ParametreAdi = "@GUI_ID" });
-                        // Each lot is inserted on its own, outside any transaction. SKT is set to
-                        // the current server date and BARKOD_NO to empty.
-                        MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect,
+                        if (s_id == 0) satirBulunamadi = true;
+                        // The lots are collected and inserted below in one transaction. SKT is set
+                        // to the current server date and BARKOD_NO to empty.
+                        _transactionArgumanlari.Add(new MyConnect.TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut =
                             $"INSERT INTO LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID,BOY,EN_ET,CAP_KALINLIK,TAH_MIKTAR,REEL_MIKTAR,G_C) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID,@BOY,@EN_ET,@CAP_KALINLIK,@TAH_MIKTAR,@REEL_MIKTAR,@G_C)",
-                            CommandType.Text, 60, out MyConnect.Instance.exp,
+                            KomutArgumanDizisi = new[] {
                             new MyConnect.KomutArgumanlari { Parametre = gelen.TUR, ParametreAdi = "@TURU" },
                             new MyConnect.KomutArgumanlari { Parametre = s_id, ParametreAdi = "@SATIR_ID" },
                             new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" },
@@ -258,11 +260,12 @@ namespace VALSAVIO.IadeYonetim
                             new MyConnect.KomutArgumanlari { Parametre = STOCK_CARD_CALCULATE, ParametreAdi = "@G_C" },
                             new MyConnect.KomutArgumanlari { Parametre = lotA.ReelMiktar, ParametreAdi = "@REEL_MIKTAR" }
 
-                            );
+                            } });
                     }
                 }
 
-                if (MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, _transactionArgumanlari.ToArray()))
+                // A line whose ID was not found fails the save as a failed lot insert does.
+                if (!satirBulunamadi && MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, _transactionArgumanlari.ToArray()))
                 {
                     _transactionArgumanlari = null;
                     // AKTARILSIN is set only after the header, lines and lots are all written. A

@@ -148,6 +148,8 @@ namespace VALSAVIO.IadeYonetim
 
         private void btnUstabasi_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            // With no rows there is no return to give a foreman.
+            if (gridView1.RowCount == 0) return;
             int fisId = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
             int ambarId = gridView1.GetFocusedRowCellValue(gridView1.Columns[13])._ToIntegerR();
             // The current foreman comes from the database, not the hidden grid column, so the

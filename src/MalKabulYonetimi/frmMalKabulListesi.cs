@@ -209,8 +209,8 @@ namespace VALSAVIO.MalKabulYonetimi
 
         private void btnUstabasi_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // Unlike the other buttons this handler does not check RowCount, so with an empty grid
-            // the focused-row values convert through _ToIntegerR.
+            // As the other buttons, this does nothing with an empty grid.
+            if (gridView1.RowCount == 0) return;
             int buyurtmaID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
             int ambarID = gridView1.GetFocusedRowCellValue(gridView1.Columns[5])._ToIntegerR();
             // The current foreman is read from the database so the dialog opens with the stored

@@ -375,11 +375,11 @@ namespace VALSAVIO.MalKabulYonetimi
                 // negative, the VAT total is 0.
                 if (Toplam > 0)
                 {
-                    foreach (var item in Satirlar)
+                    foreach (var item in Satirlar.Where(x => x.visi))
                     {
                         // Each line's share of EkstralarToplam is in proportion to its Hesap over
-                        // Toplam, and VAT is taken on the line plus that share. This loop runs
-                        // over every line, including those with visi unset.
+                        // Toplam, and VAT is taken on the line plus that share. As in Toplam, only
+                        // lines with visi set count.
                         kdvtop += ((item.Hesap + item.Hesap * EkstralarToplam / Toplam) * item.KdvOran / 100);
                     }
                 }

@@ -107,7 +107,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         /// <summary>
         /// Spreads the extras over lines in proportion to Hesap / Toplam, then applies each line's
         /// rate. The Toplam &gt; 0 check avoids dividing by zero and yields 0 for zero or negative
-        /// totals. Every line is counted here, visi or not. Example: Hesap 200 at 18 gives 36.
+        /// totals. As in Toplam, only lines with visi set count. Example: Hesap 200 at 18 gives 36.
         /// </summary>
         public double KdvToplam
         {
@@ -116,7 +116,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
                 double num = 0.0;
                 if (this.Toplam > 0.0)
                 {
-                    foreach (clsSiparisSatir current in this.Satirlar)
+                    foreach (clsSiparisSatir current in from x in this.Satirlar where x.visi select x)
                     {
                         num += (current.Hesap + current.Hesap * this.EkstralarToplam / this.Toplam) * current.KdvOran / 100.0;
                     }

@@ -203,6 +203,8 @@ namespace VALSAVIO.MalSevkiyatYonetimi
 
         private void btnUstaabasiSec_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            // As the other buttons, this does nothing with an empty grid.
+            if (gridView1.RowCount == 0) return;
             int iD = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
             int ambarID = gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR();
             // The current foreman is read from the database so the dialog receives the stored

@@ -196,8 +196,8 @@ namespace VALSAVIO.MalSevkiyatYonetimi
 
         private void btnUstaabasiSec_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // Unlike the other actions this does not check RowCount, so it runs even when the grid
-            // is empty.
+            // As the other actions, this does nothing with an empty grid.
+            if (gridView1.RowCount == 0) return;
             int OrderID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
             int AmbarID = gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR();
             int MalSevkiyatci = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, OrderID), CommandType.Text, 60, out MyConnect.Instance.exp);

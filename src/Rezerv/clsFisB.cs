@@ -97,12 +97,12 @@ namespace VALSAVIO.Rezerv
                 // total is 0.
                 if (Toplam > 0)
                 {
-                    // Unlike Toplam, this loops over every line, including those with visi false.
-                    foreach (var item in Satirlar)
+                    // As Toplam, this counts only the lines with visi true.
+                    foreach (var item in Satirlar.Where(x => x.visi == true))
                     {
-                        // Each line is taxed on Hesap plus its share Hesap/Toplam. Example: Hesap
-                        // 100, Toplam 200, KdvOran 18 gives (100 + 0.5) * 18 / 100 = 18.09.
-                        double _KDV = ((item.Hesap + (item.Hesap / Toplam)) * item.KdvOran) / 100;
+                        // Each line is taxed on its Hesap. Example: Hesap 100, KdvOran 18 gives
+                        // 100 * 18 / 100 = 18.
+                        double _KDV = (item.Hesap * item.KdvOran) / 100;
                         KDV += _KDV;
                     }
                 }

@@ -402,6 +402,7 @@ namespace VALSAVIO.Rezerv
                     Satirlar = new List<clsSiparisSatir>()
                 };
             }
+            if (donecek == null) return null;
             // Loads all order lines with their item, unit and category text. The LEFT JOINs keep a
             // line even when its item, unit or category row is missing; the text fields are then
             // empty.

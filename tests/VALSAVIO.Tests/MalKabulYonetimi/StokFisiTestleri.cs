@@ -5,6 +5,9 @@ using System.Data;
 using VALSAVIO.Genel;
 using VALSAVIO.MalKabulYonetimi;
 using Xunit;
+using Iade = VALSAVIO.IadeYonetim;
+using Rezerv = VALSAVIO.Rezerv;
+using Sevk = VALSAVIO.MalSevkiyatYonetimi;
 
 namespace VALSAVIO.Tests.MalKabulYonetimi
 {
@@ -44,6 +47,20 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
             Assert.True(satirId > 0);
             Assert.Equal(2, Say("SELECT COUNT(*) FROM LANRERO_{0}_SERILOT WHERE SATIR_ID = " + satirId + " AND G_C = 0 AND LOT_NO IN ('L-1', 'L-2')"));
             Assert.Equal(fisNo.Substring(0, 3) + (int.Parse(fisNo.Substring(3)) + 1).ToString("000000"), islem.YeniFisNo());
+        }
+
+        [Fact]
+        public void KdvToplam_SilinecekSatirinKdvsiToplamaVeNeteGirmez()
+        {
+            // A kept line 10 × 10 at 20 % and a line marked for deletion (visi false): VAT 20, Net 120 on each slip class.
+            var kabul = new clsFisB { Satirlar = new List<clsSiparisSatir> { new clsSiparisSatir { Miktar = 10, Fiyat = 10, KdvOran = 20, visi = true }, new clsSiparisSatir { Miktar = 10, Fiyat = 10, KdvOran = 20 } } };
+            var iade = new Iade.clsFisB { Satirlar = new List<Iade.clsSiparisSatir> { new Iade.clsSiparisSatir { Miktar = 10, Fiyat = 10, KdvOran = 20, visi = true }, new Iade.clsSiparisSatir { Miktar = 10, Fiyat = 10, KdvOran = 20 } } };
+            var sevk = new Sevk.clsFisB { Satirlar = new List<Sevk.clsSiparisSatir> { new Sevk.clsSiparisSatir { Miktar = 10, Fiyat = 10, KdvOran = 20, visi = true }, new Sevk.clsSiparisSatir { Miktar = 10, Fiyat = 10, KdvOran = 20 } } };
+            var rezerv = new Rezerv.clsFisB { Satirlar = new List<Rezerv.clsSiparisSatirs> { new Rezerv.clsSiparisSatirs { Miktar = 10, Fiyat = 10, KdvOran = 20, visi = true }, new Rezerv.clsSiparisSatirs { Miktar = 10, Fiyat = 10, KdvOran = 20 } } };
+            Assert.Equal(new[] { 20.0, 120.0 }, new[] { kabul.KdvToplam, kabul.Net });
+            Assert.Equal(new[] { 20.0, 120.0 }, new[] { iade.KdvToplam, iade.Net });
+            Assert.Equal(new[] { 20.0, 120.0 }, new[] { sevk.KdvToplam, sevk.Net });
+            Assert.Equal(new[] { 20.0, 120.0 }, new[] { rezerv.KdvToplam, rezerv.Net });
         }
 
         [Fact]
