@@ -147,13 +147,11 @@ namespace VALSAVIO.AmbarTransferKabul
         }
 
         /// <summary>
-        /// This toggles the detail panel of the focused row. acikMi is one flag for the whole form,
-        /// not one per row. If one row is open, the next press collapses the focused row instead of
-        /// opening it.
+        /// This toggles the detail panel of the focused row, by that row's own state.
         /// </summary>
         private void Btn1_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            if (acikMi)
+            if (gridView1.GetMasterRowExpanded(gridView1.FocusedRowHandle))
             {
                 gridView1.CollapseMasterRow(gridView1.FocusedRowHandle);
                 acikMi = false;

@@ -269,7 +269,9 @@ namespace VALSAVIO.MalKabulYonetimi
 
 
                 //Seri Lotlar
-                foreach (var item in gelen.Satirlar.Where(x => x.SeriLot && x.SeriLotlar != null && x.SeriLotlar.Count > 0).ToList())
+                bool satirBulunamadi = false;
+                // Only the lines stored above (same filter) get their serial/lot records.
+                foreach (var item in gelen.Satirlar.Where(x => x.ItemID != 0 && x.visi && x.Miktar > 0 && x.SeriLot && x.SeriLotlar != null && x.SeriLotlar.Count > 0).ToList())
                 {
                     if (item.SeriLotlar == null)
                         item.SeriLotlar = new List<clsSeriLot>();
@@ -280,8 +282,10 @@ namespace VALSAVIO.MalKabulYonetimi
                         SATIRID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID),
                                                                              CommandType.Text, 60, out MyConnect.Instance.exp,
                                                                              new MyConnect.KomutArgumanlari { Parametre = item.Guid_, ParametreAdi = "@GUI_ID" });
-                        MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C, ADET, TOLERANS) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C, @ADET, @TOLERANS)",
-                                                                           CommandType.Text, 60, out MyConnect.Instance.exp,
+                        if (SATIRID == 0) satirBulunamadi = true;
+                        // Collected here and written below in one transaction with the others.
+                        argTrans.Add(new MyConnect.TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut = "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C, ADET, TOLERANS) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C, @ADET, @TOLERANS)",
+                                                                           KomutArgumanDizisi = new[] {
                                                                           new MyConnect.KomutArgumanlari { Parametre = gelen.TUR, ParametreAdi = "@TURU" },
                                                                           new MyConnect.KomutArgumanlari { Parametre = SATIRID, ParametreAdi = "@SATIR_ID" },
                                                                           new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" },
@@ -297,11 +301,12 @@ namespace VALSAVIO.MalKabulYonetimi
                                                                           new MyConnect.KomutArgumanlari { Parametre = GC, ParametreAdi = "@G_C" },
                                                                           new MyConnect.KomutArgumanlari { Parametre = sl.YuklenecekMiktar, ParametreAdi = "@ADET" },
                                                                           new MyConnect.KomutArgumanlari { Parametre = sl.ReelMiktar, ParametreAdi = "@REEL_MIKTAR" },
-                                                                          new MyConnect.KomutArgumanlari { Parametre = sl.Tolerans._ToString(), ParametreAdi = "@TOLERANS" });
+                                                                          new MyConnect.KomutArgumanlari { Parametre = sl.Tolerans._ToString(), ParametreAdi = "@TOLERANS" } } });
                     }
                 }
 
-                if (MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, argTrans.ToArray()))
+                // A line whose ID was not found fails the save as a failed lot insert does.
+                if (!satirBulunamadi && MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, argTrans.ToArray()))
                 {
                     argTrans = null;
                     // The header is flagged AKTARILSIN only after its lines and serial/lot records

@@ -172,9 +172,8 @@ private void frmMalKabulBasla_Load(object sender, EventArgs e)
 
 private void Btn1_ButtonClick(object sender, ButtonPressedEventArgs e)
 {
-	// acikMi is a single flag for the whole form, not one per row. It turns true in
-	// MasterRowExpanded and is cleared only here and in Btn_ButtonClick.
-	if (this.acikMi)
+	// The clicked row's own state decides: an open detail is closed, a closed one is opened.
+	if (this.gridView1.GetMasterRowExpanded(this.gridView1.FocusedRowHandle))
 	{
 		this.gridView1.CollapseMasterRow(this.gridView1.FocusedRowHandle);
 		this.acikMi = false;
@@ -192,10 +191,11 @@ private void Btn_ButtonClick(object sender, ButtonPressedEventArgs e)
 	frmIslemeAl islemeAlFormu = new frmIslemeAl();
 	islemeAlFormu.model = new clsModel();
 	islemeAlFormu.model.DETAYLAR = new List<clsLot>();
-	// FocusedRowHandle is used as an index into liste. This holds only while the grid is not
-	// sorted, filtered or grouped, because the row handles then follow list order.
-	islemeAlFormu.model.CapKalinlik = this.liste[this.gridView1.FocusedRowHandle].CapKalinlik;
-	foreach (clsLot current in this.liste[this.gridView1.FocusedRowHandle].DETAYLAR)
+	// The focused row's own item is found in liste, so sorting or filtering the grid does not
+	// change which line is edited.
+	int satir = this.liste.IndexOf((clsModel)this.gridView1.GetFocusedRow());
+	islemeAlFormu.model.CapKalinlik = this.liste[satir].CapKalinlik;
+	foreach (clsLot current in this.liste[satir].DETAYLAR)
 	{
 		islemeAlFormu.model.DETAYLAR.Add(new clsLot
 		{
@@ -203,26 +203,26 @@ private void Btn_ButtonClick(object sender, ButtonPressedEventArgs e)
 			LotNo = current.LotNo,
 			ReelBoy = current.ReelBoy,
 			ReelKilo = current.ReelKilo,
-			KantarKg = (this.liste[this.gridView1.FocusedRowHandle].Lot ? 0.0 : current.KantarKg)
+			KantarKg = (this.liste[satir].Lot ? 0.0 : current.KantarKg)
 		});
 	}
-	islemeAlFormu.model.EnEt = this.liste[this.gridView1.FocusedRowHandle].EnEt;
-	islemeAlFormu.model.ID = this.liste[this.gridView1.FocusedRowHandle].ID;
-	islemeAlFormu.model.Kalite = this.liste[this.gridView1.FocusedRowHandle].Kalite;
-	islemeAlFormu.model.Mensei = this.liste[this.gridView1.FocusedRowHandle].Mensei;
-	islemeAlFormu.model.Sekil = this.liste[this.gridView1.FocusedRowHandle].Sekil;
-	islemeAlFormu.model.TahminiBoyAraligi = this.liste[this.gridView1.FocusedRowHandle].TahminiBoyAraligi;
-	islemeAlFormu.model.Tedarikci = this.liste[this.gridView1.FocusedRowHandle].Tedarikci;
-	islemeAlFormu.model.ToplamAgirlik = this.liste[this.gridView1.FocusedRowHandle].ToplamAgirlik;
-	islemeAlFormu.model.UrunKodu = this.liste[this.gridView1.FocusedRowHandle].UrunKodu;
-	islemeAlFormu.model.Yuzey = this.liste[this.gridView1.FocusedRowHandle].Yuzey;
-	islemeAlFormu.model.Lot = this.liste[this.gridView1.FocusedRowHandle].Lot;
+	islemeAlFormu.model.EnEt = this.liste[satir].EnEt;
+	islemeAlFormu.model.ID = this.liste[satir].ID;
+	islemeAlFormu.model.Kalite = this.liste[satir].Kalite;
+	islemeAlFormu.model.Mensei = this.liste[satir].Mensei;
+	islemeAlFormu.model.Sekil = this.liste[satir].Sekil;
+	islemeAlFormu.model.TahminiBoyAraligi = this.liste[satir].TahminiBoyAraligi;
+	islemeAlFormu.model.Tedarikci = this.liste[satir].Tedarikci;
+	islemeAlFormu.model.ToplamAgirlik = this.liste[satir].ToplamAgirlik;
+	islemeAlFormu.model.UrunKodu = this.liste[satir].UrunKodu;
+	islemeAlFormu.model.Yuzey = this.liste[satir].Yuzey;
+	islemeAlFormu.model.Lot = this.liste[satir].Lot;
 	islemeAlFormu.ShowDialog();
 	// The edited model replaces the row only when the dialog sets ifade. Otherwise the copy is
 	// thrown away.
 	if (islemeAlFormu.ifade)
 	{
-		this.liste[this.gridView1.FocusedRowHandle] = islemeAlFormu.model;
+		this.liste[satir] = islemeAlFormu.model;
 	}
 	this.gridControl1.DataSource = this.liste;
 	this.gridView1.BestFitColumns();

@@ -140,8 +140,9 @@ namespace VALSAVIO.MalKabulYonetimi
 
             frmReferansLotlari frm = new frmReferansLotlari(islem.ItemID, islem.Sekil, islem.Yuzey, islem.CapKalinlik, islem.EnEt, islem.CikisAdet, islem.Miktar.ToString(), islem.REFERANS_LOTLARI, clsGenel.User.ambarBilgileri.DEPO_ID, islem.BirimID, serviseGitmeyenler);
             // The dialog is modal, so its picked list is read only after it closes; an empty list
-            // leaves the line unchanged.
+            // leaves the line unchanged. The list stays readable once the dialog is disposed.
             frm.ShowDialog();
+            frm.Dispose();
 
             var bos = 0;
             if (frm.liste.Count > 0)
@@ -188,15 +189,24 @@ namespace VALSAVIO.MalKabulYonetimi
 
                             l.Add(item);
 
+                            // Each further lot is checked against its own length or kilo as the
+                            // first one is; a lot that does not fit is not added.
+                            double cikilacakmiktar = item.Adet * item.CikilacakBoy;
+                            if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.INOX ? cikilacakmiktar > item.LotBoy : item.CikilacakKilo > item.LotKilo)
+                            {
+                                MessageBox.Show("TOPLAM KULLANILAN BOY LOT BOYUNU AŞAMAZ", "KULLANICI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                continue;
+                            }
+
                             // Only lines with visi set count toward the limit; the check runs
                             // before each add, so the visible count can reach 14 before the dialog
                             // message stops further adds.
                             if (satirlar.Where(x => x.visi == true).ToList().Count > 13)
                             {
                                 MessageBox.Show("13 SATIRDAN FAZLA EKLEME YAPAMAZSINIZ\nLÜTFEN BAŞKA BİR SİPARİŞ FİŞİNDE DEVAM EDİNİZ", "KULLANICI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                // Returning here skips the sort and rebind below, so lines added
-                                // before the limit stay in the list but are not shown until the
-                                // grid is next refreshed.
+                                // Returning here skips the sort below; the grid is refreshed so
+                                // the lines added before the limit are shown.
+                                gridControl1.RefreshDataSource();
                                 return;
                             }
 
@@ -252,16 +262,15 @@ namespace VALSAVIO.MalKabulYonetimi
 
         private void btnKaydet_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // Each kept line's old row is deleted outside the insert transaction below, so if that
-            // transaction fails these rows stay deleted; split rows copy the source ID, so the
-            // same ID can be deleted more than once.
+            // Each kept line's old row is deleted first in the insert transaction below, so if
+            // that transaction fails these rows stay; split rows copy the source ID, so the same
+            // ID can be deleted more than once.
+            List<TransacsionArgumanlari> tarms = new List<TransacsionArgumanlari>();
             var kb = satirlar.Where(x => x.ItemID != 0 && x.visi == true && x.Miktar > 0 && x.REFERANS_LOTLARI.Count > 0).ToList();
             foreach (var item in kb)
             {
-                MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"DELETE FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SIPARIS_S WHERE ID = {item.ID}", CommandType.Text, 60, out MyConnect.Instance.exp);
+                tarms.Add(new TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut = $"DELETE FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SIPARIS_S WHERE ID = {item.ID}" });
             }
-
-            List<TransacsionArgumanlari> tarms = new List<TransacsionArgumanlari>();
 
             int i = 1;
             // Row numbers are given again over all lines, hidden ones too, so saved SATIR_NO

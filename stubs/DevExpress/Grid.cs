@@ -356,6 +356,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public void CollapseMasterRow(int rowHandle) { if (rowHandle == detailRow) CollapseDetail(); }
+        public bool GetMasterRowExpanded(int rowHandle) => rowHandle >= 0 && rowHandle == detailRow;
 
         public BaseView GetDetailView(int rowHandle, int relationIndex) => rowHandle == detailRow && relationIndex == 0 ? detailView : null;
 

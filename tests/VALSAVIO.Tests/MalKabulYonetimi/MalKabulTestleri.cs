@@ -190,10 +190,10 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
             int baslik = Siparis(item, birim, 500, out int alisSatiri);
             int satis = Sql("INSERT INTO LANRERO_{0}_SIPARIS_B (FIS_NO, TUR, AMBAR_ID, TARIH) VALUES (@p0, 1, 1, @p1); SELECT SCOPE_IDENTITY()", "SSF" + Kisa(), DateTime.Today);
             int satisSatiri = Sql("INSERT INTO LANRERO_{0}_SIPARIS_S (BASLIK_ID, TUR, ITEM_ID, BIRIM_ID, MIKTAR, YOLDAKININ_REFERANSI, YOLDAKININ_REFERANSI_ATANDIMI) VALUES (@p0, 1, @p1, @p2, 150, @p3, 0); SELECT SCOPE_IDENTITY()", satis, item, birim, alisSatiri);
-            string lot = "Y-" + Kisa();
+            string lot = "Y-" + Kisa(), lot2 = "Z-" + Kisa();
             using (var frm = Ac(baslik))
             using (var yanit = new DialogYanitlayici(
-                LotGir(new clsLot { LotNo = lot, ReelBoy = 6000, ReelKilo = 92, KantarKg = 185, DokumNo = "D-1" }),
+                LotGir(new clsLot { LotNo = lot, ReelBoy = 6000, ReelKilo = 92, KantarKg = 185, DokumNo = "D-1" }, new clsLot { LotNo = lot2, ReelBoy = 2000, ReelKilo = 50, KantarKg = 50, DokumNo = "D-2" }),
                 Evet,
                 f => f.Close(),
                 Sonra(f =>
@@ -208,8 +208,15 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
                     secilen.CikilacakBoy = 3000;
                     secilen.CikilacakKilo = 90;
                     secilen.Adet = 1;
+                    // A second lot asked for more than it holds (within the dialog's 1 kg slack) is refused, as the first would be.
+                    var fazla = ((frmReferansLotlari)f).liste.Single(x => x.LotNo == lot2);
+                    fazla.Sec = true;
+                    fazla.CikilacakBoy = 2000;
+                    fazla.CikilacakKilo = 50.5;
+                    fazla.Adet = 1;
                     Tikla(f, "btnKaydet");
-                })))
+                }),
+                f => f.Close()))
             {
                 ButonaBas(Alan<GridView>(frm, "gridView1"), 0, "İŞLEME AL");
                 Tikla(frm, "btnKaydet");
@@ -220,6 +227,7 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
             Assert.Equal(0, Sql("SELECT COUNT(*) FROM LANRERO_{0}_SIPARIS_S WHERE ID = @p0", satisSatiri));
             int yeni = Sql("SELECT ID FROM LANRERO_{0}_SIPARIS_S WHERE BASLIK_ID = @p0 AND ITEM_ID = @p1 AND MIKTAR = 90 AND ANA_SIPARIS_SATIR_ID = @p2 AND YOLDAKININ_REFERANSI = @p3 AND YOLDAKININ_REFERANSI_ATANDIMI = 1", satis, item, satisSatiri, alisSatiri);
             Assert.True(yeni > 0);
+            Assert.Equal(1, Sql("SELECT COUNT(*) FROM LANRERO_{0}_SIPARIS_S WHERE ANA_SIPARIS_SATIR_ID = @p0", satisSatiri));
             Assert.Equal(1, Sql("SELECT COUNT(*) FROM LANRERO_{0}_LOT_REFERANSLARI WHERE SATIR_ID = @p0 AND LOT_NO = @p1 AND LOT_KILO = 185 AND LOT_BOY = 6000 AND CIKILACAK_KILO = 90 AND CIKILACAK_BOY = 3000 AND ADET = 1", yeni, lot));
         }
 

@@ -78,5 +78,26 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
             Assert.Equal(oncekiBaslik, Say("SELECT COUNT(*) FROM LANRERO_{0}_FBASLIK"));
             Assert.Equal(oncekiSatir, Say("SELECT COUNT(*) FROM LANRERO_{0}_FSATIR"));
         }
+
+        [Fact]
+        public void FisEkle_LotYazilamazsa_HicbirSeyBirakmaz()
+        {
+            int oncekiBaslik = Say("SELECT COUNT(*) FROM LANRERO_{0}_FBASLIK");
+            int oncekiSatir = Say("SELECT COUNT(*) FROM LANRERO_{0}_FSATIR");
+            int oncekiLot = Say("SELECT COUNT(*) FROM LANRERO_{0}_SERILOT");
+            var satir = new clsSiparisSatir
+            {
+                ItemID = 7, BirimID = 1, Miktar = 250, visi = true, SeriLot = true,
+                SeriLotlar = new List<clsSeriLot> { new clsSeriLot { LotNo = "L-1", Miktar = 150 }, new clsSeriLot { LotNo = new string('L', 500), Miktar = 100 } }
+            };
+
+            int id = clsStokFisiIslemleri.Instance.FisEkle(Fis("SAI999998", satir));
+
+            Assert.Equal(0, id);
+            Assert.NotNull(MyConnect.Instance.exp);
+            Assert.Equal(oncekiBaslik, Say("SELECT COUNT(*) FROM LANRERO_{0}_FBASLIK"));
+            Assert.Equal(oncekiSatir, Say("SELECT COUNT(*) FROM LANRERO_{0}_FSATIR"));
+            Assert.Equal(oncekiLot, Say("SELECT COUNT(*) FROM LANRERO_{0}_SERILOT"));
+        }
     }
 }
