@@ -22,8 +22,8 @@ namespace VALSAVIO.MalSevkiyatYonetimi
 
         public string SmsGonder(string mesaj, List<string> numaralar)
         {
-            // Only the message text is escaped; sender name, login, password and numbers are
-            // inserted into the XML as they are.
+            // The message text, sender name, login and password are escaped for the XML; the
+            // numbers are inserted as they are.
             mesaj = xmlEncode(mesaj);
 
             string ka = "";
@@ -44,7 +44,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             }
 
             string xml_post_string = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n" +
-        "<smspack ka=\"" + ka + "\" pwd=\"" + pwd + "\" org=\"" + org + "\" charset=\"turkish\" >\n" +
+        "<smspack ka=\"" + xmlEncode(ka) + "\" pwd=\"" + xmlEncode(pwd) + "\" org=\"" + xmlEncode(org) + "\" charset=\"turkish\" >\n" +
         "<mesaj>\n" +
         "<metin>" + mesaj + "</metin>\n" +
         "<nums>" + string.Join(",", numaralar) + "</nums>\n" +
@@ -79,11 +79,13 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         {
             try
             {
-                var myWebClient = new WebClient();
-                myWebClient.Headers.Add("Content-Type", "text/xml; charset=UTF-8");
-                var requestHTML = UTF8Encoding.UTF8.GetBytes(sms);
-                byte[] responseArray = myWebClient.UploadData(System.Configuration.ConfigurationManager.AppSettings["SmsAdresi"], "POST", requestHTML);
-                return Encoding.UTF8.GetString(responseArray);
+                using (var myWebClient = new WebClient())
+                {
+                    myWebClient.Headers.Add("Content-Type", "text/xml; charset=UTF-8");
+                    var requestHTML = UTF8Encoding.UTF8.GetBytes(sms);
+                    byte[] responseArray = myWebClient.UploadData(System.Configuration.ConfigurationManager.AppSettings["SmsAdresi"], "POST", requestHTML);
+                    return Encoding.UTF8.GetString(responseArray);
+                }
             }
             catch (Exception ex)
             {

@@ -272,14 +272,14 @@ VALUES (@BASLIK_ID, @SIPARIS_SATIR_ID, @TURU, @ITEM_ID, @BIRIM_ID, @MIKTAR, @YUK
             // If the list is empty, the header stays with no lines.
             if (MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, TransArguman.ToArray()))
             {
-                // A new, empty list is passed to the second transaction call. The serial/lot rows
-                // below are written one by one through ExecuteNonQuery.
+                // A new list collects the serial/lot rows below for the second transaction.
                 TransArguman = null;
                 TransArguman = new List<MyConnect.TransacsionArgumanlari>();
 
-                // Only lines that have serial/lot entries are visited. Lines filtered out earlier
-                // may still appear here, and they then find no SATIR_ID.
-                foreach (var item in gelen.Satirlar.Where(x => x.SeriLotlar.Count > 0).ToList())
+                bool satirBulunamadi = false;
+                // Only the lines stored above (same filter) that have serial/lot entries are
+                // visited, so each finds its SATIR_ID.
+                foreach (var item in gelen.Satirlar.Where(x => x.ItemID != 0 && x.visi == true && x.Miktar > 0 && x.SeriLotlar != null && x.SeriLotlar.Count > 0).ToList())
                 {
                     if (item.SeriLotlar == null)
                         item.SeriLotlar = new List<clsSeriLot>();
@@ -306,14 +306,16 @@ VALUES (@BASLIK_ID, @SIPARIS_SATIR_ID, @TURU, @ITEM_ID, @BIRIM_ID, @MIKTAR, @YUK
                             komutArgumanlari: new MyConnect.KomutArgumanlari[] {
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@GUI_ID", Parametre = item.GUI_ID }
                             });
+                        if (SATIR_ID == 0) satirBulunamadi = true;
 
                         // Each serial/lot row stores the length from ReelBoy and its own piece
                         // count. Width, diameter and the other measures are written as 0, SKT is
-                        // set to the server time, and the barcode is left empty.
-                        MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $@"INSERT INTO LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO,
+                        // set to the server time, and the barcode is left empty. The rows are
+                        // written together by the transaction below.
+                        TransArguman.Add(new MyConnect.TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut = $@"INSERT INTO LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO,
 AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C,ADET) 
 VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C,@ADET)",
-                            komutArgumanlari: new MyConnect.KomutArgumanlari[] {
+                            KomutArgumanDizisi = new MyConnect.KomutArgumanlari[] {
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@TURU", Parametre = turu },
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@SATIR_ID", Parametre = SATIR_ID },
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@ITEM_ID", Parametre = item.ItemID },
@@ -329,13 +331,14 @@ VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETD
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@G_C", Parametre = !toplamdir_ },
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@REEL_MIKTAR", Parametre = 0 },
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@ADET", Parametre = item2.Adet }
-                            });
+                            } });
                     }
                 }
 
                 // Only after this call succeeds is the header flagged AKTARILSIN = 1 and its ID
-                // returned. A failure leaves the flag unset and deletes the slip.
-                if (MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, TransArguman.ToArray()))
+                // returned. A failure, or a line whose ID was not found, leaves the flag unset and
+                // deletes the slip.
+                if (!satirBulunamadi && MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, TransArguman.ToArray()))
                 {
                     TransArguman = null;
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $@"UPDATE LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FBASLIK SET AKTARILSIN = 1 WHERE ID = {gelen.ID}");
@@ -405,12 +408,12 @@ VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETD
                 rapor.lblNotlar.Text = Not;
 
                 // Gives one report row per serial/lot record of each line; a line with no SERILOT
-                // rows still gives one row with NULL lengths. For a piece cut from an entry
+                // rows still gives one row with NULL lengths and the line's own quantity. For a piece cut from an entry
                 // serial, KALAN BOY is the entry length minus the sum of length times piece count
                 // over all pieces cut from it, where a NULL count means 1. For example, an entry
                 // length of 6000 with cuts of 1000 x 2 and 500 x NULL gives 6000 - 2000 - 500 =
                 // 3500.
-                string sql = $@"SELECT SK.ACIKLAMA, MZ.KALITE, MZ.YUZEY, MN.ACIKLAMA, MZ.CAP_KALINLIK, MZ.EN_ET, ST.BOY, ST.MIKTAR, TD.ACIKLAMA, ST.LOT_NO,
+                string sql = $@"SELECT SK.ACIKLAMA, MZ.KALITE, MZ.YUZEY, MN.ACIKLAMA, MZ.CAP_KALINLIK, MZ.EN_ET, ST.BOY, ISNULL(ST.MIKTAR, FS.MIKTAR), TD.ACIKLAMA, ST.LOT_NO,
 CASE WHEN ST.GIRIS_SERI_ID IS NULL THEN ST.BOY ELSE 
 (SELECT ST1.BOY-SUM(ST2.BOY * ISNULL(ST2.ADET,1)) FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT AS ST1 
 LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT AS ST2 ON ST1.ID= ST2.GIRIS_SERI_ID WHERE ST1.ID = ST.GIRIS_SERI_ID GROUP BY ST1.BOY) END [KALAN BOY],
@@ -441,11 +444,11 @@ WHERE FS.BASLIK_ID = {fisID}";
 
                     // Balance of the row's lot: the total of length times count over G_C = 0
                     // records minus the same total over G_C = 1 records. For example, 6000 in and
-                    // 2500 out give 3500. The query groups by ADET, so it assumes one ADET value
-                    // per lot and direction.
+                    // 2500 out give 3500; with no G_C = 1 records yet it is the full incoming total.
+                    // The query groups by ADET, so it assumes one ADET value per lot and direction.
                     var lLot_Adet = MyConnect.Instance.ExecuteScalar_Decimal(clsGenel.MyConnect,
-                        $@"SELECT(SUM(BOY) * ISNULL(ADET, 1)) - (SELECT SUM(BOY) * ISNULL(ADET, 1) FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT ST
-WHERE LOT_NO =@LOTNO AND G_C = 1 GROUP BY ADET) 
+                        $@"SELECT(SUM(BOY) * ISNULL(ADET, 1)) - ISNULL((SELECT SUM(BOY) * ISNULL(ADET, 1) FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT ST
+WHERE LOT_NO =@LOTNO AND G_C = 1 GROUP BY ADET), 0) 
  FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT ST1
 WHERE LOT_NO =@LOTNO AND G_C = 0 GROUP BY ADET",
                         komutArgumanlari: new MyConnect.KomutArgumanlari[] {
@@ -490,7 +493,7 @@ WHERE FB.ID = {item[11]._ToIntegerR()}").ToString();
                 string Sorumlu = "";
                 rapor.lblNotlar.Text = Not;
 
-                string sql = $@"SELECT SK.ACIKLAMA, MZ.KALITE, MZ.YUZEY, MN.ACIKLAMA, MZ.CAP_KALINLIK, MZ.EN_ET, ST.BOY, ST.MIKTAR, TD.ACIKLAMA, ST.LOT_NO,
+                string sql = $@"SELECT SK.ACIKLAMA, MZ.KALITE, MZ.YUZEY, MN.ACIKLAMA, MZ.CAP_KALINLIK, MZ.EN_ET, ST.BOY, ISNULL(ST.MIKTAR, FS.MIKTAR), TD.ACIKLAMA, ST.LOT_NO,
 CASE WHEN ST.GIRIS_SERI_ID IS NULL THEN ST.BOY ELSE 
 (SELECT ST1.BOY-SUM(ST2.BOY * ISNULL(ST2.ADET,1)) FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT AS ST1 
 LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT AS ST2 ON ST1.ID= ST2.GIRIS_SERI_ID WHERE ST1.ID = ST.GIRIS_SERI_ID GROUP BY ST1.BOY) END [KALAN BOY],
@@ -523,8 +526,8 @@ WHERE FS.BASLIK_ID = {fisID}";
 
                     // Lot balance: G_C = 0 total minus G_C = 1 total for the row's lot number.
                     var lLot_Adet = MyConnect.Instance.ExecuteScalar_Decimal(clsGenel.MyConnect, $@"SELECT(SUM(BOY) * ISNULL(ADET, 1)) 
-- (SELECT SUM(BOY) * ISNULL(ADET, 1) FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT ST
-WHERE LOT_NO =@LOTNO AND G_C = 1 GROUP BY ADET) 
+- ISNULL((SELECT SUM(BOY) * ISNULL(ADET, 1) FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT ST
+WHERE LOT_NO =@LOTNO AND G_C = 1 GROUP BY ADET), 0) 
  FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT ST1
 WHERE LOT_NO =@LOTNO AND G_C = 0 GROUP BY ADET",
                         komutArgumanlari: new MyConnect.KomutArgumanlari[] {
@@ -597,10 +600,10 @@ WHERE FS.BASLIK_ID = {fisID}";
                         // column falls back to CIKILACAK_BOY_ADEDI only when ADET is stored as 0.
                         rapor.dtsSiparisBasimi1.dtSatir.AdddtSatirRow(
                              /*Satır 1      */           satir++,
-                             /*StokKodu 2   */           item[0]._ToString().Substring(0, 3),
+                             /*StokKodu 2   */           string.Concat(item[0]._ToString().Take(3)),
                              /*Kalite 3     */           item[1]._ToString(),
                              /*Yuzey 4      */           item[2]._ToString(),
-                             /*Kaynak 5     */           item[3]._ToString().Substring(0, 3),
+                             /*Kaynak 5     */           string.Concat(item[3]._ToString().Take(3)),
                              /*CapKalınlık 6*/           item[4]._ToDoubleR(),
                              /*EnEt 7       */           item[5]._ToDoubleR(),
                              /*Boy 8        */           item[6]._ToDoubleR(),
@@ -677,10 +680,10 @@ WHERE FS.BASLIK_ID = {fisID}";
                         // three characters.
                         rapor.dtsSiparisBasimi1.dtSatir.AdddtSatirRow(
                              /*Satır 1      */           satir++,
-                             /*StokKodu 2   */           item[0]._ToString().Substring(0, 3),
+                             /*StokKodu 2   */           string.Concat(item[0]._ToString().Take(3)),
                              /*Kalite 3     */           item[1]._ToString(),
                              /*Yuzey 4      */           item[2]._ToString(),
-                             /*Kaynak 5     */           item[3]._ToString().Substring(0, 3),
+                             /*Kaynak 5     */           string.Concat(item[3]._ToString().Take(3)),
                              /*CapKalınlık 6*/           item[4]._ToDoubleR(),
                              /*EnEt 7       */           item[5]._ToDoubleR(),
                              /*Boy 8        */           item[6]._ToDoubleR(),

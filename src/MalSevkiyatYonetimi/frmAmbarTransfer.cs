@@ -179,6 +179,8 @@ namespace VALSAVIO.MalSevkiyatYonetimi
                             ParametreAdi = "@IPTAL_TARIHI"
                         }
                     });
+                    if (MyConnect.Instance.exp != null)
+                        MessageBox.Show($"İPTAL KAYDEDİLEMEDİ.\nHata===>{MyConnect.Instance.exp.Message}", "KULLANICI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     VeriGetir();
                 }
             }

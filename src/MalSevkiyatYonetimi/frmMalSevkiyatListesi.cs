@@ -25,10 +25,10 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             List<int> Orders = new List<int>();
             Orders.Add(0);
             // An order header qualifies when at least one of its TUR = 1 lines has a quantity
-            // above the summed quantity on linked type-7 lines. Example: a line of 10 with shipped
-            // lines of 4 and 3 gives 10 > 7, so it is listed; with no shipped lines ISNULL makes
-            // the sum 0.
-            foreach (DataRow dr in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT DISTINCT FS.BASLIK_ID FROM LANRERO_{0}_SIPARIS_S AS FS LEFT OUTER JOIN LANRERO_{0}_FSATIR AS FSS ON FS.ID = FSS.SIPARIS_SATIR_ID AND FSS.TURU = 7 LEFT OUTER JOIN LANRERO_{0}_FBASLIK AS FBB ON FBB.ID = FSS.BASLIK_ID AND FBB.SILEN_KULLANICI IS NULL AND FBB.IPTAL_EDEN IS NULL WHERE FS.TUR = 1 GROUP BY FS.BASLIK_ID, FS.MIKTAR HAVING FS.MIKTAR > ISNULL(SUM(FSS.MIKTAR), 0)", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
+            // above the summed quantity on linked type-7 lines of notes neither deleted nor
+            // cancelled. Example: a line of 10 with shipped lines of 4 and 3 gives 10 > 7, so it
+            // is listed; with no shipped lines ISNULL makes the sum 0. Each line is summed apart.
+            foreach (DataRow dr in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT DISTINCT FS.BASLIK_ID FROM LANRERO_{0}_SIPARIS_S AS FS LEFT OUTER JOIN LANRERO_{0}_FSATIR AS FSS ON FS.ID = FSS.SIPARIS_SATIR_ID AND FSS.TURU = 7 LEFT OUTER JOIN LANRERO_{0}_FBASLIK AS FBB ON FBB.ID = FSS.BASLIK_ID AND FBB.SILEN_KULLANICI IS NULL AND FBB.IPTAL_EDEN IS NULL WHERE FS.TUR = 1 GROUP BY FS.ID, FS.BASLIK_ID, FS.MIKTAR HAVING FS.MIKTAR > ISNULL(SUM(CASE WHEN FBB.ID IS NULL THEN 0 ELSE FSS.MIKTAR END), 0)", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
             {
                 Orders.Add(dr[0]._ToIntegerR());
             }

@@ -66,7 +66,17 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         {
             if (MessageBox.Show("Satırdaki seçtiğiniz ürün seçilen ürün ile değiştirilecektir.\nOnaylıyor musunuz?", "KULLANICI BİLGİSİ", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
-                _satir.UrunID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
+                // The order line and its reservation line take the new product together, or
+                // neither does; the row keeps its old product when they fail.
+                int urunID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR(), birimID = gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR();
+                if (!MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp,
+                    new MyConnect.TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut = string.Format("UPDATE LANRERO_{0}_SIPARIS_S SET ITEM_ID = {1}, BIRIM_ID = {2} WHERE ID = {3}", User.firmaBilgileri.FirmaKodu, urunID, birimID, _satir.ID) },
+                    new MyConnect.TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut = string.Format("UPDATE LANRERO_{0}_FSATIR SET ITEM_ID = {1}, BIRIM_ID = {2} WHERE SIPARIS_SATIR_ID = {3} AND TURU = 12", User.firmaBilgileri.FirmaKodu, urunID, birimID, _satir.ID) }))
+                {
+                    MessageBox.Show($"ÜRÜN DEĞİŞTİRİLEMEDİ.\nHata===>{MyConnect.Instance.exp.Message}", "KULLANICI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                _satir.UrunID = urunID;
                 _satir.Sekil = gridView1.GetFocusedRowCellDisplayText(gridView1.Columns[2]);
                 _satir.Yuzey = gridView1.GetFocusedRowCellDisplayText(gridView1.Columns[3]);
                 _satir.Tedarikci = gridView1.GetFocusedRowCellDisplayText(gridView1.Columns[4]);
@@ -74,9 +84,6 @@ namespace VALSAVIO.MalSevkiyatYonetimi
                 _satir.Kalite = gridView1.GetFocusedRowCellDisplayText(gridView1.Columns[6]);
                 _satir.CapKalinlik = gridView1.GetFocusedRowCellValue(gridView1.Columns[7])._ToDoubleR();
                _satir.EnEt = gridView1.GetFocusedRowCellValue(gridView1.Columns[8])._ToDoubleR();
-
-                MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("UPDATE LANRERO_{0}_SIPARIS_S SET ITEM_ID = {1}, BIRIM_ID = {2} WHERE ID = {3}", User.firmaBilgileri.FirmaKodu, _satir.UrunID, gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR(), _satir.ID), CommandType.Text, 0, out MyConnect.Instance.exp);
-                MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("UPDATE LANRERO_{0}_FSATIR SET ITEM_ID = {1}, BIRIM_ID = {2} WHERE SIPARIS_SATIR_ID = {3} AND TURU = 12", User.firmaBilgileri.FirmaKodu, _satir.UrunID, gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR(), _satir.ID), CommandType.Text, 0, out MyConnect.Instance.exp);
              
 
                 Close();

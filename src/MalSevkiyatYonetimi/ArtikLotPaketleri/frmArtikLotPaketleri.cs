@@ -231,10 +231,13 @@ namespace VALSAVIO.MalSevkiyatYonetimi.ArtikLotPaketleri
                     new MyConnect.KomutArgumanlari { Parametre = item.CapKalinlik, ParametreAdi = "@CAP_KALINLIK"},
                     new MyConnect.KomutArgumanlari { Parametre = item.EnEt, ParametreAdi = "@EN_ET" },
                     new MyConnect.KomutArgumanlari { Parametre = item.SekilId, ParametreAdi = "@SEKIL_ID" });
-                // Only the first matching material row is used. An empty result throws here, after
-                // the removal slip of the same confirmation has already been booked.
-                item.UrunID = dtMalz.Rows[0][0]._ToIntegerR();
-                item.BirimID = dtMalz.Rows[0][1]._ToIntegerR();
+                // Only the first matching material row is used. With no match the package comes
+                // back under the product and unit the removal slip took it from.
+                if (dtMalz.Rows.Count > 0)
+                {
+                    item.UrunID = dtMalz.Rows[0][0]._ToIntegerR();
+                    item.BirimID = dtMalz.Rows[0][1]._ToIntegerR();
+                }
                 List<clsSeriLot> lotlar = new List<clsSeriLot>();
                 // Every returned lot goes under one shared lot number instead of its own.
                 // Quantity, length and count are copied unchanged from the removed package.
@@ -265,7 +268,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi.ArtikLotPaketleri
                     IndirimCesidi = false,
                     Indirim = 0,
                     KdvOran = 0,
-                    SeriLot = dtMalz.Rows[0][2]._ToBooleanR(),
+                    SeriLot = dtMalz.Rows.Count == 0 || dtMalz.Rows[0][2]._ToBooleanR(),
                     SeriLotlar = lotlar,
                     KonsinyeMiktar = 0,
                     MusteriStokKodu = "",

@@ -218,9 +218,8 @@ namespace VALSAVIO.SevkiyatSorumlusu.ArtikLotPaketleri
             int i = 1;
             foreach (var item in artikLotlar)
             {
-                // A query that finds no row makes dt.Rows[0] throw partway through the loop. The
-                // issue voucher has already been posted by then. If several rows match, only the
-                // first is used.
+                // If several rows match, only the first is used. With no match the package comes
+                // back under the item and unit the issue voucher took it from.
                 var dt = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect,
                      $"select ID, ANABIRIM_ID, SERI_LOT from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_MALZEME " +
                      $"WHERE KALITE = @KALITE AND TEDARIKCI_ID = 18 AND MENSEI_ID = 19 AND CAP_KALINLIK = @CAP_KALINLIK AND EN_ET = @EN_ET AND SEKIL_ID = {item.SekilId}",
@@ -231,8 +230,11 @@ namespace VALSAVIO.SevkiyatSorumlusu.ArtikLotPaketleri
 
                 // This overwrites UrunID and BirimID on the shared model object with the matched
                 // card, so the receipt can use a different item than the issue used.
-                item.UrunID = dt.Rows[0][0]._ToIntegerR();
-                item.BirimID = dt.Rows[0][1]._ToIntegerR();
+                if (dt.Rows.Count > 0)
+                {
+                    item.UrunID = dt.Rows[0][0]._ToIntegerR();
+                    item.BirimID = dt.Rows[0][1]._ToIntegerR();
+                }
 
                 var seriLotlar = new List<MalSevkiyatYonetimi.clsSeriLot>();
                 // Every received package gets the same fixed lot number instead of its original
@@ -265,7 +267,7 @@ namespace VALSAVIO.SevkiyatSorumlusu.ArtikLotPaketleri
                     IndirimCesidi = false,
                     Indirim = 0,
                     KdvOran = 0,
-                    SeriLot = dt.Rows[0][2]._ToBooleanR(),
+                    SeriLot = dt.Rows.Count == 0 || dt.Rows[0][2]._ToBooleanR(),
                     SeriLotlar = seriLotlar,
                     KonsinyeMiktar = 0,
                     MusteriStokKodu = "",

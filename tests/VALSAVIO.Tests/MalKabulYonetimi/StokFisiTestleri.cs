@@ -98,6 +98,17 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
             Assert.Equal(oncekiBaslik, Say("SELECT COUNT(*) FROM LANRERO_{0}_FBASLIK"));
             Assert.Equal(oncekiSatir, Say("SELECT COUNT(*) FROM LANRERO_{0}_FSATIR"));
             Assert.Equal(oncekiLot, Say("SELECT COUNT(*) FROM LANRERO_{0}_SERILOT"));
+
+            // The dispatch note's slip, the same way.
+            var sevkSatiri = new Sevk.clsSiparisSatir
+            {
+                ItemID = 7, BirimID = 1, Miktar = 250, visi = true, SeriLot = true,
+                SeriLotlar = new List<Sevk.clsSeriLot> { new Sevk.clsSeriLot { LotNo = "L-1", Miktar = 150 }, new Sevk.clsSeriLot { LotNo = new string('L', 500), Miktar = 100 } }
+            };
+            Assert.Equal(0, Sevk.clsStokFisiIslemleri.Instance.FisEkle(new Sevk.clsFisB { TUR = 7, FIS_NO = "IRS999998", TARIH = DateTime.Today, AMBAR_ID1 = 1, Satirlar = new List<Sevk.clsSiparisSatir> { sevkSatiri } }));
+            Assert.Equal(oncekiBaslik, Say("SELECT COUNT(*) FROM LANRERO_{0}_FBASLIK"));
+            Assert.Equal(oncekiSatir, Say("SELECT COUNT(*) FROM LANRERO_{0}_FSATIR"));
+            Assert.Equal(oncekiLot, Say("SELECT COUNT(*) FROM LANRERO_{0}_SERILOT"));
         }
     }
 }

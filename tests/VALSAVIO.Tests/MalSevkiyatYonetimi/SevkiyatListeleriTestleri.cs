@@ -81,6 +81,11 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
             Irsaliye(kismi, s1, 4);
             Irsaliye(tamami, s2, 6);
             Irsaliye(tamami, s2, 4);
+            // A second line of the same 10 not shipped, next to a fully shipped one; a line shipped only by a cancelled note.
+            int ikiSatirli = Siparis(1, out int s3), iptalli = Siparis(1, out int s4);
+            Irsaliye(ikiSatirli, s3, 10);
+            Sql("INSERT INTO LANRERO_{0}_SIPARIS_S (BASLIK_ID, TUR, ITEM_ID, BIRIM_ID, MIKTAR) VALUES (@p0, 1, @p1, 1, 10)", ikiSatirli, malzeme);
+            Sql("UPDATE LANRERO_{0}_FBASLIK SET IPTAL_EDEN = 1 WHERE ID = @p0", Irsaliye(iptalli, s4, 10));
             int baskasinin = Siparis(1, personel: 2), kapali = Siparis(1, acikMi: 1), transfer = Siparis(12);
             using (var menu = new frmAnaMenu())
             {
@@ -90,6 +95,8 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
                     var ids = Listelenen(liste);
                     Assert.Contains(acik, ids);
                     Assert.Contains(kismi, ids);
+                    Assert.Contains(ikiSatirli, ids);
+                    Assert.Contains(iptalli, ids);
                     Assert.Empty(ids.Intersect(new[] { tamami, baskasinin, kapali, transfer }));
                     var gv = Alan<GridView>(liste, "gridView1");
                     int satir = Odakla(liste, acik);
@@ -293,10 +300,13 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
         {
             int siparis = Siparis(1, out int satir);
             int fis = Irsaliye(siparis, satir, 5, out int fsatir);
-            string lot1 = "L1-" + Kisa(), lot2 = "L2-" + Kisa();
+            string lot1 = "L1-" + Kisa(), lot2 = "L2-" + Kisa(), lot3 = "L3-" + Kisa();
             // Lot 1 came in at 6000 mm; the note takes 2 x 1000 mm of it. Lot 2 has no entry record.
+            // Lot 3 has only entry records (its record on the note too): its whole 2000 mm is left.
             Sql("INSERT INTO LANRERO_{0}_SERILOT (TURU, SATIR_ID, ITEM_ID, LOT_NO, MIKTAR, BOY, ADET, G_C) VALUES (1, 0, @p0, @p1, 900, 6000, 1, 0)", malzeme, lot1);
-            Sql("INSERT INTO LANRERO_{0}_SERILOT (TURU, SATIR_ID, ITEM_ID, LOT_NO, MIKTAR, BOY, ADET, G_C) VALUES (7, @p0, @p1, @p2, 150, 1000, 2, 1), (7, @p0, @p1, @p3, 40, 500, NULL, 1)", fsatir, malzeme, lot1, lot2);
+            Sql("INSERT INTO LANRERO_{0}_SERILOT (TURU, SATIR_ID, ITEM_ID, LOT_NO, MIKTAR, BOY, ADET, G_C) VALUES (7, @p0, @p1, @p2, 150, 1000, 2, 1), (7, @p0, @p1, @p3, 40, 500, NULL, 1), (7, @p0, @p1, @p4, 60, 2000, 1, 0)", fsatir, malzeme, lot1, lot2, lot3);
+            // A second line of the note without lot records prints its own quantity.
+            Sql("INSERT INTO LANRERO_{0}_FSATIR (BASLIK_ID, TURU, ITEM_ID, MIKTAR) VALUES (@p0, 7, @p1, 70)", fis, malzeme);
 
             var onceki = clsGenel.SecilenFirma;
             clsGenel.SecilenFirma = firma;
@@ -321,11 +331,13 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
             var baslik = r.dtsSiparisBasimi1.dtSiparis.Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { FisNo(fis), DateTime.Today, "ÖRNEK METAL", "SANAYİ SİT. 5", "0232 555 00 00", "USTA ALİ", DateTime.Today.AddHours(14.5) },
                 baslik.ItemArray.Take(7));
-            Assert.Equal(new[] { 1, 2 }, r.dtsSiparisBasimi1.dtSatir.Rows.Cast<DataRow>().Select(s => (int)s["Satir"]).OrderBy(s => s));
+            Assert.Equal(new[] { 1, 2, 3, 4 }, r.dtsSiparisBasimi1.dtSatir.Rows.Cast<DataRow>().Select(s => (int)s["Satir"]).OrderBy(s => s));
             Assert.Equal(new[]
             {
                 $"YUVARLAK|S235|HADDE|TÜRKİYE|50|10|1000|150|ÇELİK A.Ş.|{lot1}|4000|2|0",
                 $"YUVARLAK|S235|HADDE|TÜRKİYE|50|10|500|40|ÇELİK A.Ş.|{lot2}|0|1|0",
+                $"YUVARLAK|S235|HADDE|TÜRKİYE|50|10|2000|60|ÇELİK A.Ş.|{lot3}|2000|1|0",
+                "YUVARLAK|S235|HADDE|TÜRKİYE|50|10|0|70|ÇELİK A.Ş.||0|1|0",
             }.OrderBy(s => s), Satirlar(r.dtsSiparisBasimi1.dtSatir));
         }
 
@@ -345,6 +357,10 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
             Sql("INSERT INTO LANRERO_{0}_LOT_REFERANSLARI (SATIR_ID, LOT_NO, LOT_BOY, CIKILACAK_BOY, CIKILACAK_KILO, ADET) VALUES (@p0, @p1, 6000, 1000, 150, 3), (@p0, @p2, 4000, 500, 40, 0)", satir, lot1, lot2);
             int lotsuz = Sql("INSERT INTO LANRERO_{0}_MALZEME (KODU, KALITE, YUZEY, SERI_LOT, TEDARIKCI_ID) VALUES ('LAMA', 'S355', 'SOĞUK', 0, @p0); SELECT SCOPE_IDENTITY()", tedarikci);
             Sql("INSERT INTO LANRERO_{0}_SIPARIS_S (BASLIK_ID, TUR, ITEM_ID, BIRIM_ID, MIKTAR, MUSTERI_STOK_KODU, CIKILACAK_BOY_ADEDI) VALUES (@p0, 1, @p1, 1, 250, '1234', 5)", siparis, lotsuz);
+            // A lot-tracked item with no shape or origin prints them empty.
+            int sekilsiz = Sql("INSERT INTO LANRERO_{0}_MALZEME (KODU, KALITE, YUZEY, SERI_LOT, TEDARIKCI_ID) VALUES ('KISA', 'S235', 'HADDE', 1, @p0); SELECT SCOPE_IDENTITY()", tedarikci);
+            int sekilsizSatir = Sql("INSERT INTO LANRERO_{0}_SIPARIS_S (BASLIK_ID, TUR, ITEM_ID, BIRIM_ID, MIKTAR, CIKILACAK_BOY_ADEDI) VALUES (@p0, 1, @p1, 1, 100, 1); SELECT SCOPE_IDENTITY()", siparis, sekilsiz);
+            Sql("INSERT INTO LANRERO_{0}_LOT_REFERANSLARI (SATIR_ID, LOT_NO, LOT_BOY, CIKILACAK_BOY, CIKILACAK_KILO, ADET) VALUES (@p0, 'L3', 3000, 1000, 100, 1)", sekilsizSatir);
 
             var onceki = clsGenel.SecilenFirma;
             clsGenel.SecilenFirma = firma;
@@ -368,12 +384,13 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
             Assert.Equal(new object[] { FisNo(siparis, "SIPARIS_B"), DateTime.Today, "ÖRNEK METAL", "SANAYİ SİT. 5", "0232 555 00 00", "USTA ALİ" }, baslik.ItemArray.Take(6));
             Assert.Equal("ÖĞLEDEN ÖNCE", baslik["PersonelMesaji"]);
             Assert.InRange((DateTime)baslik["GonderiTarihi"], once, DateTime.Now);
-            Assert.Equal(new[] { 1, 2, 3 }, r.dtsSiparisBasimi1.dtSatir.Rows.Cast<DataRow>().Select(s => (int)s["Satir"]).OrderBy(s => s));
+            Assert.Equal(new[] { 1, 2, 3, 4 }, r.dtsSiparisBasimi1.dtSatir.Rows.Cast<DataRow>().Select(s => (int)s["Satir"]).OrderBy(s => s));
             Assert.Equal(new[]
             {
                 $"YUV|S235|HADDE|TÜR|50|10|1000|150|ÇELİK A.Ş.|{lot1}|{kalan1}|3|0",
                 $"YUV|S235|HADDE|TÜR|50|10|500|40|ÇELİK A.Ş.|{lot2}|{kalan2}|4|0",
                 "|S355|SOĞUK||0|0|1234|250|ÇELİK A.Ş.||0|5|0",
+                "|S235|HADDE||0|0|1000|100|ÇELİK A.Ş.|L3|2000|1|0",
             }.OrderBy(s => s), Satirlar(r.dtsSiparisBasimi1.dtSatir));
         }
     }

@@ -261,6 +261,30 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
         }
 
         [Fact]
+        public void ArtikLot_EslesenArtikKartYoksa_PaketKendiUrunuyleGeriGirer()
+        {
+            int item = Malzeme(out int birim);
+            string lot = "A" + Kisa();
+            Hareket(3, item, birim, lot, 500);
+            int id = Siparis(item, birim, out int[] satirlar, 300);
+            Referans(satirlar[0], lot, 300);
+
+            using (var frm = Ac(id))
+            using (new DialogYanitlayici(Evet, f => f.Close(), Sonra(f =>
+            {
+                KutuyaTikla(Alan<GridView>(f, "gridView1"), 0, "#");
+                Tikla(f, "btnSecilenleriRafaAktar");
+            }), Evet))
+            {
+                LotIsaretle(frm, 0, lot);
+                Tikla(frm, "btnKaydet");
+            }
+
+            // No card of supplier 18 and origin 19 has the package's size: the 200 left comes back under its own product.
+            Assert.Equal(200, Sql("SELECT SUM([ANA MİKTAR]) FROM DBO.LotListesi{0} WHERE ITEM_ID = @p0 AND LOT_NO = '1122334455' AND TUR = 1", item));
+        }
+
+        [Fact]
         public void RezervFisi_KismiSevkiyattanSonra_EskisiSilinirYenisiSiparisinKalaniniKapsar()
         {
             int item = Malzeme(out int birim);
