@@ -172,7 +172,7 @@ namespace VALSAVIO.Rezerv
                         kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
                         kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Tutar, ParametreAdi = "@TUTAR" });
                         kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.MusteriStokKodu, ParametreAdi = "@MUSTERI_STOK_KODU" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.TeslimTarihi, ParametreAdi = "@TESLIM_TARIHI" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.TeslimTarihi == DateTime.MinValue ? (object)DBNull.Value : item.TeslimTarihi, ParametreAdi = "@TESLIM_TARIHI" });
                         kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SeriLot, ParametreAdi = "@SERI_LOT" });
                         kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SATIR_NO, ParametreAdi = "@SATIR_NO" });
                         kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)Rezerv_Tarihi, ParametreAdi = "@REZERV_TARIHI" });
@@ -193,7 +193,16 @@ namespace VALSAVIO.Rezerv
                         // SELECT SCOPE_IDENTITY() returns the identity created by this INSERT.
                         // Storing it in item.ID means that a second save of the same object
                         // updates this row instead of inserting another one.
-                        item.ID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FSATIR (BASLIK_ID, SIPARIS_SATIR_ID, TURU, ITEM_ID, BIRIM_ID, MIKTAR, YUKLENEN_MIKTAR, BIRIM_FIYAT, INDIRIM_TURU, INDIRIM, KDV_ORAN, KDV_TUTAR, TUTAR, MUSTERI_STOK_KODU, TESLIM_TARIHI, AMBAR_ID, SERI_LOT, SATIR_NO, KONSINYE_SATIR_ID, KONSINYE_BASLIK_ID, REZERV_TARIHI, CARPAN1, CARPAN2, GUI_ID) VALUES (@BASLIK_ID, @SIPARIS_SATIR_ID, @TURU, @ITEM_ID, @BIRIM_ID, @MIKTAR, @YUKLENEN_MIKTAR, @BIRIM_FIYAT, @INDIRIM_TURU, @INDIRIM, @KDV_ORAN, @KDV_TUTAR, @TUTAR, @MUSTERI_STOK_KODU, @TESLIM_TARIHI, @AMBAR_ID, @SERI_LOT, @SATIR_NO, @KONSINYE_SATIR_ID, @KONSINYE_BASLIK_ID, @REZERV_TARIHI, @CARPAN1, @CARPAN2, @GUI_ID); SELECT SCOPE_IDENTITY()", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, kom.ToArray());
+                        string satirEkle = "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FSATIR (BASLIK_ID, SIPARIS_SATIR_ID, TURU, ITEM_ID, BIRIM_ID, MIKTAR, YUKLENEN_MIKTAR, BIRIM_FIYAT, INDIRIM_TURU, INDIRIM, KDV_ORAN, KDV_TUTAR, TUTAR, MUSTERI_STOK_KODU, TESLIM_TARIHI, AMBAR_ID, SERI_LOT, SATIR_NO, KONSINYE_SATIR_ID, KONSINYE_BASLIK_ID, REZERV_TARIHI, CARPAN1, CARPAN2, GUI_ID) VALUES (@BASLIK_ID, @SIPARIS_SATIR_ID, @TURU, @ITEM_ID, @BIRIM_ID, @MIKTAR, @YUKLENEN_MIKTAR, @BIRIM_FIYAT, @INDIRIM_TURU, @INDIRIM, @KDV_ORAN, @KDV_TUTAR, @TUTAR, @MUSTERI_STOK_KODU, @TESLIM_TARIHI, @AMBAR_ID, @SERI_LOT, @SATIR_NO, @KONSINYE_SATIR_ID, @KONSINYE_BASLIK_ID, @REZERV_TARIHI, @CARPAN1, @CARPAN2, @GUI_ID)";
+                        item.ID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, satirEkle + "; SELECT SCOPE_IDENTITY()", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, kom.ToArray());
+                        // For 5152 the new line also gets its type 52 copy on the second warehouse, as FisEkle
+                        // writes it, so the lots below find it by SATIR_NO.
+                        if (gelen.TUR == 5152)
+                        {
+                            kom.First(x => x.ParametreAdi == "@TURU").Parametre = 52;
+                            kom.First(x => x.ParametreAdi == "@AMBAR_ID").Parametre = gelen.AMBAR_ID2;
+                            MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, satirEkle, System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, kom.ToArray());
+                        }
                         kom = null;
                         // The lot block runs for this line whenever any line on the slip has lot
                         // records, not only this one. SeriLotlar is dereferenced here before it is
@@ -274,7 +283,7 @@ namespace VALSAVIO.Rezerv
                         kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
                         kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Tutar, ParametreAdi = "@TUTAR" });
                         kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.MusteriStokKodu, ParametreAdi = "@MUSTERI_STOK_KODU" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.TeslimTarihi, ParametreAdi = "@TESLIM_TARIHI" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.TeslimTarihi == DateTime.MinValue ? (object)DBNull.Value : item.TeslimTarihi, ParametreAdi = "@TESLIM_TARIHI" });
 
                         MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "UPDATE LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FSATIR SET AMBAR_ID = @AMBAR_ID, BIRIM_FIYAT = @BIRIM_FIYAT, INDIRIM_TURU = @INDIRIM_TURU, INDIRIM = @INDIRIM, KDV_ORAN = @KDV_ORAN, KDV_TUTAR = @KDV_TUTAR, TUTAR = @TUTAR, MUSTERI_STOK_KODU = @MUSTERI_STOK_KODU ,TESLIM_TARIHI = @TESLIM_TARIHI, MIKTAR = @MIKTAR WHERE ID = @ID", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, kom.ToArray());
                         kom = null;
@@ -331,6 +340,12 @@ namespace VALSAVIO.Rezerv
                             MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, string.Format("DELETE FROM LANRERO_{0}_SERILOT WHERE SATIR_ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, item.ID), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp);
 
                         MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, string.Format("DELETE FROM LANRERO_{0}_FSATIR WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, item.ID), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp);
+                        // A 5152 line's type 52 copy (same SATIR_NO) goes with it, lots first.
+                        if (gelen.TUR == 5152)
+                        {
+                            MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, string.Format("DELETE FROM LANRERO_{0}_SERILOT WHERE SATIR_ID IN (SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND SATIR_NO = {2} AND TURU = 52)", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, item.SATIR_NO), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp);
+                            MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, string.Format("DELETE FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND SATIR_NO = {2} AND TURU = 52", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, item.SATIR_NO), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp);
+                        }
                     }
                 }
             }
@@ -1071,23 +1086,26 @@ namespace VALSAVIO.Rezerv
             if (MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, trans.ToArray()))
             {
                 trans = null;
-                // A new, empty batch is started here. The lot inserts below run immediately
-                // through ExecuteNonQuery and are not added to it.
+                // A new batch is started here; the lot inserts below are added to it and run
+                // together.
                 trans = new List<MyConnect.TransacsionArgumanlari>();
+                bool satirBulunamadi = false;
                 // SeriLotlar.Count is read before the null check below, so each stored line must
                 // already have a non-null lot list.
                 foreach (clsSiparisSatirs item in gelen.Satirlar.Where(x => x.ItemID != 0 && x.visi && x.Miktar > 0 && x.SeriLotlar.Count > 0).ToList())
                 {
                     // Finds the committed line by header, GUI_ID and stored type, where 5152 is
-                    // stored as 51. The lots attach to that main line and not to the type 52 copy.
-                    Int32 id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID AND TURU = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, gelen.TUR == 5152 ? 51 : gelen.TUR), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (object)item.Guid_, ParametreAdi = "@GUI_ID" });
+                    // stored as 51 and 1819 as the line's SIPARIS_BASLIK_ID. The lots attach to
+                    // that main line and not to the type 52 copy.
+                    Int32 id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID AND TURU = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, gelen.TUR == 5152 ? 51 : gelen.TUR == 1819 ? item.SIPARIS_BASLIK_ID : gelen.TUR), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (object)item.Guid_, ParametreAdi = "@GUI_ID" });
+                    if (id == 0) satirBulunamadi = true;
                     if (item.SeriLotlar == null) item.SeriLotlar = new List<clsSeriLot>();
                     foreach (clsSeriLot tablo in item.SeriLotlar)
                     {
                         // Lot quantities of zero are inserted too. When _G_C is true, the row
                         // takes the amount to load and the length to take (CikilacakBoy).
                         // Otherwise it takes the lot quantity and the lot length.
-                        MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + $"_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C,ADET) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C,@ADET)", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (gelen.TUR == 5152) ? 51 : gelen.TUR, ParametreAdi = "@TURU" },
+                        trans.Add(new MyConnect.TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut = "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + $"_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C,ADET) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C,@ADET)", KomutArgumanDizisi = new[] { new MyConnect.KomutArgumanlari { Parametre = (gelen.TUR == 5152) ? 51 : gelen.TUR, ParametreAdi = "@TURU" },
                         new MyConnect.KomutArgumanlari { Parametre = id, ParametreAdi = "@SATIR_ID" },
                         new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" },
                         new MyConnect.KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" },
@@ -1101,11 +1119,12 @@ namespace VALSAVIO.Rezerv
                         new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@TAH_MIKTAR" },
                         new MyConnect.KomutArgumanlari { Parametre = _G_C, ParametreAdi = "@G_C" },
                         new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@REEL_MIKTAR" },
-                        new MyConnect.KomutArgumanlari { Parametre = tablo.ADET, ParametreAdi = "@ADET" });
+                        new MyConnect.KomutArgumanlari { Parametre = tablo.ADET, ParametreAdi = "@ADET" } } });
                     }
                 }
-                // The transaction run here is for the second batch.
-                if (MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, trans.ToArray()))
+                // The transaction run here is for the second batch; a line whose ID was not found
+                // fails the save as a failed lot insert does.
+                if (!satirBulunamadi && MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, trans.ToArray()))
                 {
                     trans = null;
                     return gelen.ID;
@@ -1115,7 +1134,7 @@ namespace VALSAVIO.Rezerv
                     // The first error is kept before cleanup. The cleanup deletes would overwrite
                     // MyConnect.Instance.exp, and the saved error is put back so the caller sees
                     // the real cause. Lines are deleted before the header because they point to
-                    // it. Lot rows that were already inserted are not deleted here.
+                    // it. No lot row was written.
                     Exception asd = MyConnect.Instance.exp;
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FSATIR WHERE BASLIK_ID = " + gelen.ID.ToString(), CommandType.Text, 60, out MyConnect.Instance.exp);
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FBASLIK WHERE ID = " + gelen.ID.ToString(), CommandType.Text, 60, out MyConnect.Instance.exp);

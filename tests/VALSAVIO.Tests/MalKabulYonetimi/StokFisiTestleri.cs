@@ -64,6 +64,19 @@ namespace VALSAVIO.Tests.MalKabulYonetimi
         }
 
         [Fact]
+        public void RezervFisEkle_UretimTuketimFisininLotuKendiSatirinaBaglanir()
+        {
+            // A 1819 slip stores its line's TURU as the line's SIPARIS_BASLIK_ID (here 20).
+            int birim = Yardimci.Sql("INSERT INTO LANRERO_{0}_MALZEME_BIRIMI (ITEM_ID, KODU, ANABIRIM, CARPAN1, CARPAN2) VALUES (7, 'KG', 1, 1, 1); SELECT SCOPE_IDENTITY()");
+            var satir = new Rezerv.clsSiparisSatirs { ItemID = 7, BirimID = birim, Miktar = 50, visi = true, SeriLot = true, SIPARIS_BASLIK_ID = 20, SeriLotlar = new List<Rezerv.clsSeriLot> { new Rezerv.clsSeriLot { LotNo = "U-1", Miktar = 50 } } };
+
+            int id = Rezerv.clsRezervIslemleri.Instance.FisEkle(new Rezerv.clsFisB { TUR = 1819, FIS_NO = "URT999999", TARIH = DateTime.Today, AMBAR_ID1 = 1, Satirlar = new List<Rezerv.clsSiparisSatirs> { satir } }, false);
+
+            Assert.True(id > 0, MyConnect.Instance.exp?.Message);
+            Assert.Equal(1, Say("SELECT COUNT(*) FROM LANRERO_{0}_SERILOT AS SL INNER JOIN LANRERO_{0}_FSATIR AS FS ON SL.SATIR_ID = FS.ID WHERE FS.BASLIK_ID = " + id + " AND FS.TURU = 20 AND SL.LOT_NO = 'U-1'"));
+        }
+
+        [Fact]
         public void FisEkle_SatirYazilamazsa_HicbirSeyBirakmaz()
         {
             int oncekiBaslik = Say("SELECT COUNT(*) FROM LANRERO_{0}_FBASLIK");
