@@ -70,7 +70,9 @@ namespace VALSAVIO.SevkiyatSorumlusu
             var dt = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT FB.ID, FS.ID, FB.FIS_NO [Sipariş No], TM.KALITE AS Kalite, " +
                 "TEDARIKCI.ACIKLAMA AS Tedarikçi, MENSEI.ACIKLAMA AS Menşe, SEKIL.ACIKLAMA AS Şekil, TM.YUZEY AS Yüzey, TM.EN_ET AS [En / Et], " +
                 "TM.CAP_KALINLIK AS [Çap / Kalınlık], FS.MIKTAR Miktar, FS.MUSTERI_STOK_KODU Boy, CASE KIOKS_DURUMU WHEN 0 THEN 'Beklemede' " +
-                "WHEN 1 THEN 'İşlemde' WHEN 2 THEN 'Kapandı' END, KS.NAME_, ISNULL(SUM(KH1.CikilacakKilo),0), ISNULL(SUM(KH2.CikilacakKilo),0), cr.ACIKLAMASI " +
+                "WHEN 1 THEN 'İşlemde' WHEN 2 THEN 'Kapandı' END, KS.NAME_, " +
+                "ISNULL((SELECT SUM(KH1.CikilacakKilo) FROM LANRERO_{0}_KIOKS_HAFIZA AS KH1 WITH(NOLOCK) WHERE KH1.SatirID = FS.ID AND KH1.HaziraAl = 0),0), " +
+                "ISNULL((SELECT SUM(KH2.CikilacakKilo) FROM LANRERO_{0}_KIOKS_HAFIZA AS KH2 WITH(NOLOCK) WHERE KH2.SatirID = FS.ID AND KH2.HaziraAl = 1),0), cr.ACIKLAMASI " +
                 "FROM LANRERO_{0}_SIPARIS_B AS FB WITH(NOLOCK) LEFT OUTER JOIN " +
                 "LANRERO_{0}_CARILER AS CR WITH(NOLOCK) ON FB.CARI_ID = CR.ID LEFT OUTER JOIN " +
                 "LANRERO_{0}_SIPARIS_S AS FS WITH(NOLOCK) ON FB.ID = FS.BASLIK_ID LEFT OUTER JOIN " +
@@ -79,8 +81,6 @@ namespace VALSAVIO.SevkiyatSorumlusu
                 "LANRERO_{0}_KATEGORI AS MENSEI WITH(NOLOCK) ON TM.MENSEI_ID = MENSEI.ID LEFT OUTER JOIN " +
                 "LANRERO_{0}_KATEGORI AS SEKIL WITH(NOLOCK) ON TM.SEKIL_ID = SEKIL.ID LEFT OUTER JOIN " +
                 "LANRERO_{0}_KIOKS AS KS WITH(NOLOCK) ON FS.KIOKS_ID = KS.ID " +
-                "LEFT OUTER JOIN LANRERO_{0}_KIOKS_HAFIZA AS KH1 WITH(NOLOCK) ON FS.ID = KH1.SatirID AND KH1.HaziraAl = 0 " +
-                "LEFT OUTER JOIN LANRERO_{0}_KIOKS_HAFIZA AS KH2 WITH(NOLOCK) ON FS.ID = KH2.SatirID AND KH2.HaziraAl = 1 " +
                 "WHERE REZERV_TIPI = 2 AND FS.KIOKS_TAKIP = 1 " +
                 "group by FB.ID, FS.ID, FB.FIS_NO, TM.KALITE, TEDARIKCI.ACIKLAMA, MENSEI.ACIKLAMA, SEKIL.ACIKLAMA, TM.YUZEY, TM.EN_ET, TM.CAP_KALINLIK, FS.MIKTAR, FS.MUSTERI_STOK_KODU, KIOKS_DURUMU, KS.NAME_, cr.ACIKLAMASI ",
                 clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp);

@@ -24,6 +24,8 @@ namespace VALSAVIO.SevkiyatSorumlusu.YoneticiOnayi
             {
                 components.Dispose();
             }
+            // The polling timer is not in components; released here, however the form was closed.
+            if (disposing) timer1.Dispose();
             base.Dispose(disposing);
         }
 

@@ -136,7 +136,9 @@ namespace VALSAVIO.Tests.SevkiyatSorumlusu
             var bekleyen = new Siparis(0);
             var islemde = new Siparis(1);
             islemde.Parca(80, 0);
+            islemde.Parca(30, 0);
             int hazir = islemde.Parca(120, 1);
+            islemde.Parca(20, 1);
 
             using (var menu = new frmAnaMenu())
             {
@@ -147,16 +149,16 @@ namespace VALSAVIO.Tests.SevkiyatSorumlusu
                     Assert.Contains(b, x => x.SatirID == bekleyen.Satir && x.SiparisNo == bekleyen.FisNo && x.Miktar == 500 && x.Boy == 6000 && x.Musteri == "ACME ÇELİK A.Ş.");
                     Assert.DoesNotContain(b, x => x.SatirID == islemde.Satir);
 
-                    // In process: the kiosk's name and state, the kilos still at the kiosk, and the line less what is ready.
+                    // In process: the kiosk's name and state, the kilos still at the kiosk (80 + 30), and the line less what is ready (120 + 20).
                     var i = Liste<Islemdekiler>(frm, 2).Single(x => x.SatirID == islemde.Satir);
                     Assert.Equal(islemde.KioksAdi, i.IslemeAlan);
                     Assert.Equal("İşlemde", i.IslemDurumu);
-                    Assert.Equal(80, i.HazirOlanKilo);
-                    Assert.Equal(380, i.Miktar);
+                    Assert.Equal(110, i.HazirOlanKilo);
+                    Assert.Equal(360, i.Miktar);
                     Assert.DoesNotContain(Liste<Islemdekiler>(frm, 2), x => x.SatirID == bekleyen.Satir);
 
-                    var h = Liste<HazirdaBekleyenler>(frm, 3).Single(x => x.SatirID == islemde.Satir);
-                    Assert.Equal(hazir, h.HafizaID);
+                    var h = Liste<HazirdaBekleyenler>(frm, 3).Single(x => x.HafizaID == hazir);
+                    Assert.Equal(islemde.Satir, h.SatirID);
                     Assert.Equal(120, h.Kilo);
                     Assert.Contains(Liste<Kioks>(frm, 4), x => x.ID == islemde.Kioks);
                 }
@@ -329,6 +331,27 @@ namespace VALSAVIO.Tests.SevkiyatSorumlusu
             // The leftover leaves its lot on a scrap slip and comes back on a transfer-in slip under the fixed lot.
             Assert.Equal(1, Sql("SELECT COUNT(*) FROM LANRERO_{0}_SERILOT AS SL INNER JOIN LANRERO_{0}_FSATIR AS FS ON SL.SATIR_ID = FS.ID INNER JOIN LANRERO_{0}_FBASLIK AS FB ON FS.BASLIK_ID = FB.ID WHERE FB.TUR = 5 AND FB.FIS_NO LIKE 'FRF%' AND SL.LOT_NO = @p0 AND SL.MIKTAR = 800", s.Lot));
             Assert.Equal(0, Sql("SELECT SUM([ANA MİKTAR]) FROM LotListesi{0} WHERE ITEM_ID = @p0 AND LOT_NO = @p1", s.Malzeme, s.Lot));
+            Assert.Equal(800, Sql("SELECT SUM([ANA MİKTAR]) FROM LotListesi{0} WHERE ITEM_ID = @p0 AND LOT_NO = '1122334455' AND TUR = 1", s.Malzeme));
+        }
+
+        [Fact]
+        public void SevkEt_ArtikKartiBulunmayanLot_KendiUrunuyleRafaDoner()
+        {
+            var s = new Siparis(1, lot: true);
+            // No card of supplier 18 and origin 19 has this item's quality, size and shape.
+            Sql("UPDATE LANRERO_{0}_MALZEME SET TEDARIKCI_ID = 17 WHERE ID = @p0", s.Malzeme);
+            int giris = Sql("INSERT INTO LANRERO_{0}_FBASLIK (FIS_NO, TUR, AMBAR_ID1, TARIH) VALUES (@p0, 1, 1, @p1); SELECT SCOPE_IDENTITY()", "GRS" + Kisa(), DateTime.Today);
+            int girisSatiri = Sql("INSERT INTO LANRERO_{0}_FSATIR (BASLIK_ID, TURU, ITEM_ID, AMBAR_ID, MIKTAR, SERI_LOT) VALUES (@p0, 1, @p1, 1, 1000, 1); SELECT SCOPE_IDENTITY()", giris, s.Malzeme);
+            Sql("INSERT INTO LANRERO_{0}_SERILOT (TURU, SATIR_ID, ITEM_ID, AMBAR_ID, LOT_NO, MIKTAR, BOY, ADET, G_C) VALUES (1, @p0, @p1, 1, @p2, 1000, 6000, 1, 0)", girisSatiri, s.Malzeme, s.Lot);
+            s.Parca(200, 1);
+
+            using (new DialogYanitlayici(Sonra(f =>
+            {
+                Alan<GridView>(f, "gridView1").SetRowCellValue(0, Alan<GridView>(f, "gridView1").Columns[2], true);
+                Tikla(f, "btnSecilenleriRafaAktar");
+            }), Evet))
+                SevkEt(s);
+
             Assert.Equal(800, Sql("SELECT SUM([ANA MİKTAR]) FROM LotListesi{0} WHERE ITEM_ID = @p0 AND LOT_NO = '1122334455' AND TUR = 1", s.Malzeme));
         }
 
