@@ -21,8 +21,6 @@ namespace VALSAVIO.AmbarTransferKabul
         int _ID = 0;
         // MAL KABUL DEPOSU
         int _DepoID = 0;
-        // DETAY SATIRI AÇIK MI
-        bool acikMi;
         //BAŞLANAN AMBAR TRANSFER KABUL MODEL LİSTESİ
         List<clsModel> liste = new List<clsModel>();
         /// <summary>
@@ -154,21 +152,17 @@ namespace VALSAVIO.AmbarTransferKabul
             if (gridView1.GetMasterRowExpanded(gridView1.FocusedRowHandle))
             {
                 gridView1.CollapseMasterRow(gridView1.FocusedRowHandle);
-                acikMi = false;
                 return;
             }
-            // MasterRowExpanded sets acikMi to true after this expands the row.
             gridView1.ExpandMasterRow(gridView1.FocusedRowHandle);
         }
 
         /// <summary>
-        /// This flips the approval state of the focused row. Any open detail is collapsed first, so
-        /// the flag and the view stay in step.
+        /// This flips the approval state of the focused row. Any open detail is collapsed first.
         /// </summary>
         private void Btn_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             gridView1.CollapseMasterRow(gridView1.FocusedRowHandle);
-            acikMi = false;
             // The focused row's own item is toggled, so sorting or filtering the grid does not
             // change which line is approved.
             var satir = (clsModel)gridView1.GetFocusedRow();
@@ -184,7 +178,6 @@ namespace VALSAVIO.AmbarTransferKabul
         /// </summary>
         private void gridView1_MasterRowExpanded(object sender, DevExpress.XtraGrid.Views.Grid.CustomMasterRowEventArgs e)
         {
-            acikMi = true;
             GridView detailView = gridView1.GetDetailView(e.RowHandle, e.RelationIndex) as GridView;
             detailView.Columns[0].Visible = detailView.Columns[5].Visible = false;
             detailView.Columns[1].Caption = "LOT NO";

@@ -23,7 +23,6 @@ public class frmMalKabulBasla : XtraForm
 {
 private int _ID;
 private int _DepoID;
-private bool acikMi;
 private List<clsModel> liste = new List<clsModel>();
 private IContainer components;
 private GroupControl groupControl1;
@@ -176,7 +175,6 @@ private void Btn1_ButtonClick(object sender, ButtonPressedEventArgs e)
 	if (this.gridView1.GetMasterRowExpanded(this.gridView1.FocusedRowHandle))
 	{
 		this.gridView1.CollapseMasterRow(this.gridView1.FocusedRowHandle);
-		this.acikMi = false;
 		return;
 	}
 	this.gridView1.ExpandMasterRow(this.gridView1.FocusedRowHandle);
@@ -187,7 +185,6 @@ private void Btn_ButtonClick(object sender, ButtonPressedEventArgs e)
 	// The detail row is collapsed before editing, so it is rebuilt from the new DETAYLAR when it
 	// is reopened.
 	this.gridView1.CollapseMasterRow(this.gridView1.FocusedRowHandle);
-	this.acikMi = false;
 	frmIslemeAl islemeAlFormu = new frmIslemeAl();
 	islemeAlFormu.model = new clsModel();
 	islemeAlFormu.model.DETAYLAR = new List<clsLot>();
@@ -230,7 +227,6 @@ private void Btn_ButtonClick(object sender, ButtonPressedEventArgs e)
 
 private void gridView1_MasterRowExpanded(object sender, CustomMasterRowEventArgs e)
 {
-	this.acikMi = true;
 	GridView gridView = this.gridView1.GetDetailView(e.RowHandle, e.RelationIndex) as GridView;
 	// The detail view is built again on every expand, so its columns are set up here each time
 	// rather than once.

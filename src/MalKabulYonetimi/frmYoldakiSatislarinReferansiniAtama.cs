@@ -149,6 +149,11 @@ namespace VALSAVIO.MalKabulYonetimi
             {
                 foreach (var item in frm.liste)
                 {
+                    // Every picked lot is checked against its own length or kilo. Worked example:
+                    // 3 pieces cut at 2000 each gives 6000, which must not exceed LotBoy on INOX;
+                    // other firms compare the lot's kilo instead.
+                    double cikilacakmiktar = item.Adet * item.CikilacakBoy;
+                    bool lotuAsar = clsGenel.SecilenFirma == clsGenel.FirmaSecimi.INOX ? cikilacakmiktar > item.LotBoy : item.CikilacakKilo > item.LotKilo;
                     // The first lot picked overwrites the focused line itself; each further lot is
                     // added as a new line with its own Gui, so one line ends up per lot.
                     if (bos == 0)
@@ -164,12 +169,9 @@ namespace VALSAVIO.MalKabulYonetimi
                             formdata.adetHafiza = item.Adet;
                             formdata.Miktar = item.CikilacakKilo;
 
-                            // Worked example: 3 pieces cut at 2000 each gives 6000, which must not
-                            // exceed LotBoy on INOX; other firms compare the lot's kilo instead.
-                            double cikilacakmiktar = item.Adet * item.CikilacakBoy;
                             // On a failed check the line keeps the new quantities but its lot list
                             // stays empty, so the save filter skips it.
-                            if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.INOX ? cikilacakmiktar > item.LotBoy : item.CikilacakKilo > item.LotKilo)
+                            if (lotuAsar)
                             {
                                 MessageBox.Show("TOPLAM KULLANILAN BOY LOT BOYUNU AŞAMAZ", "KULLANICI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
@@ -189,10 +191,8 @@ namespace VALSAVIO.MalKabulYonetimi
 
                             l.Add(item);
 
-                            // Each further lot is checked against its own length or kilo as the
-                            // first one is; a lot that does not fit is not added.
-                            double cikilacakmiktar = item.Adet * item.CikilacakBoy;
-                            if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.INOX ? cikilacakmiktar > item.LotBoy : item.CikilacakKilo > item.LotKilo)
+                            // A further lot that does not fit is not added.
+                            if (lotuAsar)
                             {
                                 MessageBox.Show("TOPLAM KULLANILAN BOY LOT BOYUNU AŞAMAZ", "KULLANICI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 continue;

@@ -408,11 +408,11 @@ VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETD
                 rapor.lblNotlar.Text = Not;
 
                 // Gives one report row per serial/lot record of each line; a line with no SERILOT
-                // rows still gives one row with NULL lengths and the line's own quantity. For a piece cut from an entry
-                // serial, KALAN BOY is the entry length minus the sum of length times piece count
-                // over all pieces cut from it, where a NULL count means 1. For example, an entry
-                // length of 6000 with cuts of 1000 x 2 and 500 x NULL gives 6000 - 2000 - 500 =
-                // 3500.
+                // rows still gives one row with NULL lengths and the line's own quantity. For a
+                // piece cut from an entry serial, KALAN BOY is the entry length minus the sum of
+                // length times piece count over all pieces cut from it, where a NULL count means 1.
+                // For example, an entry length of 6000 with cuts of 1000 x 2 and 500 x NULL gives
+                // 6000 - 2000 - 500 = 3500.
                 string sql = $@"SELECT SK.ACIKLAMA, MZ.KALITE, MZ.YUZEY, MN.ACIKLAMA, MZ.CAP_KALINLIK, MZ.EN_ET, ST.BOY, ISNULL(ST.MIKTAR, FS.MIKTAR), TD.ACIKLAMA, ST.LOT_NO,
 CASE WHEN ST.GIRIS_SERI_ID IS NULL THEN ST.BOY ELSE 
 (SELECT ST1.BOY-SUM(ST2.BOY * ISNULL(ST2.ADET,1)) FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT AS ST1 
