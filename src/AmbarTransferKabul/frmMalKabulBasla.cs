@@ -237,7 +237,7 @@ namespace VALSAVIO.AmbarTransferKabul
         {
             bool sonuc = false;
             // BAŞLANAN MAL KABULÜN ID'Sİ
-            int fwkayitid = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"SELECT TOP 1 BASLIK_ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE SIPARIS_BASLIK_ID={_ID}", CommandType.Text, 60, out MyConnect.Instance.exp);
+            int kabulBaslikId = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"SELECT TOP 1 BASLIK_ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE SIPARIS_BASLIK_ID={_ID}", CommandType.Text, 60, out MyConnect.Instance.exp);
             // BAŞLANAN MAL KABULÜN SATIR LİSTESİ
             List<clsSiparisSatir> ls = new List<clsSiparisSatir>();
             clsFisB clb = new clsFisB();
@@ -372,7 +372,7 @@ namespace VALSAVIO.AmbarTransferKabul
                 // always carry DateTime.Now.
                 var tarih = item.TeslimTarihi == DateTime.MinValue ? DBNull.Value : (Object)(item.TeslimTarihi);
                 List<KomutArgumanlari> komlar = new List<KomutArgumanlari>();
-                komlar.Add(new KomutArgumanlari { Parametre = fwkayitid, ParametreAdi = "@BASLIK_ID" });
+                komlar.Add(new KomutArgumanlari { Parametre = kabulBaslikId, ParametreAdi = "@BASLIK_ID" });
                 // Zero ids in the link fields below are stored as NULL rather than 0.
                 if (item.SIPARIS_SATIR_ID == 0)
                 {
@@ -490,7 +490,7 @@ namespace VALSAVIO.AmbarTransferKabul
                         {
                             // This looks up the inserted receipt line by header, GUID and type 52.
                             // Its id becomes SATIR_ID on each lot record.
-                            int fwstID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"SELECT ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE BASLIK_ID = {fwkayitid} AND GUI_ID = '{item.Guid_}' AND TURU = 52", CommandType.Text, 60, out MyConnect.Instance.exp);
+                            int fwstID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"SELECT ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE BASLIK_ID = {kabulBaslikId} AND GUI_ID = '{item.Guid_}' AND TURU = 52", CommandType.Text, 60, out MyConnect.Instance.exp);
                             // The lot records are collected in tl and written together by the
                             // transaction below. G_C is false, BARKOD_NO is empty, and SKT is the
                             // database time.
@@ -514,11 +514,11 @@ namespace VALSAVIO.AmbarTransferKabul
                     {
                         foreach (var item0 in item.SeriLotlar)
                         {
-                            int varr = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"SELECT ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE BASLIK_ID = {fwkayitid} AND GUI_ID = '{item.Guid_}' AND TURU = 52", CommandType.Text, 60, out MyConnect.Instance.exp);
+                            int varr = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"SELECT ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE BASLIK_ID = {kabulBaslikId} AND GUI_ID = '{item.Guid_}' AND TURU = 52", CommandType.Text, 60, out MyConnect.Instance.exp);
                             MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT WHERE TURU=52 AND SATIR_ID={varr}", CommandType.Text, 60, out MyConnect.Instance.exp);
                         }
                     }
-                    foreach (var item in ls) MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE TURU=52 AND BASLIK_ID={fwkayitid} AND GUI_ID=@GUI_ID", CommandType.Text, 60, out MyConnect.Instance.exp, new KomutArgumanlari { Parametre = MyExtension._ToString(item.Guid_), ParametreAdi = "@GUI_ID" });
+                    foreach (var item in ls) MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE TURU=52 AND BASLIK_ID={kabulBaslikId} AND GUI_ID=@GUI_ID", CommandType.Text, 60, out MyConnect.Instance.exp, new KomutArgumanlari { Parametre = MyExtension._ToString(item.Guid_), ParametreAdi = "@GUI_ID" });
                     sonuc = false;
                 }
             }
@@ -526,7 +526,7 @@ namespace VALSAVIO.AmbarTransferKabul
             {
                 // Only this save's rows (by GUID) are deleted; earlier receipts under the same
                 // header stay.
-                foreach (var item in ls) MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE TURU=52 AND BASLIK_ID={fwkayitid} AND GUI_ID=@GUI_ID", CommandType.Text, 60, out MyConnect.Instance.exp, new KomutArgumanlari { Parametre = MyExtension._ToString(item.Guid_), ParametreAdi = "@GUI_ID" });
+                foreach (var item in ls) MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE TURU=52 AND BASLIK_ID={kabulBaslikId} AND GUI_ID=@GUI_ID", CommandType.Text, 60, out MyConnect.Instance.exp, new KomutArgumanlari { Parametre = MyExtension._ToString(item.Guid_), ParametreAdi = "@GUI_ID" });
                 sonuc = false;
             }
 
