@@ -240,7 +240,6 @@ namespace VALSAVIO.AmbarTransferKabul
             int kabulBaslikId = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"SELECT TOP 1 BASLIK_ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE SIPARIS_BASLIK_ID={_ID}", CommandType.Text, 60, out MyConnect.Instance.exp);
             // BAŞLANAN MAL KABULÜN SATIR LİSTESİ
             List<clsSiparisSatir> ls = new List<clsSiparisSatir>();
-            clsFisB clb = new clsFisB();
             //BAŞLANAN MAL KABULÜN SATIR NOSU
             int satirNo = 1;
 
