@@ -383,7 +383,7 @@ namespace VALSAVIO.AmbarTransferKabul
                 }
                 // Type 1819 rows never keep an order header link. Lines built here are always type
                 // 52, so they keep it.
-                if (item.SIPARIS_BASLIK_ID == 0 || item.Turu == 1819)
+                if (item.SIPARIS_BASLIK_ID == 0 || item.Turu == (int)MalSevkiyatYonetimi.FisTipi.UretimTuketim)
                 {
                     komlar.Add(new KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_BASLIK_ID" });
                 }
