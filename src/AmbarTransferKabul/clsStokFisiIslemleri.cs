@@ -296,10 +296,10 @@ namespace VALSAVIO.AmbarTransferKabul
         /// </summary>
         internal clsFisB FisBaslikGetir(int ID)
         {
-            clsFisB Firmasi = null;
+            clsFisB Baslik = null;
             foreach (DataRow item in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, "SELECT FB.CARI_ID, FB.FIS_NO, FB.BELGE_NO, FB.ACIKLAMASI, FB.TARIH, FB.SAAT, AM1.FIRMA_ID, AM1.ID, AM2.FIRMA_ID, AM2.ID, FB.TUR, FB.MUSTERI_SIPARIS_NO, FB.TESLIM_TARIHI, FB.SEVKIYAT_ID, REZERV_TARIHI, KATEGORI_ID FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FBASLIK AS FB LEFT OUTER JOIN LANRERO_AMBARLAR AS AM1 ON FB.AMBAR_ID1 = AM1.ID LEFT OUTER JOIN LANRERO_AMBARLAR AS AM2 ON FB.AMBAR_ID2 = AM2.ID WHERE FB.ID = " + ID.ToString()).Rows)
             {
-                Firmasi = new clsFisB()
+                Baslik = new clsFisB()
                 {
                     ID = ID,
                     CARI_ID = MyExtension._ToIntegerR(item[0]),
@@ -321,7 +321,7 @@ namespace VALSAVIO.AmbarTransferKabul
                     Satirlar = new List<clsSiparisSatir>()
                 };
             }
-            return Firmasi;
+            return Baslik;
         }
     }
 }
