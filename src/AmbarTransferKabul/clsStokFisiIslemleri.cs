@@ -119,7 +119,7 @@ namespace VALSAVIO.AmbarTransferKabul
                     Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_SATIR_ID" });
                 else
                     Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = item.SIPARIS_SATIR_ID, ParametreAdi = "@SIPARIS_SATIR_ID" });
-                // For ProjeDonemBitis the order header ID is not stored as a link, because that
+                // For UretimTuketim (1819) the order header ID is not stored as a link, because that
                 // value is written to TURU instead.
                 if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR == (int)FisTipi.UretimTuketim)
                     Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_BASLIK_ID" });
@@ -133,9 +133,9 @@ namespace VALSAVIO.AmbarTransferKabul
                     Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = DBNull.Value, ParametreAdi = "@KONSINYE_BASLIK_ID" });
                 else
                     Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = item.KonsinyeB_ID, ParametreAdi = "@KONSINYE_BASLIK_ID" });
-                // A shipment slip stores its lines as shipment waybill type, and ProjeDonemBitis
-                // lines take their type from SIPARIS_BASLIK_ID. Every other slip copies its own
-                // TUR.
+                // An AmbarTransfer slip stores its lines as type KonsinyeCikis, and
+                // TeklifSiparisTransferFormu lines take their type from SIPARIS_BASLIK_ID. Every
+                // other slip copies its own TUR.
                 if (gelen.TUR == (int)FisTipi.AmbarTransfer)
                     Argumanlar.Add(new MyConnect.KomutArgumanlari() { Parametre = (int)FisTipi.KonsinyeCikis, ParametreAdi = "@TURU" });
                 else if (gelen.TUR == (int)FisTipi.TeklifSiparisTransferFormu)
