@@ -178,7 +178,7 @@ namespace VALSAVIO.AmbarTransferKabul
         /// </summary>
         public double formulGetir(string skl, string yzy, double cap_kalinlik, double en_et, double _boy, double kilo=0)
         {
-            double hesapla = 0;
+            double agirlik = 0;
             if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.SELDEBEX)
             {
                 // Groups are tested in order, and the first match decides.
@@ -187,71 +187,71 @@ namespace VALSAVIO.AmbarTransferKabul
                     || (skl == "YUVARLAK" && yzy == "Y.DOĞ.") || (skl == "MİL" && yzy == "SOĞUK")
                     || (skl == "OTOMAT" && yzy == "HADDE") || (skl == "OTOMAT" && yzy == "SOĞUK"))
                 {
-                    hesapla = formul1(cap_kalinlik, _boy);
+                    agirlik = formul1(cap_kalinlik, _boy);
                 }
                 else if (skl == "YUVARLAK" && yzy == "DÖVME")
                 {
-                    hesapla = formul2(cap_kalinlik, _boy);
+                    agirlik = formul2(cap_kalinlik, _boy);
                 }
                 else if ((skl == "LAMA" && yzy == "HADDE") || (skl == "KARE" && yzy == "HADDE") || (skl == "RULO" && yzy == "HADDE"))
                 {
-                    hesapla = formul3(cap_kalinlik, en_et, _boy);
+                    agirlik = formul3(cap_kalinlik, en_et, _boy);
                 }
                 else if ((skl == "LAMA" && yzy == "SOĞUK") || (skl == "RULO" && yzy == "SOĞUK") || (skl == "KARE" && yzy == "SOĞUK"))
                 {
-                    hesapla = formul8(cap_kalinlik, en_et, _boy);
+                    agirlik = formul8(cap_kalinlik, en_et, _boy);
                 }
                 else if ((skl == "LAMA" && yzy == "DÖVME") || (skl == "LAMA" && yzy == "FREZE") || (skl == "LAMA" && yzy == "PLANYA")
                     || (skl == "KARE" && yzy == "DÖVME")
                     || (skl == "KARE" && yzy == "FREZE")
                     || (skl == "KARE" && yzy == "PLANYA"))
                 {
-                    hesapla = formul4(cap_kalinlik, en_et, _boy);
+                    agirlik = formul4(cap_kalinlik, en_et, _boy);
                 }
                 else if ((skl == "SAC" && yzy == "HADDE") || (skl == "SAC" && yzy == "SOĞUK"))
                 {
-                    hesapla = formul5(cap_kalinlik, en_et, _boy);
+                    agirlik = formul5(cap_kalinlik, en_et, _boy);
                 }
                 else if ((skl == "ALTIKÖŞE" && yzy == "HADDE") || (skl == "ALTIKÖŞE" && yzy == "SOĞUK"))
                 {
-                    hesapla = formul6(cap_kalinlik, _boy);
+                    agirlik = formul6(cap_kalinlik, _boy);
                 }
                 else if ((skl == "BORU" && yzy == "Ç.ÇEKME") || (skl == "BORU" && yzy == "DÖVME") || (skl == "BORU" && yzy == "ŞAFT"))
                 {
-                    hesapla = formul7(cap_kalinlik, en_et, _boy);
+                    agirlik = formul7(cap_kalinlik, en_et, _boy);
                 }
             }
             else
             {
                 if (skl=="YUVARLAK")
                 {
-                    hesapla = formul1(cap_kalinlik, _boy);
+                    agirlik = formul1(cap_kalinlik, _boy);
                 }else if(skl=="TEL")
                 {
-                    hesapla = formul10(cap_kalinlik, _boy);
+                    agirlik = formul10(cap_kalinlik, _boy);
                 }
                 else if(skl=="LAMA" || skl=="RULO")
                 {
-                    hesapla = formul3(cap_kalinlik, en_et, _boy);
+                    agirlik = formul3(cap_kalinlik, en_et, _boy);
                 }else if(skl=="KARE")
                 {
                     // Square: cap_kalinlik is used for both sides, and en_et is ignored.
-                    hesapla = formul3(cap_kalinlik, cap_kalinlik, _boy);
+                    agirlik = formul3(cap_kalinlik, cap_kalinlik, _boy);
                 }else if(skl=="SAC")
                 {
-                    hesapla = formul5(cap_kalinlik, en_et, _boy);
+                    agirlik = formul5(cap_kalinlik, en_et, _boy);
                 }else if(skl=="ALTIKÖŞE" || skl=="OTOMAT")
                 {
-                    hesapla = formul6(cap_kalinlik, _boy);
+                    agirlik = formul6(cap_kalinlik, _boy);
                 }else if(skl=="BORU")
                 {
-                    hesapla = formul7(cap_kalinlik, en_et, _boy);
+                    agirlik = formul7(cap_kalinlik, en_et, _boy);
                 }else if (skl=="KÖŞEBENT")
                 {
-                    hesapla = formul9(cap_kalinlik, en_et, _boy);
+                    agirlik = formul9(cap_kalinlik, en_et, _boy);
                 }
             }
-            return hesapla;
+            return agirlik;
         }
     }
 }
