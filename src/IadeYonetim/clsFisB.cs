@@ -162,7 +162,7 @@ namespace VALSAVIO.IadeYonetim
         /// fixed amount taken off. Example: 10 × 50 with Indirim 10 gives 450 either way, but a
         /// flat amount can push the result below zero.
         /// </summary>
-        public double Hesap { get { var n = 0.0; if (IndirimCesidi) { n = Miktar * Fiyat._ToDoubleR() - ((Miktar * Fiyat._ToDoubleR()) * Indirim._ToDoubleR() / 100); } else { n = (Miktar * Fiyat._ToDoubleR()) - Indirim._ToDoubleR(); } return n; } }
+        public double Hesap { get { var n = 0.0; if (IndirimCesidi) { n = Miktar * Fiyat - ((Miktar * Fiyat) * Indirim / 100); } else { n = (Miktar * Fiyat) - Indirim; } return n; } }
 
 
         public string UreticiKodu { get; set; }

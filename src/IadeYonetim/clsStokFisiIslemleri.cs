@@ -192,7 +192,7 @@ namespace VALSAVIO.IadeYonetim
                 // The GUID stays on the line object so the serial or lot step can find this row
                 // again after the line transaction. A line that already has a GUID keeps it.
                 if(item.Guid_ == null)
-                    item.Guid_ = Guid.NewGuid().ToString()._ToString();
+                    item.Guid_ = Guid.NewGuid().ToString();
                 _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = item.Guid_, ParametreAdi = "@GUI_ID" });
 
                 _transactionArgumanlari.Add(new MyConnect.TransacsionArgumanlari
