@@ -229,36 +229,36 @@ namespace VALSAVIO.IadeYonetim
                 {
                     if (item.SeriLotlar == null)
                         item.SeriLotlar = new List<clsSeriLot>();
-                    foreach (var lotA in item.SeriLotlar)
+                    foreach (var seriLot in item.SeriLotlar)
                     {
                         // Each lot line needs the database ID of the slip line it belongs to. That
                         // ID is found again by header and GUI_ID (the TURU stored may differ from
                         // item.Turu). The GUI_ID must be the one stored by the line insert.
-                        var s_id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, 
+                        var satirId = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, 
                             $"SELECT ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE BASLIK_ID = {gelen.ID} AND GUI_ID = @GUI_ID",
                             CommandType.Text, 60, out MyConnect.Instance.exp,
                             new MyConnect.KomutArgumanlari { Parametre = item.Guid_ ?? "", ParametreAdi = "@GUI_ID" });
-                        if (s_id == 0) satirBulunamadi = true;
+                        if (satirId == 0) satirBulunamadi = true;
                         // The lots are collected and inserted below in one transaction. SKT is set
                         // to the current server date and BARKOD_NO to empty.
                         _transactionArgumanlari.Add(new MyConnect.TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut =
                             $"INSERT INTO LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID,BOY,EN_ET,CAP_KALINLIK,TAH_MIKTAR,REEL_MIKTAR,G_C) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID,@BOY,@EN_ET,@CAP_KALINLIK,@TAH_MIKTAR,@REEL_MIKTAR,@G_C)",
                             KomutArgumanDizisi = new[] {
                             new MyConnect.KomutArgumanlari { Parametre = gelen.TUR, ParametreAdi = "@TURU" },
-                            new MyConnect.KomutArgumanlari { Parametre = s_id, ParametreAdi = "@SATIR_ID" },
+                            new MyConnect.KomutArgumanlari { Parametre = satirId, ParametreAdi = "@SATIR_ID" },
                             new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" },
                             new MyConnect.KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" },
-                            new MyConnect.KomutArgumanlari { Parametre = lotA.Miktar, ParametreAdi = "@MIKTAR" },
-                            new MyConnect.KomutArgumanlari { Parametre = lotA.LotNo, ParametreAdi = "@LOT_NO" },
-                            new MyConnect.KomutArgumanlari { Parametre = lotA.Aciklama._ToString(), ParametreAdi = "@ACIKLAMA" },
+                            new MyConnect.KomutArgumanlari { Parametre = seriLot.Miktar, ParametreAdi = "@MIKTAR" },
+                            new MyConnect.KomutArgumanlari { Parametre = seriLot.LotNo, ParametreAdi = "@LOT_NO" },
+                            new MyConnect.KomutArgumanlari { Parametre = seriLot.Aciklama._ToString(), ParametreAdi = "@ACIKLAMA" },
                             new MyConnect.KomutArgumanlari { Parametre = gelen.AMBAR_ID1, ParametreAdi = "@AMBAR_ID" },
 
-                            new MyConnect.KomutArgumanlari { Parametre = lotA.ReelBoy, ParametreAdi = "@BOY" },
-                            new MyConnect.KomutArgumanlari { Parametre = lotA.En_Et, ParametreAdi = "@EN_ET" },
-                            new MyConnect.KomutArgumanlari { Parametre = lotA.Cap_Kalinlik, ParametreAdi = "@CAP_KALINLIK" },
-                            new MyConnect.KomutArgumanlari { Parametre = lotA.TahMiktar, ParametreAdi = "@TAH_MIKTAR" },
+                            new MyConnect.KomutArgumanlari { Parametre = seriLot.ReelBoy, ParametreAdi = "@BOY" },
+                            new MyConnect.KomutArgumanlari { Parametre = seriLot.En_Et, ParametreAdi = "@EN_ET" },
+                            new MyConnect.KomutArgumanlari { Parametre = seriLot.Cap_Kalinlik, ParametreAdi = "@CAP_KALINLIK" },
+                            new MyConnect.KomutArgumanlari { Parametre = seriLot.TahMiktar, ParametreAdi = "@TAH_MIKTAR" },
                             new MyConnect.KomutArgumanlari { Parametre = STOCK_CARD_CALCULATE, ParametreAdi = "@G_C" },
-                            new MyConnect.KomutArgumanlari { Parametre = lotA.ReelMiktar, ParametreAdi = "@REEL_MIKTAR" }
+                            new MyConnect.KomutArgumanlari { Parametre = seriLot.ReelMiktar, ParametreAdi = "@REEL_MIKTAR" }
 
                             } });
                     }
@@ -276,14 +276,14 @@ namespace VALSAVIO.IadeYonetim
                 }
                 else
                 {
-                    // The failing step's error is kept in fk, so the cleanup deletes cannot
+                    // The failing step's error is kept in ilkHata, so the cleanup deletes cannot
                     // overwrite it. Children are deleted before the header: extras, then lines,
                     // then the header itself.
-                    var fk = MyConnect.Instance.exp;
+                    var ilkHata = MyConnect.Instance.exp;
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_EKSTRALAR WHERE FIS_ID = " + gelen.ID, CommandType.Text, 60, out MyConnect.Instance.exp);
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FSATIR WHERE BASLIK_ID = " + gelen.ID, CommandType.Text, 60, out MyConnect.Instance.exp);
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FBASLIK WHERE ID = " + gelen.ID, CommandType.Text, 60, out MyConnect.Instance.exp);
-                    MyConnect.Instance.exp = fk;
+                    MyConnect.Instance.exp = ilkHata;
                     return 0;
                 }
             }
@@ -291,10 +291,10 @@ namespace VALSAVIO.IadeYonetim
             {
                 // The line transaction failed, so only the header and any lines are removed. No
                 // lots exist yet at this point. The first error is restored for the caller.
-                var fk = MyConnect.Instance.exp;
+                var ilkHata = MyConnect.Instance.exp;
                 MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FSATIR WHERE BASLIK_ID = " + gelen.ID, CommandType.Text, 60, out MyConnect.Instance.exp);
                 MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FBASLIK WHERE ID = " + gelen.ID, CommandType.Text, 60, out MyConnect.Instance.exp);
-                MyConnect.Instance.exp = fk;
+                MyConnect.Instance.exp = ilkHata;
                 return 0;
             }
         }
@@ -414,28 +414,28 @@ namespace VALSAVIO.IadeYonetim
                 {
                     // Each lot is joined back through its own line to the header, which supplies
                     // the slip number and date shown for the lot.
-                    string q = $"SELECT SL.ID, SL.MIKTAR, SL.LOT_NO, ACIKLAMA, " +
+                    string lotSorgusu = $"SELECT SL.ID, SL.MIKTAR, SL.LOT_NO, ACIKLAMA, " +
                         $"GIRIS_SERI_ID, FB.FIS_NO, FB.TARIH, BOY " +       //4,5,6,7
                         $"FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT AS SL " +
                         $"LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR AS FS ON SL.SATIR_ID = FS.ID " +      
                         $"LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FBASLIK AS FB ON FS.BASLIK_ID = FB.ID " +     
                         $"WHERE SATIR_ID = {item[0]._ToIntegerR()}";
-                    foreach (DataRow SerLot in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect,
-                       q, CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
+                    foreach (DataRow lotSatiri in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect,
+                       lotSorgusu, CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
                     {
                         // Last() is the line added just above. That holds because both blocks skip
                         // TURU 52 rows under the same test.
                         Geri.Satirlar.Last().SeriLotlar.Add(new clsSeriLot()
                         {
-                            ID = SerLot[0]._ToIntegerR(),
+                            ID = lotSatiri[0]._ToIntegerR(),
                             Birim = item[3]._ToString(),
-                            Miktar = SerLot[1]._ToDoubleR(),
-                            LotNo = SerLot[2]._ToString(),
-                            Aciklama = SerLot[3]._ToString(),
-                            GIRIS_ID = SerLot[4]._ToIntegerR(),
-                            FisNo = SerLot[5]._ToString(),
-                            Tarih = SerLot[6]._ToDateTimeR(),
-                            ReelBoy = SerLot[7]._ToDoubleR(),
+                            Miktar = lotSatiri[1]._ToDoubleR(),
+                            LotNo = lotSatiri[2]._ToString(),
+                            Aciklama = lotSatiri[3]._ToString(),
+                            GIRIS_ID = lotSatiri[4]._ToIntegerR(),
+                            FisNo = lotSatiri[5]._ToString(),
+                            Tarih = lotSatiri[6]._ToDateTimeR(),
+                            ReelBoy = lotSatiri[7]._ToDoubleR(),
                         });
                     }
 
@@ -447,10 +447,10 @@ namespace VALSAVIO.IadeYonetim
             if (Geri.TUR == 9 || Geri.TUR == 11) 
             {
 
-                string Q = $"SELECT ID, MIKTAR FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR " +
+                string konsinyeSorgusu = $"SELECT ID, MIKTAR FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR " +
                                                                         $"WHERE ID IN ({string.Join(",", Geri.Satirlar.Select(x => x.KonsinyeS_ID).ToList())})";
                 foreach (DataRow item in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect,
-                    Q, CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
+                    konsinyeSorgusu, CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
                 {
                     // KonsinyeMiktar is built in three steps. It adds the quantity of the
                     // referenced consignment line, subtracts everything already shipped against it
@@ -458,8 +458,8 @@ namespace VALSAVIO.IadeYonetim
                     // a consignment line of 100 with 30 shipped, 10 of it on this slip, gives 100
                     // - 30 + 10 = 80. Lines that share a consignment line ID each receive the full
                     // sums.
-                    foreach (clsSiparisSatir item_ in Geri.Satirlar.Where(x => x.KonsinyeS_ID == item[0]._ToIntegerR()).ToList())
-                        item_.KonsinyeMiktar += item[1]._ToDoubleR();
+                    foreach (clsSiparisSatir satir in Geri.Satirlar.Where(x => x.KonsinyeS_ID == item[0]._ToIntegerR()).ToList())
+                        satir.KonsinyeMiktar += item[1]._ToDoubleR();
                 }
 
                 foreach (DataRow item in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect,
@@ -469,8 +469,8 @@ namespace VALSAVIO.IadeYonetim
                 {
                     // The SUM counts every line pointing at the consignment line, including this
                     // slip's own lines. The loop at the end adds those back.
-                    foreach (clsSiparisSatir item_ in Geri.Satirlar.Where(x => x.KonsinyeS_ID == item[0]._ToIntegerR()).ToList())
-                        item_.KonsinyeMiktar -= item[1]._ToDoubleR();
+                    foreach (clsSiparisSatir satir in Geri.Satirlar.Where(x => x.KonsinyeS_ID == item[0]._ToIntegerR()).ToList())
+                        satir.KonsinyeMiktar -= item[1]._ToDoubleR();
                 }
 
                 // This runs for every line, including lines with no consignment reference.
