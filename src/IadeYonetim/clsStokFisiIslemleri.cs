@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using MyLibrary;
 using VALSAVIO.Genel;
+using FisTipi = VALSAVIO.MalSevkiyatYonetimi.FisTipi;
 
 namespace VALSAVIO.IadeYonetim
 {
@@ -127,7 +128,7 @@ namespace VALSAVIO.IadeYonetim
                     _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = item.SIPARIS_SATIR_ID, ParametreAdi = "@SIPARIS_SATIR_ID" });
                 // For a 1819 header the SIPARIS_BASLIK_ID column is left NULL, because that value
                 // goes into TURU below instead.
-                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR==1819)
+                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR==(int)FisTipi.TeklifSiparisTransferFormu)
                     _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_BASLIK_ID" });
                 else
                     _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = item.SIPARIS_BASLIK_ID, ParametreAdi = "@SIPARIS_BASLIK_ID" });
@@ -141,9 +142,9 @@ namespace VALSAVIO.IadeYonetim
                     _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = item.KonsinyeB_ID, ParametreAdi = "@KONSINYE_BASLIK_ID" });
                 // TURU on the line does not always copy the header TUR. A 5152 header writes 51,
                 // and a 1819 header writes the line's SIPARIS_BASLIK_ID into TURU.
-                if(gelen.TUR==5152)
-                    _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = 51, ParametreAdi = "@TURU" });
-                else if(gelen.TUR==1819)
+                if(gelen.TUR==(int)FisTipi.AmbarTransfer)
+                    _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = (int)FisTipi.KonsinyeCikis, ParametreAdi = "@TURU" });
+                else if(gelen.TUR==(int)FisTipi.TeklifSiparisTransferFormu)
                     _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = item.SIPARIS_BASLIK_ID, ParametreAdi = "@TURU" });
                 else
                     _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = gelen.TUR, ParametreAdi = "@TURU" });
