@@ -76,40 +76,40 @@ namespace VALSAVIO.IadeYonetim
         /// zero weight rather than an error. Every string comparison is exact and case-sensitive,
         /// including the Turkish letters.
         /// </summary>
-        public double formulGetir(string skl, string yzy, double cap_kalinlik, double en_et, double _boy, double kilo = 0)
+        public double formulGetir(string sekil, string yuzey, double cap_kalinlik, double en_et, double boy, double kilo = 0)
         {
-            double deg = 0;
+            double agirlik = 0;
             if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.LANRERO)
             {
                 //YUVARLAK CAPLAR
-                if ((skl == "YUVARLAK" && yzy == "HADDE") || (skl == "YUVARLAK" && yzy == "K.SOYMA") || (skl == "YUVARLAK" && yzy == "TORNALI") || (skl == "YUVARLAK" && yzy == "SOĞUK") || (skl == "YUVARLAK" && yzy == "Y.DOĞ.") || (skl == "MİL" && yzy == "SOĞUK") || (skl == "OTOMAT" && yzy == "HADDE") || (skl == "OTOMAT" && yzy == "SOĞUK")) { deg = formul1(cap_kalinlik, _boy); }
-                else if (skl == "YUVARLAK" && yzy == "DÖVME") { deg = formul2(cap_kalinlik, _boy); }
-                else if (skl == "TEL" && yzy == "SOĞUK") { deg = formul10(cap_kalinlik, _boy); }
+                if ((sekil == "YUVARLAK" && yuzey == "HADDE") || (sekil == "YUVARLAK" && yuzey == "K.SOYMA") || (sekil == "YUVARLAK" && yuzey == "TORNALI") || (sekil == "YUVARLAK" && yuzey == "SOĞUK") || (sekil == "YUVARLAK" && yuzey == "Y.DOĞ.") || (sekil == "MİL" && yuzey == "SOĞUK") || (sekil == "OTOMAT" && yuzey == "HADDE") || (sekil == "OTOMAT" && yuzey == "SOĞUK")) { agirlik = formul1(cap_kalinlik, boy); }
+                else if (sekil == "YUVARLAK" && yuzey == "DÖVME") { agirlik = formul2(cap_kalinlik, boy); }
+                else if (sekil == "TEL" && yuzey == "SOĞUK") { agirlik = formul10(cap_kalinlik, boy); }
                 //LAMA
-                else if ((skl == "LAMA" && yzy == "HADDE") || (skl == "KARE" && yzy == "HADDE") || (skl == "RULO" && yzy == "HADDE")) { deg = formul3(cap_kalinlik, en_et, _boy); }
-                else if ((skl == "LAMA" && yzy == "SOĞUK") || (skl == "RULO" && yzy == "SOĞUK") || (skl == "KARE" && yzy == "SOĞUK")) { deg = formul8(cap_kalinlik, en_et, _boy); }
-                else if ((skl == "LAMA" && yzy == "DÖVME") || (skl == "LAMA" && yzy == "FREZE") || (skl == "LAMA" && yzy == "PLANYA") ||
-                    (skl == "KARE" && yzy == "DÖVME") || (skl == "KARE" && yzy == "FREZE") || (skl == "KARE" && yzy == "SOĞUK") || (skl == "KARE" && yzy == "PLANYA")) { deg = formul4(cap_kalinlik, en_et, _boy); }
-                else if ((skl == "SAC" && yzy == "HADDE") || (skl == "SAC" && yzy == "SOĞUK")) { deg = formul5(cap_kalinlik, en_et, _boy); }
-                else if ((skl == "ALTIKÖŞE" && yzy == "HADDE") || (skl == "ALTIKÖŞE" && yzy == "SOĞUK")) { deg = formul6(cap_kalinlik, _boy); }
-                else if ((skl == "BORU" && yzy == "Ç.ÇEKME") || (skl == "BORU" && yzy == "DÖVME") || (skl == "BORU" && yzy == "ŞAFT")) { deg = formul7(cap_kalinlik, en_et, _boy); }
-                else if ((skl == "KÖŞEBENT" && yzy == "SICAK")) { deg = formul9(cap_kalinlik, en_et, _boy); }
+                else if ((sekil == "LAMA" && yuzey == "HADDE") || (sekil == "KARE" && yuzey == "HADDE") || (sekil == "RULO" && yuzey == "HADDE")) { agirlik = formul3(cap_kalinlik, en_et, boy); }
+                else if ((sekil == "LAMA" && yuzey == "SOĞUK") || (sekil == "RULO" && yuzey == "SOĞUK") || (sekil == "KARE" && yuzey == "SOĞUK")) { agirlik = formul8(cap_kalinlik, en_et, boy); }
+                else if ((sekil == "LAMA" && yuzey == "DÖVME") || (sekil == "LAMA" && yuzey == "FREZE") || (sekil == "LAMA" && yuzey == "PLANYA") ||
+                    (sekil == "KARE" && yuzey == "DÖVME") || (sekil == "KARE" && yuzey == "FREZE") || (sekil == "KARE" && yuzey == "SOĞUK") || (sekil == "KARE" && yuzey == "PLANYA")) { agirlik = formul4(cap_kalinlik, en_et, boy); }
+                else if ((sekil == "SAC" && yuzey == "HADDE") || (sekil == "SAC" && yuzey == "SOĞUK")) { agirlik = formul5(cap_kalinlik, en_et, boy); }
+                else if ((sekil == "ALTIKÖŞE" && yuzey == "HADDE") || (sekil == "ALTIKÖŞE" && yuzey == "SOĞUK")) { agirlik = formul6(cap_kalinlik, boy); }
+                else if ((sekil == "BORU" && yuzey == "Ç.ÇEKME") || (sekil == "BORU" && yuzey == "DÖVME") || (sekil == "BORU" && yuzey == "ŞAFT")) { agirlik = formul7(cap_kalinlik, en_et, boy); }
+                else if ((sekil == "KÖŞEBENT" && yuzey == "SICAK")) { agirlik = formul9(cap_kalinlik, en_et, boy); }
             }
             else 
             {
 
                 // This rule set ignores the surface and picks by shape alone. KARE passes the
                 // thickness as both sides and never uses the width.
-                if (skl == "YUVARLAK") { deg = formul1(cap_kalinlik, _boy); }
-                else if (skl == "TEL") { deg = formul10(cap_kalinlik, _boy); }
-                else if (skl == "LAMA" || (skl == "RULO")) { deg = formul3(cap_kalinlik, en_et, _boy); }
-                else if (skl == "KARE") { deg = formul3(cap_kalinlik, cap_kalinlik, _boy); }
-                else if (skl == "SAC") { deg = formul5(cap_kalinlik, en_et, _boy); }
-                else if (skl == "ALTIKÖŞE" || (skl == "OTOMAT")) { deg = formul6(cap_kalinlik, _boy); }
-                else if (skl == "BORU") { deg = formul7(cap_kalinlik, en_et, _boy); }
-                else if (skl == "KÖŞEBENT") { deg = formul9(cap_kalinlik, en_et, _boy); }
+                if (sekil == "YUVARLAK") { agirlik = formul1(cap_kalinlik, boy); }
+                else if (sekil == "TEL") { agirlik = formul10(cap_kalinlik, boy); }
+                else if (sekil == "LAMA" || (sekil == "RULO")) { agirlik = formul3(cap_kalinlik, en_et, boy); }
+                else if (sekil == "KARE") { agirlik = formul3(cap_kalinlik, cap_kalinlik, boy); }
+                else if (sekil == "SAC") { agirlik = formul5(cap_kalinlik, en_et, boy); }
+                else if (sekil == "ALTIKÖŞE" || (sekil == "OTOMAT")) { agirlik = formul6(cap_kalinlik, boy); }
+                else if (sekil == "BORU") { agirlik = formul7(cap_kalinlik, en_et, boy); }
+                else if (sekil == "KÖŞEBENT") { agirlik = formul9(cap_kalinlik, en_et, boy); }
             }
-            return deg;
+            return agirlik;
         }
     }
     /// <summary>
