@@ -32,12 +32,12 @@ namespace VALSAVIO.IadeYonetim
         internal List<clsUrun> UrunGetir()
         {
             List<clsUrun> items = new List<clsUrun>();
-            DataTable tempTx = new DataTable();
+            DataTable urunTablosu = new DataTable();
             // The column order in this SELECT is the contract for the numeric indexes below. MZ.ID
             // is last, at index 39, so a new column must go before it or every index after it must
             // be updated. The LEFT OUTER JOINs keep products that have no matching category row;
             // their description columns then come back as database nulls.
-            tempTx = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT MZ.KATEGORI_ID, MZ.ANABIRIM_ID, MZ.BIRIMSETKODU, MZ.DURUMU, MZ.KODU, MZ.ACIKLAMASI, MZ.URETICIKODU, MZ.OZELKODU1, MZ.OZELKODU2, " +
+            urunTablosu = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT MZ.KATEGORI_ID, MZ.ANABIRIM_ID, MZ.BIRIMSETKODU, MZ.DURUMU, MZ.KODU, MZ.ACIKLAMASI, MZ.URETICIKODU, MZ.OZELKODU1, MZ.OZELKODU2, " +
                 "MZ.OZELKODU3, MZ.OZELKODU4, MZ.OZELKODU5, MZ.OZELKODU6, MZ.OZELKODU7, MZ.OZELKODU8, KDV, UZUN_ACIKLAMASI, SERI_LOT, TURU, KRITIK_STOK, OZELLIK, MAL_KABUL_ADRES_ID, TEDARIKCI_ID, MENSEI_ID, " +
                 "SEKIL_ID, YUZEY, EN_ET, CAP_KALINLIK, KALITE.ACIKLAMA, TEDARIKCI.ACIKLAMA, MENSEI.ACIKLAMA, SEKIL.ACIKLAMA, MZ.LOGO_KODU, CAP_T, KALINLIK_T, ENET_T, BOT_T, MZ.KALITE, MZ.RENK_KODU,MZ.ID " +
                 "FROM LANRERO_{0}_MALZEME AS MZ LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS KALITE ON MZ.KATEGORI_ID = KALITE.ID LEFT OUTER JOIN " +
@@ -45,7 +45,7 @@ namespace VALSAVIO.IadeYonetim
                 "LANRERO_{0}_KATEGORI AS SEKIL ON MZ.SEKIL_ID = SEKIL.ID ", 
                 clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 0, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[0]);
             // If the query returns no rows, the loop does not run and an empty list is returned.
-            foreach (DataRow item in tempTx.Rows)
+            foreach (DataRow item in urunTablosu.Rows)
             {
                 items.Add(new clsUrun
                 {
@@ -100,8 +100,8 @@ namespace VALSAVIO.IadeYonetim
         /// </summary>
         internal clsUrun UrunGetir(int ID)
         {
-            clsUrun items = new clsUrun();
-            items.BIRIMLER = new List<clsBirim>();
+            clsUrun urun = new clsUrun();
+            urun.BIRIMLER = new List<clsBirim>();
             DataTable dt = new DataTable();
             // This SELECT has no MZ.ID column, so it holds only indexes 0 to 38. Do not copy the
             // item[39] mapping from the list query into this one.
@@ -113,7 +113,7 @@ namespace VALSAVIO.IadeYonetim
                 "LANRERO_{0}_KATEGORI AS SEKIL ON MZ.SEKIL_ID = SEKIL.ID WHERE MZ.ID={1}", clsGenel.User.firmaBilgileri.FirmaKodu, ID), CommandType.Text, 0, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[0]);
             foreach (DataRow item in dt.Rows)
             {
-                items = new clsUrun
+                urun = new clsUrun
                 {
                     ID = ID,
                     KATEGORI_ID = item[0]._ToIntegerR(),
@@ -162,17 +162,17 @@ namespace VALSAVIO.IadeYonetim
             // This must come after the row mapping. The object initializer above replaces the
             // instance that was created before the loop, so the new object does not have the
             // BIRIMLER list that was set earlier.
-            items.BIRIMLER = new List<clsBirim>();
-            DataTable tempTx = new DataTable();
+            urun.BIRIMLER = new List<clsBirim>();
+            DataTable birimTablosu = new DataTable();
             // Units are linked to the product through ITEM_ID. Each unit carries two conversion
             // factors, CARPAN1 and CARPAN2, and a flag marking the main unit. This call passes 60
             // where the other queries pass 0.
-            tempTx = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT ID, KODU, ANABIRIM, CARPAN1, CARPAN2 FROM LANRERO_{0}_MALZEME_BIRIMI AS MZ " +
+            birimTablosu = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT ID, KODU, ANABIRIM, CARPAN1, CARPAN2 FROM LANRERO_{0}_MALZEME_BIRIMI AS MZ " +
                 "WHERE MZ.ITEM_ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu,ID), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[0]);
             // A product with no unit rows keeps an empty BIRIMLER list.
-            foreach (DataRow birim in tempTx.Rows)
+            foreach (DataRow birim in birimTablosu.Rows)
             {
-                items.BIRIMLER.Add(new clsBirim
+                urun.BIRIMLER.Add(new clsBirim
                 {
                     ID=birim[0]._ToIntegerR(),
                     Kodu = birim[1].ToString(),
@@ -181,7 +181,7 @@ namespace VALSAVIO.IadeYonetim
                     Carpan2 = birim[4]._ToDoubleR()
                 });
             }
-            return items == null ? new clsUrun() : items;
+            return urun == null ? new clsUrun() : urun;
         }
     }
 }
