@@ -41,7 +41,7 @@ namespace VALSAVIO.IadeYonetim
         /// VAT is summed only while Toplam is positive; a zero or negative total gives 0 VAT even
         /// if some single lines are positive. Example: Hesap 200 at KdvOran 20 adds 40.
         /// </summary>
-        public double KdvToplam { get { double dblInf = 0; if (Toplam > 0) { foreach (var item in Satirlar.Where(x => x.visi).ToList()) { dblInf += item.Hesap * item.KdvOran / 100; } } return dblInf; } }
+        public double KdvToplam { get { double kdv = 0; if (Toplam > 0) { foreach (var item in Satirlar.Where(x => x.visi).ToList()) { kdv += item.Hesap * item.KdvOran / 100; } } return kdv; } }
         /// <summary>
         /// Net is the pre-VAT total plus VAT, e.g. 85 + 17 = 102.
         /// </summary>
