@@ -141,7 +141,7 @@ namespace VALSAVIO.MalKabulYonetimi
                 return 0;
 
             List<MyConnect.TransacsionArgumanlari> argTrans = new List<MyConnect.TransacsionArgumanlari>();
-            object T;
+            object Teslim_T;
             List<MyConnect.KomutArgumanlari> arg;
             //Satırlar
             foreach (var item in gelen.Satirlar.Where(x => x.ItemID != 0 && x.visi && x.Miktar > 0).ToList())
@@ -149,9 +149,9 @@ namespace VALSAVIO.MalKabulYonetimi
 
                 // A line with no delivery date is stored with a NULL delivery date.
                 if (item.TeslimTarihi == DateTime.MinValue)
-                    T = DBNull.Value;
+                    Teslim_T = DBNull.Value;
                 else
-                    T = item.TeslimTarihi;
+                    Teslim_T = item.TeslimTarihi;
 
                 arg = new List<MyConnect.KomutArgumanlari>();
                 arg.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.ID, ParametreAdi = "@BASLIK_ID" });
@@ -218,7 +218,7 @@ namespace VALSAVIO.MalKabulYonetimi
                 arg.Add(new MyConnect.KomutArgumanlari { Parametre = item.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
                 arg.Add(new MyConnect.KomutArgumanlari { Parametre = item.Tutar, ParametreAdi = "@TUTAR" });
                 arg.Add(new MyConnect.KomutArgumanlari { Parametre = item.MusteriStokKodu, ParametreAdi = "@MUSTERI_STOK_KODU" });
-                arg.Add(new MyConnect.KomutArgumanlari { Parametre = T, ParametreAdi = "@TESLIM_TARIHI" });
+                arg.Add(new MyConnect.KomutArgumanlari { Parametre = Teslim_T, ParametreAdi = "@TESLIM_TARIHI" });
                 arg.Add(new MyConnect.KomutArgumanlari { Parametre = item.SeriLot, ParametreAdi = "@SERI_LOT" });
                 arg.Add(new MyConnect.KomutArgumanlari { Parametre = item.SATIR_NO, ParametreAdi = "@SATIR_NO" });
                 // Every line takes the header's reservation date, not a date of its own.
@@ -320,13 +320,13 @@ namespace VALSAVIO.MalKabulYonetimi
                     // The cleanup deletes below overwrite exp. The first error is kept here and
                     // restored afterwards, so the caller sees why the save failed rather than the
                     // result of the cleanup.
-                    var SSS = MyConnect.Instance.exp;
+                    var ilkHata = MyConnect.Instance.exp;
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_EKSTRALAR WHERE FIS_ID = " + gelen.ID, CommandType.Text, 60, out MyConnect.Instance.exp);
                     // Lines are deleted before the header so that no FSATIR row is left pointing
                     // at a missing BASLIK_ID.
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FSATIR WHERE BASLIK_ID = " + gelen.ID, CommandType.Text, 60, out MyConnect.Instance.exp);
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FBASLIK WHERE ID = " + gelen.ID, CommandType.Text, 60, out MyConnect.Instance.exp);
-                    MyConnect.Instance.exp = SSS;
+                    MyConnect.Instance.exp = ilkHata;
                     return 0;
                 }
 
@@ -335,10 +335,10 @@ namespace VALSAVIO.MalKabulYonetimi
             {
                 // Same as the failure branch above: keep the line-insert error, remove the header
                 // that was already written, restore the error and report failure with 0.
-                var SSS = MyConnect.Instance.exp;
+                var ilkHata = MyConnect.Instance.exp;
                 MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FSATIR WHERE BASLIK_ID = " + gelen.ID, CommandType.Text, 60, out MyConnect.Instance.exp);
                 MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FBASLIK WHERE ID = " + gelen.ID, CommandType.Text, 60, out MyConnect.Instance.exp);
-                MyConnect.Instance.exp = SSS;
+                MyConnect.Instance.exp = ilkHata;
                 return 0;
             }
 
