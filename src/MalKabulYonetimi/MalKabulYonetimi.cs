@@ -135,13 +135,12 @@ namespace VALSAVIO.MalKabulYonetimi
         /// </summary>
         public int GelenSatinalmaSiparisindenMalSatildiMi(List<int> satirID)
         {
-            int varmi = MyLibrary.MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, @"SELECT COUNT(FS.ID) FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu +
+            return MyLibrary.MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, @"SELECT COUNT(FS.ID) FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu +
                                             @"_SIPARIS_S AS FS LEFT OUTER JOIN LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + @"_MALZEME AS MZ 
                                             ON FS.ITEM_ID = MZ.ID 
                                             WHERE YOLDAKININ_REFERANSI IN (" + string.Join(",", satirID) + @") AND FS.YOLDAKININ_REFERANSI_ATANDIMI = 0
                                             AND MZ.SERI_LOT = 1",
                                                CommandType.Text, 60, out MyLibrary.MyConnect.Instance.exp);
-            return varmi;
         }
 
         /// <summary>
