@@ -59,8 +59,6 @@ namespace VALSAVIO.MalKabulYonetimi
                 double carpan = MyExtension._ToDoubleR(MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect, "SELECT CARPAN2/CARPAN1 FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_MALZEME_BIRIMI WHERE ID = " + _birimID));
                 if (liste == null) { liste = new List<clsAnaLot_>(); }
 
-                var b = clsFormulHesaplama.Instance.formulGetir(_sekil, _yuzey, _cap_kalinlik, _en_et, _boy, 0);
-
                 // lst keeps the total length per lot of rows already on the record (count times
                 // length).
                 foreach (var item in _kayittakiler)

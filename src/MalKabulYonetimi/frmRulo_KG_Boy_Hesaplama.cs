@@ -38,8 +38,6 @@ namespace VALSAVIO.MalKabulYonetimi
         //formul1 ilk satırında bulunan * 1000 – hesabı fonksiyonu
         private double formul1Boy(double cap, double kilo)
         {
-            double orange = (kilo * 1000) / (Math.Pow(cap, 2) * 0.00616);
-            formul1(cap, orange);
             // This is the inverse of formul1, solving the same expression for boy. Example: cap
             // 20, kilo 2.464 gives 2464 / 2.464 = 1000. A cap of 0 divides by zero and yields
             // infinity or NaN, not an exception.

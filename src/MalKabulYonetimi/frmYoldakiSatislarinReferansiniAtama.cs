@@ -371,7 +371,7 @@ namespace VALSAVIO.MalKabulYonetimi
                             // Lot references are written one by one after the transaction has
                             // committed, so a failure here leaves order lines without some of
                             // their lot references.
-                            int sonuc = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"INSERT INTO LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_LOT_REFERANSLARI (SATIR_ID, LOT_ID, LOT_NO, LOT_BOY, LOT_KILO, CIKILACAK_BOY, CIKILACAK_KILO, GUI, ADET) VALUES (@SATIR_ID, @LOT_ID, @LOT_NO, @LOT_BOY, @LOT_KILO, @CIKILACAK_BOY, @CIKILACAK_KILO, @GUI, @ADET)", CommandType.Text, 60, out MyConnect.Instance.exp, new KomutArgumanlari()
+                            MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"INSERT INTO LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_LOT_REFERANSLARI (SATIR_ID, LOT_ID, LOT_NO, LOT_BOY, LOT_KILO, CIKILACAK_BOY, CIKILACAK_KILO, GUI, ADET) VALUES (@SATIR_ID, @LOT_ID, @LOT_NO, @LOT_BOY, @LOT_KILO, @CIKILACAK_BOY, @CIKILACAK_KILO, @GUI, @ADET)", CommandType.Text, 60, out MyConnect.Instance.exp, new KomutArgumanlari()
                             {
                                 Parametre = satirID,
                                 ParametreAdi = "@SATIR_ID"
