@@ -321,7 +321,7 @@ private void btnKaydet_Click(object sender, EventArgs e)
 					Aciklama = "",
 					ReelBoy = lot.ReelBoy,
 					En_Et = MyExtension._ToIntegerR(item.EnEt),
-					Cap_Kalinlik = MyExtension._ToDoubleR(item.CapKalinlik),
+					Cap_Kalinlik = item.CapKalinlik,
 					TahMiktar = lot.ReelKilo,
 					ReelMiktar = lot.KantarKg,
 					TahBoy = lot.ReelBoy,

@@ -455,12 +455,12 @@ namespace VALSAVIO.MalKabulYonetimi
                 // When IndirimCesidi is true, Indirim is a percentage. Example: Miktar 10, Fiyat
                 // 5, Indirim 10 gives 50 - 5 = 45.
                 if (IndirimCesidi == true)
-                { xx = Miktar * Fiyat._ToDoubleR() - Miktar * Fiyat._ToDoubleR() * Indirim._ToDoubleR() / 100; }
+                { xx = Miktar * Fiyat - Miktar * Fiyat * Indirim / 100; }
                 else
                 {
                     // Otherwise Indirim is a fixed amount taken off the line. With the same inputs
                     // this gives 50 - 10 = 40, and a large discount can make the result negative.
-                    xx = Miktar * Fiyat._ToDoubleR() - Indirim._ToDoubleR();
+                    xx = Miktar * Fiyat - Indirim;
                 }
 
                 return xx;
