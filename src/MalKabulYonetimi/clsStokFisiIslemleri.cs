@@ -5,6 +5,7 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using VALSAVIO.Genel;
+using FisTipi = VALSAVIO.MalSevkiyatYonetimi.FisTipi;
 
 
 namespace VALSAVIO.MalKabulYonetimi
@@ -162,7 +163,7 @@ namespace VALSAVIO.MalKabulYonetimi
 
                 // For TUR 1819 the SIPARIS_BASLIK_ID field carries the line type rather than an
                 // order header, so the column is left NULL.
-                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR == 1819)
+                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR == (int)FisTipi.TeklifSiparisTransferFormu)
                     arg.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_BASLIK_ID" });
                 else
                     arg.Add(new MyConnect.KomutArgumanlari { Parametre = item.SIPARIS_BASLIK_ID, ParametreAdi = "@SIPARIS_BASLIK_ID" });
@@ -180,9 +181,9 @@ namespace VALSAVIO.MalKabulYonetimi
                 // TUR 5152 stores its lines with type 51. TUR 1819 stores each line's
                 // SIPARIS_BASLIK_ID as the line type, which is why line 138 keeps that value out
                 // of the order header column for this TUR.
-                if (gelen.TUR == 5152)
-                    arg.Add(new MyConnect.KomutArgumanlari { Parametre = 51, ParametreAdi = "@TURU" });
-                else if (gelen.TUR == 1819)
+                if (gelen.TUR == (int)FisTipi.AmbarTransfer)
+                    arg.Add(new MyConnect.KomutArgumanlari { Parametre = (int)FisTipi.KonsinyeCikis, ParametreAdi = "@TURU" });
+                else if (gelen.TUR == (int)FisTipi.TeklifSiparisTransferFormu)
                     arg.Add(new MyConnect.KomutArgumanlari { Parametre = item.SIPARIS_BASLIK_ID, ParametreAdi = "@TURU" });
                 else
                     arg.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.TUR, ParametreAdi = "@TURU" });

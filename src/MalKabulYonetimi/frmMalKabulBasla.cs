@@ -355,7 +355,7 @@ private void btnKaydet_Click(object sender, EventArgs e)
 				Kodu = "",
 				SATIR_NO = SATIR_NO++,
 				TeslimTarihi = DateTime.Now,
-				Turu = 3,
+				Turu = (int)FisTipi.Siparis,
 				UreticiKodu = "",
 				visi = true,
 				YuklenenMiktar = 0.0,
@@ -392,7 +392,7 @@ private void btnKaydet_Click(object sender, EventArgs e)
 		SEVKIYAT_ID = 0,
 		MUSTERI_SIPARIS_NO = musteri_siparis_no,
 		UretimID = 0,
-		TUR = 3,
+		TUR = (int)FisTipi.Siparis,
 		TESLIM_TARIHI = DateTime.Now,
 		TARIH = DateTime.Now,
 		Satirlar = list
