@@ -134,12 +134,12 @@ private void frmMalKabulBasla_Load(object sender, EventArgs e)
 		this.gridView1.Columns[i].AppearanceCell.TextOptions.HAlignment = HorzAlignment.Center;
 	}
 	RepositoryItemButtonEdit islemeAlEdit = new RepositoryItemButtonEdit();
-	islemeAlEdit.ButtonClick += this.Btn_ButtonClick;
+	islemeAlEdit.ButtonClick += this.islemeAlEdit_ButtonClick;
 	islemeAlEdit.Buttons[0].Kind = ButtonPredefines.Glyph;
 	islemeAlEdit.TextEditStyle = TextEditStyles.DisableTextEditor;
 	islemeAlEdit.Buttons[0].Image = Properties.Resources.icn24_trasfer;
 	RepositoryItemButtonEdit detaylarEdit = new RepositoryItemButtonEdit();
-	detaylarEdit.ButtonClick += this.Btn1_ButtonClick;
+	detaylarEdit.ButtonClick += this.detaylarEdit_ButtonClick;
 	detaylarEdit.Buttons[0].Kind = ButtonPredefines.Glyph;
 	detaylarEdit.TextEditStyle = TextEditStyles.DisableTextEditor;
 	detaylarEdit.Buttons[0].Image = Properties.Resources.icn24_detaylar;
@@ -169,7 +169,7 @@ private void frmMalKabulBasla_Load(object sender, EventArgs e)
 	this.gridView1.Columns[this.gridView1.Columns.Count - 1].VisibleIndex = 0;
 }
 
-private void Btn1_ButtonClick(object sender, ButtonPressedEventArgs e)
+private void detaylarEdit_ButtonClick(object sender, ButtonPressedEventArgs e)
 {
 	// The clicked row's own state decides: an open detail is closed, a closed one is opened.
 	if (this.gridView1.GetMasterRowExpanded(this.gridView1.FocusedRowHandle))
@@ -180,7 +180,7 @@ private void Btn1_ButtonClick(object sender, ButtonPressedEventArgs e)
 	this.gridView1.ExpandMasterRow(this.gridView1.FocusedRowHandle);
 }
 
-private void Btn_ButtonClick(object sender, ButtonPressedEventArgs e)
+private void islemeAlEdit_ButtonClick(object sender, ButtonPressedEventArgs e)
 {
 	// The detail row is collapsed before editing, so it is rebuilt from the new DETAYLAR when it
 	// is reopened.
@@ -265,7 +265,7 @@ private void btnKaydet_Click(object sender, EventArgs e)
 	{
 		return;
 	}
-	string no = "";
+	string belge_no = "";
 	string musteri_siparis_no = "";
 	string aciklamasi = "";
 	int cari_id = 0;
@@ -273,7 +273,7 @@ private void btnKaydet_Click(object sender, EventArgs e)
 	foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT CARI_ID, BELGE_NO, MUSTERI_SIPARIS_NO, ACIKLAMASI, AMBAR_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, this._ID), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[0]).Rows)
 	{
 		cari_id = MyExtension._ToIntegerR(row[0]);
-		no = MyExtension._ToString(row[1]);
+		belge_no = MyExtension._ToString(row[1]);
 		musteri_siparis_no = MyExtension._ToString(row[2]);
 		aciklamasi = MyExtension._ToString(row[3]);
 		ambar_id = MyExtension._ToIntegerR(row[4]);
@@ -373,7 +373,7 @@ private void btnKaydet_Click(object sender, EventArgs e)
 	{
 		AMBAR_ID1 = ambar_id,
 		ACIKLAMASI = aciklamasi,
-		BELGE_NO = no,
+		BELGE_NO = belge_no,
 		CARI_ID = cari_id,
 		AMBAR_ID2 = 0,
 		EKLEYEN_ID = clsGenel.User.ID,
