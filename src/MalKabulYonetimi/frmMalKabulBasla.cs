@@ -52,7 +52,6 @@ InitializeComponent();
 this.lblSiparisNo.Text = fisNo;
 this.lblTarih.Text = tarih;
 this._ID = BaslikID;
-this._ID = BaslikID;
 this._DepoID = DepoID;
 }
 

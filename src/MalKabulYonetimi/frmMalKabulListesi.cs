@@ -151,8 +151,7 @@ namespace VALSAVIO.MalKabulYonetimi
         {
             if (gridView1.RowCount > 0)
             {
-                int ambarID = 0;
-                ambarID = gridView1.GetFocusedRowCellValue(gridView1.Columns[5])._ToIntegerR();
+                int ambarID = gridView1.GetFocusedRowCellValue(gridView1.Columns[5])._ToIntegerR();
                 // The third argument 1 is passed as given to the transfer dialog; the list is
                 // reloaded afterwards so transferred orders drop out.
                 new MalSevkiyatYonetimi.frmSevkiyatAktar(gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR(), ambarID, 1).ShowDialog();
