@@ -26,7 +26,7 @@ namespace VALSAVIO.MalKabulYonetimi
             // The list starts with 0 so the IN (...) clause in the second query is never empty
             // when the user has no pending orders; the query would fail on "IN ()". With no real
             // IDs the result is an empty table with the right columns.
-            List<int> supIDs = new List<int> { 0 };
+            List<int> bekleyenSiparisIDleri = new List<int> { 0 };
             // Only orders of type 0 assigned to the signed-in user, not closed and with no
             // goods-receipt line yet, are listed. The company code is formatted into the table
             // names, while the user ID is passed as a parameter.
@@ -41,40 +41,40 @@ namespace VALSAVIO.MalKabulYonetimi
                 ParametreAdi = "@DEPO_PERSONELI"
             }).Rows)
             {
-                supIDs.Add(row[0]._ToIntegerR());
+                bekleyenSiparisIDleri.Add(row[0]._ToIntegerR());
             }
             DataTable dt = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format(@"SELECT FB.ID, TARIH, FIS_NO, '' CARI, FB.TESLIM_TARIHI, FB.AMBAR_ID, KL.UNVAN AS [USTABAŞI], ISNULL(FB.DEPOCU_ID, 0),
                                                                                             FB.ACIKLAMASI [AÇIKLAMA]  FROM LANRERO_{0}_SIPARIS_B AS FB
                                                                                             LEFT OUTER JOIN LANRERO_KULLANICILAR AS KL ON FB.DEPOCU_ID = KL.ID 
                                                                                             WHERE FB.ID IN ({1}) AND IPTAL_EDEN IS NULL AND SILEN_KULLANICI IS NULL",
-            clsGenel.User.firmaBilgileri.FirmaKodu, string.Join(",", supIDs)), CommandType.Text, 60, out MyConnect.Instance.exp);
+            clsGenel.User.firmaBilgileri.FirmaKodu, string.Join(",", bekleyenSiparisIDleri)), CommandType.Text, 60, out MyConnect.Instance.exp);
             // Column 3 comes back as an empty string literal, so it is read-only with a tiny max
             // length; both limits are lifted so the supplier text can be written into it below.
             dt.Columns[3].ReadOnly = false;
             dt.Columns[3].MaxLength = int.MaxValue;
             // These IDs come from the second query, so headers that were cancelled or deleted
             // since the first query are left out of the supplier lookup.
-            List<int> suppIDs = new List<int>();
+            List<int> listelenenSiparisIDleri = new List<int>();
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                suppIDs.Add(dt.Rows[i][0]._ToIntegerR());
+                listelenenSiparisIDleri.Add(dt.Rows[i][0]._ToIntegerR());
             }
-            if (suppIDs.Count > 0)
+            if (listelenenSiparisIDleri.Count > 0)
             {
-                foreach (DataRow rows in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format(@"SELECT DISTINCT BASLIK_ID, TDK.ACIKLAMA FROM LANRERO_{0}_SIPARIS_S AS FS 
+                foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format(@"SELECT DISTINCT BASLIK_ID, TDK.ACIKLAMA FROM LANRERO_{0}_SIPARIS_S AS FS 
                                                                                                                                 LEFT OUTER JOIN LANRERO_{0}_MALZEME AS MZ ON FS.ITEM_ID = MZ.ID 
                                                                                                                                 LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS TDK ON MZ.TEDARIKCI_ID = TDK.ID 
                                                                                                                                 WHERE BASLIK_ID IN ({1})",
-                clsGenel.User.firmaBilgileri.FirmaKodu, string.Join(",", suppIDs)), CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
+                clsGenel.User.firmaBilgileri.FirmaKodu, string.Join(",", listelenenSiparisIDleri)), CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
                 {
                     // Only the first matching header gets a supplier. An order whose lines come
                     // from several suppliers returns one row per supplier, and each later row
                     // overwrites the cell, so the grid shows the last supplier read.
                     for (int e = 0; e < dt.Rows.Count; e++)
                     {
-                        if (dt.Rows[e][0]._ToIntegerR() == rows[0]._ToIntegerR())
+                        if (dt.Rows[e][0]._ToIntegerR() == row[0]._ToIntegerR())
                         {
-                            dt.Rows[e][3] = rows[1]._ToString();
+                            dt.Rows[e][3] = row[1]._ToString();
                             break;
                         }
                     }
@@ -103,21 +103,21 @@ namespace VALSAVIO.MalKabulYonetimi
         {
             if (gridView1.RowCount > 0)
             {
-                int supID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
+                int siparisID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
                 // The open flag is read again from the database rather than the grid, since
                 // another user may have closed the order after the list was loaded.
-                if (MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ACIK_MI FROM LANRERO_{0}_SIPARIS_B WHERE ID = @ID", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = supID, ParametreAdi = "@ID" }) == 0)
+                if (MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ACIK_MI FROM LANRERO_{0}_SIPARIS_B WHERE ID = @ID", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = siparisID, ParametreAdi = "@ID" }) == 0)
                 {
                     // When no foreman is assigned yet, the selection dialog opens first; receiving
                     // starts afterwards whatever that dialog returns.
-                    if (MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = @ID", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = supID, ParametreAdi = "@ID" }) == 0)
+                    if (MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = @ID", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = siparisID, ParametreAdi = "@ID" }) == 0)
                     {
-                        new MalSevkiyatYonetimi.frmDepocuSecimi(supID, gridView1.GetFocusedRowCellValue(gridView1.Columns[5])._ToIntegerR(), gridView1.GetFocusedRowCellValue(gridView1.Columns[7])._ToIntegerR(), true).ShowDialog();
+                        new MalSevkiyatYonetimi.frmDepocuSecimi(siparisID, gridView1.GetFocusedRowCellValue(gridView1.Columns[5])._ToIntegerR(), gridView1.GetFocusedRowCellValue(gridView1.Columns[7])._ToIntegerR(), true).ShowDialog();
                     }
 
                     // The date goes in as day/month/year text and the slip number as the grid's
                     // display text, not as raw values.
-                    new frmMalKabulBasla(supID, gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToDateTimeR().ToString("dd/MM/yyyy"), gridView1.GetFocusedRowCellDisplayText(gridView1.Columns[2]), gridView1.GetFocusedRowCellValue(gridView1.Columns[5])._ToIntegerR()).ShowDialog();
+                    new frmMalKabulBasla(siparisID, gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToDateTimeR().ToString("dd/MM/yyyy"), gridView1.GetFocusedRowCellDisplayText(gridView1.Columns[2]), gridView1.GetFocusedRowCellValue(gridView1.Columns[5])._ToIntegerR()).ShowDialog();
                     // Reloading drops orders that got a receipt line while the dialog was open.
                     VeriGetir();
                 }
@@ -210,12 +210,12 @@ namespace VALSAVIO.MalKabulYonetimi
         {
             // As the other buttons, this does nothing with an empty grid.
             if (gridView1.RowCount == 0) return;
-            int buyurtmaID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
+            int siparisID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
             int ambarID = gridView1.GetFocusedRowCellValue(gridView1.Columns[5])._ToIntegerR();
             // The current foreman is read from the database so the dialog opens with the stored
             // choice, not the possibly stale grid value.
-            int depocuID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = @ID", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = buyurtmaID, ParametreAdi = "@ID" });
-            new MalSevkiyatYonetimi.frmDepocuSecimi(buyurtmaID, ambarID, depocuID, true).ShowDialog();
+            int depocuID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = @ID", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = siparisID, ParametreAdi = "@ID" });
+            new MalSevkiyatYonetimi.frmDepocuSecimi(siparisID, ambarID, depocuID, true).ShowDialog();
             VeriGetir();
         }
     }
