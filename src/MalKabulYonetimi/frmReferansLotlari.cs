@@ -68,8 +68,8 @@ namespace VALSAVIO.MalKabulYonetimi
 
                 // Lots are grouped per lot number, and only lots with a positive summed quantity
                 // in this warehouse are read; NEWID gives each row a fresh Gui.
-                string tutusSQLi = string.Format("SELECT LOT_NO, SUM([ANA MİKTAR]), SUM(BOY), NEWID() FROM DBO.LotListesi{0} WHERE ITEM_ID = {1} AND AMBAR_ID = {2} GROUP BY LOT_NO HAVING SUM([ANA MİKTAR]) > 0", clsGenel.User.firmaBilgileri.FirmaKodu, _urunID, _ambarID);
-                foreach (DataRow item in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, tutusSQLi).Rows)
+                string lotSQLi = string.Format("SELECT LOT_NO, SUM([ANA MİKTAR]), SUM(BOY), NEWID() FROM DBO.LotListesi{0} WHERE ITEM_ID = {1} AND AMBAR_ID = {2} GROUP BY LOT_NO HAVING SUM([ANA MİKTAR]) > 0", clsGenel.User.firmaBilgileri.FirmaKodu, _urunID, _ambarID);
+                foreach (DataRow item in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, lotSQLi).Rows)
                 {
                     string tol = MyExtension._ToString(MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect, "SELECT TOP 1 TOLERANS FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SERILOT WHERE LOT_NO = @LOT_NO order by ID",
                         new MyConnect.KomutArgumanlari() { Parametre = MyExtension._ToString(item[0]), ParametreAdi = "@LOT_NO" }));
@@ -96,11 +96,11 @@ namespace VALSAVIO.MalKabulYonetimi
             {
                 // This branch does not filter by warehouse, and rows of the same lot are merged by
                 // number at line 97. ORDER BY 7, 11 sorts by LOT_NO, then TUR.
-                string tutusSQLi = string.Format("SELECT SEKIL.ACIKLAMA, MZ.KALITE, MZ.CAP_KALINLIK, MZ.EN_ET, MENSEI.ACIKLAMA, MZ.YUZEY, LOT_NO, [ANA MİKTAR], [ANA BİRİM], BOY_PELDANEX, ST.TUR FROM DBO.LotListesi{0} AS ST LEFT OUTER JOIN LANRERO_{0}_MALZEME AS MZ ON ST.ITEM_ID = MZ.ID  LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS MENSEI ON MZ.MENSEI_ID = MENSEI.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS SEKIL ON MZ.SEKIL_ID = SEKIL.ID WHERE ITEM_ID = {1} ORDER BY 7, 11", clsGenel.User.firmaBilgileri.FirmaKodu, _urunID);
+                string lotSQLi = string.Format("SELECT SEKIL.ACIKLAMA, MZ.KALITE, MZ.CAP_KALINLIK, MZ.EN_ET, MENSEI.ACIKLAMA, MZ.YUZEY, LOT_NO, [ANA MİKTAR], [ANA BİRİM], BOY_PELDANEX, ST.TUR FROM DBO.LotListesi{0} AS ST LEFT OUTER JOIN LANRERO_{0}_MALZEME AS MZ ON ST.ITEM_ID = MZ.ID  LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS MENSEI ON MZ.MENSEI_ID = MENSEI.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS SEKIL ON MZ.SEKIL_ID = SEKIL.ID WHERE ITEM_ID = {1} ORDER BY 7, 11", clsGenel.User.firmaBilgileri.FirmaKodu, _urunID);
 
                 liste = new List<clsAnaLot_>();
 
-                foreach (DataRow item in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, tutusSQLi).Rows)
+                foreach (DataRow item in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, lotSQLi).Rows)
                 {
                     if (SatisDurumu(_urunID, MyExtension._ToString(item[6])).Rows.Count == 0)
                     {
@@ -133,14 +133,14 @@ namespace VALSAVIO.MalKabulYonetimi
 
                 foreach (var item in liste)
                 {
-                    var eLotunCikanlari = _kayittakiler.Where(x => x.LotNo == item.LotNo).ToList();
+                    var lotunCikanlari = _kayittakiler.Where(x => x.LotNo == item.LotNo).ToList();
                     double birimBoy = clsFormulHesaplama.Instance.formulGetir(_sekil, _yuzey, _cap_kalinlik, _en_et, item.LotBoy, item.LotKilo);
                     // The piece count comes from lot weight divided by the weight the formula
                     // returns for the lot length; if the formula returns 0, the division yields
                     // infinity or NaN before rounding.
                     item.Adet = MyExtension._ToIntegerR(item.LotKilo / birimBoy);
-                    item.CikilacakBoy = eLotunCikanlari.Sum(x => x.CikilacakBoy);
-                    item.CikilacakKilo = eLotunCikanlari.Sum(x => x.CikilacakKilo);
+                    item.CikilacakBoy = lotunCikanlari.Sum(x => x.CikilacakBoy);
+                    item.CikilacakKilo = lotunCikanlari.Sum(x => x.CikilacakKilo);
                 }
             }
 
@@ -190,8 +190,8 @@ namespace VALSAVIO.MalKabulYonetimi
         /// </summary>
         private DataTable SatisDurumu(int itemID, string lotNo)
         {
-            string siparisSqli = string.Format("SELECT ID, ACIKLAMA FROM LANRERO_{0}_SATISA_KAPALI_LOTLAR WHERE ITEM_ID = {1} AND LOT_NO = @LOT_NO AND SILINDI = 0", clsGenel.User.firmaBilgileri.FirmaKodu, itemID);
-            return MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, siparisSqli,
+            string kapaliLotSqli = string.Format("SELECT ID, ACIKLAMA FROM LANRERO_{0}_SATISA_KAPALI_LOTLAR WHERE ITEM_ID = {1} AND LOT_NO = @LOT_NO AND SILINDI = 0", clsGenel.User.firmaBilgileri.FirmaKodu, itemID);
+            return MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, kapaliLotSqli,
                     new MyConnect.KomutArgumanlari() { Parametre = lotNo, ParametreAdi = "@LOT_NO" });
         }
 
@@ -199,7 +199,7 @@ namespace VALSAVIO.MalKabulYonetimi
         {
             if (e.RowHandle < 0)
                 return;
-            double q = MyExtension._ToDoubleR(gridView1.GetRowCellValue(e.RowHandle, gridView1.Columns[2])),
+            double lotBoy = MyExtension._ToDoubleR(gridView1.GetRowCellValue(e.RowHandle, gridView1.Columns[2])),
             kilo = MyExtension._ToDoubleR(gridView1.GetRowCellValue(e.RowHandle, gridView1.Columns[3])),
             cboy = MyExtension._ToDoubleR(gridView1.GetRowCellValue(e.RowHandle, gridView1.Columns[4])),
             ckilo = MyExtension._ToDoubleR(gridView1.GetRowCellValue(e.RowHandle, gridView1.Columns[5])),
@@ -215,7 +215,7 @@ namespace VALSAVIO.MalKabulYonetimi
             // GARMEREN checks total length (piece length times count) against lot length; other
             // firms check requested kilos against lot kilos. The grey row marks a pick that
             // exceeds stock.
-            if ((clsGenel.SecilenFirma == clsGenel.FirmaSecimi.GARMEREN ? (cboy * adet) > q : ckilo > kilo))
+            if ((clsGenel.SecilenFirma == clsGenel.FirmaSecimi.GARMEREN ? (cboy * adet) > lotBoy : ckilo > kilo))
             {
                 e.Appearance.BackColor = e.Appearance.BackColor2 = System.Drawing.Color.Gray;
                 return;
@@ -239,10 +239,10 @@ namespace VALSAVIO.MalKabulYonetimi
                 // LotKilo 500, a request of 501 is accepted and 501.5 is refused.
                 if (liste.Where(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).ToList().Count > 0)
                 {
-                    var l = liste.FirstOrDefault(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).LotNo;
-                    var c = MyExtension._ToDecimalR(liste.FirstOrDefault(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).CikilacakKilo);
-                    var g = MyExtension._ToDecimalR(liste.FirstOrDefault(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).LotKilo);
-                    MessageBox.Show(string.Format("SİPARİŞ ÖLÇÜSÜNÜ KURTARMAYAN KİLO SEÇTİNİZ.Lot No=>{0} Mevcut Kilo={1} Cikilmak İstenen Kilo={2} ", l, g, c), "KULLANCI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    var lotNo = liste.FirstOrDefault(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).LotNo;
+                    var istenen = MyExtension._ToDecimalR(liste.FirstOrDefault(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).CikilacakKilo);
+                    var mevcut = MyExtension._ToDecimalR(liste.FirstOrDefault(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).LotKilo);
+                    MessageBox.Show(string.Format("SİPARİŞ ÖLÇÜSÜNÜ KURTARMAYAN KİLO SEÇTİNİZ.Lot No=>{0} Mevcut Kilo={1} Cikilmak İstenen Kilo={2} ", lotNo, mevcut, istenen), "KULLANCI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -250,10 +250,10 @@ namespace VALSAVIO.MalKabulYonetimi
                 // 2001 gives 6003, which is refused, while 2000.5 gives 6001.5, which passes.
                 if (liste.Where(x => x.Sec == true && x.LotBoy + 2 < (x.Adet * x.CikilacakBoy)).ToList().Count > 0)
                 {
-                    var l = liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.Adet * x.CikilacakBoy)).LotNo;
-                    var c = MyExtension._ToDecimalR((liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.Adet * x.CikilacakBoy)).Adet * liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.Adet * x.CikilacakBoy)).CikilacakBoy));
-                    var g = MyExtension._ToDecimalR(liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.Adet * x.CikilacakBoy)).LotBoy);
-                    MessageBox.Show(string.Format("SİPARİŞ TOPLAMI LOT BOYUNU GEÇEMEZ.Lot No=>{0} Sipariş Toplam Boy=>{1} mevcut boy=>{2}", l, c, g), "KULLANCI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    var lotNo = liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.Adet * x.CikilacakBoy)).LotNo;
+                    var istenen = MyExtension._ToDecimalR((liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.Adet * x.CikilacakBoy)).Adet * liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.Adet * x.CikilacakBoy)).CikilacakBoy));
+                    var mevcut = MyExtension._ToDecimalR(liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.Adet * x.CikilacakBoy)).LotBoy);
+                    MessageBox.Show(string.Format("SİPARİŞ TOPLAMI LOT BOYUNU GEÇEMEZ.Lot No=>{0} Sipariş Toplam Boy=>{1} mevcut boy=>{2}", lotNo, istenen, mevcut), "KULLANCI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -262,10 +262,10 @@ namespace VALSAVIO.MalKabulYonetimi
             {
                 if (liste.Where(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).ToList().Count > 0)
                 {
-                    var l = liste.FirstOrDefault(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).LotNo;
-                    var c = MyExtension._ToDecimalR(liste.FirstOrDefault(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).CikilacakKilo);
-                    var g = MyExtension._ToDecimalR(liste.FirstOrDefault(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).LotKilo);
-                    MessageBox.Show(string.Format("SİPARİŞ ÖLÇÜSÜNÜ KURTARMAYAN KİLO SEÇTİNİZ.Lot No=>{0} Mevcut Kilo={1} Cikilmak İstenen Kilo={2} ", l, g, c), "KULLANCI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    var lotNo = liste.FirstOrDefault(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).LotNo;
+                    var istenen = MyExtension._ToDecimalR(liste.FirstOrDefault(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).CikilacakKilo);
+                    var mevcut = MyExtension._ToDecimalR(liste.FirstOrDefault(x => x.Sec == true && x.CikilacakKilo - 1 > x.LotKilo).LotKilo);
+                    MessageBox.Show(string.Format("SİPARİŞ ÖLÇÜSÜNÜ KURTARMAYAN KİLO SEÇTİNİZ.Lot No=>{0} Mevcut Kilo={1} Cikilmak İstenen Kilo={2} ", lotNo, mevcut, istenen), "KULLANCI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -273,10 +273,10 @@ namespace VALSAVIO.MalKabulYonetimi
                 // times it, although the message shows the product of the two.
                 if (liste.Where(x => x.Sec == true && x.LotBoy + 2 < (x.CikilacakBoy)).ToList().Count > 0)
                 {
-                    var l = liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.CikilacakBoy)).LotNo;
-                    var c = MyExtension._ToDecimalR((liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.CikilacakBoy)).Adet * liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.CikilacakBoy)).CikilacakBoy));
-                    var g = MyExtension._ToDecimalR(liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.CikilacakBoy)).LotBoy);
-                    MessageBox.Show(string.Format("SİPARİŞ TOPLAMI LOT BOYUNU GEÇEMEZ.Lot No=>{0} Sipariş Toplam Boy=>{1} mevcut boy=>{2}", l, c, g), "KULLANCI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    var lotNo = liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.CikilacakBoy)).LotNo;
+                    var istenen = MyExtension._ToDecimalR((liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.CikilacakBoy)).Adet * liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.CikilacakBoy)).CikilacakBoy));
+                    var mevcut = MyExtension._ToDecimalR(liste.FirstOrDefault(x => x.Sec == true && x.LotBoy + 2 < (x.CikilacakBoy)).LotBoy);
+                    MessageBox.Show(string.Format("SİPARİŞ TOPLAMI LOT BOYUNU GEÇEMEZ.Lot No=>{0} Sipariş Toplam Boy=>{1} mevcut boy=>{2}", lotNo, istenen, mevcut), "KULLANCI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -334,17 +334,17 @@ namespace VALSAVIO.MalKabulYonetimi
             {
                 if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.GARMEREN)
                 {
-                    double q = MyExtension._ToDoubleR(gridView1.GetFocusedRowCellValue(gridView1.Columns[6]));
+                    double adet = MyExtension._ToDoubleR(gridView1.GetFocusedRowCellValue(gridView1.Columns[6]));
                     // formulGetir with a zero weight is taken here as the weight of one piece of
                     // the given length, so requested kilos are that value times Adet.
                     double result = clsFormulHesaplama.Instance.formulGetir(_sekil, _yuzey, _cap_kalinlik, _en_et, MyExtension._ToDoubleR(e.Value), 0);
-                    gridView1.SetFocusedRowCellValue(gridView1.Columns[5], result * q); //CIKILACAK KG
+                    gridView1.SetFocusedRowCellValue(gridView1.Columns[5], result * adet); //CIKILACAK KG
                 }
                 else
                 {
-                    double girilen = MyExtension._ToDoubleR(gridView1.GetFocusedRowCellValue(gridView1.Columns[6]));
+                    double adet = MyExtension._ToDoubleR(gridView1.GetFocusedRowCellValue(gridView1.Columns[6]));
                     double result = clsFormulHesaplama.Instance.formulGetir(_sekil, _yuzey, _cap_kalinlik, _en_et, MyExtension._ToDoubleR(e.Value), 0);
-                    gridView1.SetRowCellValue(e.RowHandle, gridView1.Columns[5], result * girilen); //CIKILACAK KG
+                    gridView1.SetRowCellValue(e.RowHandle, gridView1.Columns[5], result * adet); //CIKILACAK KG
                 }
 
             }
@@ -386,8 +386,8 @@ namespace VALSAVIO.MalKabulYonetimi
                 // Full-lot flag: when set, it copies the lot length and kilos into the requested
                 // fields. When cleared, it zeroes them and sets the selection to match the flag.
                 gridView1.SetFocusedRowCellValue(gridView1.Columns[9], !MyExtension._ToBooleanR(gridView1.GetFocusedRowCellValue(gridView1.Columns[9])));
-                bool w = MyExtension._ToBooleanR(gridView1.GetFocusedRowCellValue(gridView1.Columns[9]));
-                if (w == true)
+                bool tamLot = MyExtension._ToBooleanR(gridView1.GetFocusedRowCellValue(gridView1.Columns[9]));
+                if (tamLot == true)
                 {
                     if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.GARMEREN)
                     {
@@ -424,7 +424,7 @@ namespace VALSAVIO.MalKabulYonetimi
                     gridView1.SetFocusedRowCellValue(gridView1.Columns[5], 0); //CIKILACAK KG
                 }
 
-                gridView1.SetFocusedRowCellValue(gridView1.Columns[7], w);
+                gridView1.SetFocusedRowCellValue(gridView1.Columns[7], tamLot);
 
                 if (gridView1.RowCount == gridView1.FocusedRowHandle + 1)
                 {
