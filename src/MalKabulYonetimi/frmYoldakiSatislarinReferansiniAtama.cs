@@ -42,14 +42,14 @@ namespace VALSAVIO.MalKabulYonetimi
 
             // These are column positions in the bound row type's property order; adding or moving
             // a property there moves every index used in this method.
-            List<int> visible = new List<int>()
+            List<int> gizlenecekSutunlar = new List<int>()
             {
                 0,1,2,3,5,6,8,9,10,11,12,13,14,15,16,17,18,19,20,21,22,23,24,32,33,34,35,36,37,38,39,40,41,42,43,44,45
             };
 
-            for (int i = 0; i < visible.Count; i++)
+            for (int i = 0; i < gizlenecekSutunlar.Count; i++)
             {
-                gridView1.Columns[visible[i]].Visible = false;
+                gridView1.Columns[gizlenecekSutunlar[i]].Visible = false;
             }
 
             gridView1.Columns[4].Caption = "KALİTE";
@@ -74,11 +74,11 @@ namespace VALSAVIO.MalKabulYonetimi
             gridView1.Columns[31].VisibleIndex = 7;
             gridView1.Columns[7].VisibleIndex = 8;//Miktar
 
-            RepositoryItemButtonEdit btn = new RepositoryItemButtonEdit();
-            btn.ButtonClick += Btn_ButtonClick;
-            btn.Buttons[0].Kind = ButtonPredefines.Glyph;
-            btn.TextEditStyle = TextEditStyles.DisableTextEditor;
-            btn.Buttons[0].Image = Resources.icn24_trasfer;
+            RepositoryItemButtonEdit lotlariBelirleEdit = new RepositoryItemButtonEdit();
+            lotlariBelirleEdit.ButtonClick += lotlariBelirleEdit_ButtonClick;
+            lotlariBelirleEdit.Buttons[0].Kind = ButtonPredefines.Glyph;
+            lotlariBelirleEdit.TextEditStyle = TextEditStyles.DisableTextEditor;
+            lotlariBelirleEdit.Buttons[0].Image = Resources.icn24_trasfer;
 
             // An unbound column with no field name; its only job is to host the lot button, so it
             // holds no value.
@@ -87,7 +87,7 @@ namespace VALSAVIO.MalKabulYonetimi
                 Caption = "LOTLARI BELİRLE",
 
                 UnboundType = DevExpress.Data.UnboundColumnType.Object,
-                ColumnEdit = btn,
+                ColumnEdit = lotlariBelirleEdit,
                 Visible = true
             });
 
@@ -110,7 +110,7 @@ namespace VALSAVIO.MalKabulYonetimi
 
         #region EVENTS
 
-        private void Btn_ButtonClick(object sender, ButtonPressedEventArgs e)
+        private void lotlariBelirleEdit_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             // Column 1 holds the item ID; zero or below means no product is on the focused row.
             var itemID = MyExtension._ToIntegerR(gridView1.GetRowCellValue(gridView1.FocusedRowHandle, gridView1.Columns[1]));
@@ -128,17 +128,17 @@ namespace VALSAVIO.MalKabulYonetimi
                 return;
             }
 
-            clsAnaSiparisSatir islem = gridView1.GetFocusedRow() as clsAnaSiparisSatir;
+            clsAnaSiparisSatir secilenSatir = gridView1.GetFocusedRow() as clsAnaSiparisSatir;
 
-            List<clsAnaLot_> serviseGitmeyenler = new List<clsAnaLot_>();
+            List<clsAnaLot_> digerSatirlarinLotlari = new List<clsAnaLot_>();
             // Lots already held by other lines of the same item are passed to the dialog, so that
             // the dialog can take into account lots already used by other lines.
-            foreach (var item in satirlar.Where(x => x.Gui != islem.Gui && x.ItemID == islem.ItemID).ToList())
+            foreach (var item in satirlar.Where(x => x.Gui != secilenSatir.Gui && x.ItemID == secilenSatir.ItemID).ToList())
             {
-                serviseGitmeyenler.AddRange(item.REFERANS_LOTLARI);
+                digerSatirlarinLotlari.AddRange(item.REFERANS_LOTLARI);
             }
 
-            frmReferansLotlari frm = new frmReferansLotlari(islem.ItemID, islem.Sekil, islem.Yuzey, islem.CapKalinlik, islem.EnEt, islem.CikisAdet, islem.Miktar.ToString(), islem.REFERANS_LOTLARI, clsGenel.User.ambarBilgileri.DEPO_ID, islem.BirimID, serviseGitmeyenler);
+            frmReferansLotlari frm = new frmReferansLotlari(secilenSatir.ItemID, secilenSatir.Sekil, secilenSatir.Yuzey, secilenSatir.CapKalinlik, secilenSatir.EnEt, secilenSatir.CikisAdet, secilenSatir.Miktar.ToString(), secilenSatir.REFERANS_LOTLARI, clsGenel.User.ambarBilgileri.DEPO_ID, secilenSatir.BirimID, digerSatirlarinLotlari);
             // The dialog is modal, so its picked list is read only after it closes; an empty list
             // leaves the line unchanged. The list stays readable once the dialog is disposed.
             frm.ShowDialog();
@@ -158,7 +158,7 @@ namespace VALSAVIO.MalKabulYonetimi
                     // added as a new line with its own Gui, so one line ends up per lot.
                     if (bos == 0)
                     {
-                        foreach (var formdata in satirlar.Where(x => x.Gui == islem.Gui).ToList())
+                        foreach (var formdata in satirlar.Where(x => x.Gui == secilenSatir.Gui).ToList())
                         {
                             // Old lots are cleared before the new ones are written, so picking
                             // again replaces the earlier choice instead of adding to it.
@@ -185,11 +185,11 @@ namespace VALSAVIO.MalKabulYonetimi
                     }
                     else
                     {
-                        foreach (var formdata in satirlar.Where(x => x.Gui == islem.Gui).ToList())
+                        foreach (var formdata in satirlar.Where(x => x.Gui == secilenSatir.Gui).ToList())
                         {
-                            List<clsAnaLot_> l = new List<clsAnaLot_>();
+                            List<clsAnaLot_> lotlar = new List<clsAnaLot_>();
 
-                            l.Add(item);
+                            lotlar.Add(item);
 
                             // A further lot that does not fit is not added.
                             if (lotuAsar)
@@ -234,7 +234,7 @@ namespace VALSAVIO.MalKabulYonetimi
                                 Miktar = item.CikilacakKilo,
                                 MusteriStokKodu = formdata.MusteriStokKodu,
                                 Ozellik = formdata.Ozellik,
-                                REFERANS_LOTLARI = l,
+                                REFERANS_LOTLARI = lotlar,
                                 SatirKuru = formdata.SatirKuru,
                                 SatirNo = satirlar.Count,
                                 Sekil = formdata.Sekil,
@@ -266,8 +266,8 @@ namespace VALSAVIO.MalKabulYonetimi
             // that transaction fails these rows stay; split rows copy the source ID, so the same
             // ID can be deleted more than once.
             List<TransacsionArgumanlari> tarms = new List<TransacsionArgumanlari>();
-            var kb = satirlar.Where(x => x.ItemID != 0 && x.visi == true && x.Miktar > 0 && x.REFERANS_LOTLARI.Count > 0).ToList();
-            foreach (var item in kb)
+            var silinecekSatirlar = satirlar.Where(x => x.ItemID != 0 && x.visi == true && x.Miktar > 0 && x.REFERANS_LOTLARI.Count > 0).ToList();
+            foreach (var item in silinecekSatirlar)
             {
                 tarms.Add(new TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut = $"DELETE FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SIPARIS_S WHERE ID = {item.ID}" });
             }
@@ -282,53 +282,53 @@ namespace VALSAVIO.MalKabulYonetimi
 
             // Only visible lines with an item, a quantity above zero and at least one lot are
             // saved; the rest are left out.
-            List<clsAnaSiparisSatir> satirlar_ = satirlar.Where(x => x.ItemID != 0 && x.visi == true && x.Miktar > 0 && x.REFERANS_LOTLARI.Count > 0).ToList();
-            foreach (var p in satirlar_)
+            List<clsAnaSiparisSatir> kaydedilecekSatirlar = satirlar.Where(x => x.ItemID != 0 && x.visi == true && x.Miktar > 0 && x.REFERANS_LOTLARI.Count > 0).ToList();
+            foreach (var satir in kaydedilecekSatirlar)
             {
                 List<KomutArgumanlari> kms = new List<KomutArgumanlari>();
 
-                kms.Add(new KomutArgumanlari() { Parametre = p.BaslikID, ParametreAdi = "@BASLIK_ID" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.ItemID, ParametreAdi = "@ITEM_ID" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.BirimID, ParametreAdi = "@BIRIM_ID" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.Miktar, ParametreAdi = "@MIKTAR" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.BaslikID, ParametreAdi = "@BASLIK_ID" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.ItemID, ParametreAdi = "@ITEM_ID" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.BirimID, ParametreAdi = "@BIRIM_ID" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.Miktar, ParametreAdi = "@MIKTAR" });
                 kms.Add(new KomutArgumanlari() { Parametre = 0, ParametreAdi = "@YUKLENEN_MIKTAR" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.Fiyat, ParametreAdi = "@BIRIM_FIYAT" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.IndirimCesidi, ParametreAdi = "@INDIRIM_TURU" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.Indirim, ParametreAdi = "@INDIRIM" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.KdvOran, ParametreAdi = "@KDV_ORAN" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.CikilacakLotAdedi, ParametreAdi = "@CIKILACAK_BOY_ADEDI" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.Tutar, ParametreAdi = "@TUTAR" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.Fiyat, ParametreAdi = "@BIRIM_FIYAT" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.IndirimCesidi, ParametreAdi = "@INDIRIM_TURU" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.Indirim, ParametreAdi = "@INDIRIM" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.KdvOran, ParametreAdi = "@KDV_ORAN" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.CikilacakLotAdedi, ParametreAdi = "@CIKILACAK_BOY_ADEDI" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.Tutar, ParametreAdi = "@TUTAR" });
                 // MUSTERI_STOK_KODU receives the cut length as text, not a customer code.
-                kms.Add(new KomutArgumanlari() { Parametre = p.CikisAdet._ToString(), ParametreAdi = "@MUSTERI_STOK_KODU" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.TeslimTarihi, ParametreAdi = "@TESLIM_TARIHI" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.SatirNo, ParametreAdi = "@SATIR_NO" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.Tur, ParametreAdi = "@TUR" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.CikisAdet._ToString(), ParametreAdi = "@MUSTERI_STOK_KODU" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.TeslimTarihi, ParametreAdi = "@TESLIM_TARIHI" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.SatirNo, ParametreAdi = "@SATIR_NO" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.Tur, ParametreAdi = "@TUR" });
                 kms.Add(new KomutArgumanlari() { Parametre = clsGenel.User.ambarBilgileri.DEPO_ID, ParametreAdi = "@AMBAR_ID" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.IlaveNot._ToString(), ParametreAdi = "@ILAVENOT" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.TamBoy, ParametreAdi = "@TAM_BOY" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.BOYMUKESIMMI._ToString(), ParametreAdi = "@BOYMU_KESIM_MI" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.MUSTERIDEISLEMGORDUMU._ToString(), ParametreAdi = "@MUSTERIDE_ISLEM_GORDUMU" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.ID, ParametreAdi = "@ANA_SIPARIS_SATIR_ID" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.NAKLIYEODENDIMI._ToString(), ParametreAdi = "@NAKLIYE_ODENDI_MI" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.IlaveNot._ToString(), ParametreAdi = "@ILAVENOT" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.TamBoy, ParametreAdi = "@TAM_BOY" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.BOYMUKESIMMI._ToString(), ParametreAdi = "@BOYMU_KESIM_MI" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.MUSTERIDEISLEMGORDUMU._ToString(), ParametreAdi = "@MUSTERIDE_ISLEM_GORDUMU" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.ID, ParametreAdi = "@ANA_SIPARIS_SATIR_ID" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.NAKLIYEODENDIMI._ToString(), ParametreAdi = "@NAKLIYE_ODENDI_MI" });
 
                 // A GUI_ID is given here only when empty, so lines that already have one keep it
                 // and stay findable by the lookup after the transaction.
-                if (p.GUI_ID._ToStringIsEmpty())
+                if (satir.GUI_ID._ToStringIsEmpty())
                 {
-                    p.GUI_ID = Guid.NewGuid().ToString();
+                    satir.GUI_ID = Guid.NewGuid().ToString();
                 }
 
-                kms.Add(new KomutArgumanlari() { Parametre = p.GUI_ID, ParametreAdi = "@GUI_ID" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.NOT._ToString(), ParametreAdi = "@PERSONEL_NOTU" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.DisAlim, ParametreAdi = "@DIS_ALIM" });
-                kms.Add(new KomutArgumanlari() { Parametre = p.YOLDAKININ_REFERANSI, ParametreAdi = "@YOLDAKININ_REFERANSI" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.GUI_ID, ParametreAdi = "@GUI_ID" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.NOT._ToString(), ParametreAdi = "@PERSONEL_NOTU" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.DisAlim, ParametreAdi = "@DIS_ALIM" });
+                kms.Add(new KomutArgumanlari() { Parametre = satir.YOLDAKININ_REFERANSI, ParametreAdi = "@YOLDAKININ_REFERANSI" });
 
                 // CARPAN1 and CARPAN2 are added only once per row the unit query returns; with no
                 // row the two parameters are missing from a command that names them, and with more
                 // rows they are added twice.
-                var dr = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, $"SELECT CARPAN1, CARPAN2 FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_MALZEME_BIRIMI WHERE ID = {p.BirimID}", CommandType.Text, 60, out MyConnect.Instance.exp);
-                foreach (DataRow item in dr.Rows)
+                var birimCarpanlari = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, $"SELECT CARPAN1, CARPAN2 FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_MALZEME_BIRIMI WHERE ID = {satir.BirimID}", CommandType.Text, 60, out MyConnect.Instance.exp);
+                foreach (DataRow item in birimCarpanlari.Rows)
                 {
                     kms.Add(new KomutArgumanlari() { Parametre = item[0]._ToDoubleR(), ParametreAdi = "@CARPAN1" });
                     kms.Add(new KomutArgumanlari() { Parametre = item[1]._ToDoubleR(), ParametreAdi = "@CARPAN2" });
@@ -348,9 +348,9 @@ namespace VALSAVIO.MalKabulYonetimi
             // the lines as they are.
             if (MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, tarms.ToArray()))
             {
-                List<clsAnaSiparisSatir> satirlar_1 = satirlar.Where(x => x.ItemID != 0 && x.visi == true && x.Miktar > 0).ToList();
+                List<clsAnaSiparisSatir> miktarliSatirlar = satirlar.Where(x => x.ItemID != 0 && x.visi == true && x.Miktar > 0).ToList();
 
-                foreach (var item in satirlar_1)
+                foreach (var item in miktarliSatirlar)
                 {
                     if (item.REFERANS_LOTLARI.Count > 0)
                     {
