@@ -450,20 +450,20 @@ namespace VALSAVIO.MalKabulYonetimi
         {
             get
             {
-                double xx = 0;
+                double sonuc = 0;
 
                 // When IndirimCesidi is true, Indirim is a percentage. Example: Miktar 10, Fiyat
                 // 5, Indirim 10 gives 50 - 5 = 45.
                 if (IndirimCesidi == true)
-                { xx = Miktar * Fiyat - Miktar * Fiyat * Indirim / 100; }
+                { sonuc = Miktar * Fiyat - Miktar * Fiyat * Indirim / 100; }
                 else
                 {
                     // Otherwise Indirim is a fixed amount taken off the line. With the same inputs
                     // this gives 50 - 10 = 40, and a large discount can make the result negative.
-                    xx = Miktar * Fiyat - Indirim;
+                    sonuc = Miktar * Fiyat - Indirim;
                 }
 
-                return xx;
+                return sonuc;
             }
         }
         public string UreticiKodu { get; set; }
