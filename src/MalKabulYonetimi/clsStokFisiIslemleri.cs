@@ -179,7 +179,7 @@ namespace VALSAVIO.MalKabulYonetimi
                     arg.Add(new MyConnect.KomutArgumanlari { Parametre = item.KonsinyeB_ID, ParametreAdi = "@KONSINYE_BASLIK_ID" });
 
                 // TUR 5152 stores its lines with type 51. TUR 1819 stores each line's
-                // SIPARIS_BASLIK_ID as the line type, which is why line 138 keeps that value out
+                // SIPARIS_BASLIK_ID as the line type, which is why the check above keeps that value out
                 // of the order header column for this TUR.
                 if (gelen.TUR == (int)FisTipi.AmbarTransfer)
                     arg.Add(new MyConnect.KomutArgumanlari { Parametre = (int)FisTipi.KonsinyeCikis, ParametreAdi = "@TURU" });

@@ -95,7 +95,7 @@ namespace VALSAVIO.MalKabulYonetimi
             else
             {
                 // This branch does not filter by warehouse, and rows of the same lot are merged by
-                // number at line 97. ORDER BY 7, 11 sorts by LOT_NO, then TUR.
+                // number below. ORDER BY 7, 11 sorts by LOT_NO, then TUR.
                 string lotSQLi = string.Format("SELECT SEKIL.ACIKLAMA, MZ.KALITE, MZ.CAP_KALINLIK, MZ.EN_ET, MENSEI.ACIKLAMA, MZ.YUZEY, LOT_NO, [ANA MİKTAR], [ANA BİRİM], BOY_PELDANEX, ST.TUR FROM DBO.LotListesi{0} AS ST LEFT OUTER JOIN LANRERO_{0}_MALZEME AS MZ ON ST.ITEM_ID = MZ.ID  LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS MENSEI ON MZ.MENSEI_ID = MENSEI.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS SEKIL ON MZ.SEKIL_ID = SEKIL.ID WHERE ITEM_ID = {1} ORDER BY 7, 11", clsGenel.User.firmaBilgileri.FirmaKodu, _urunID);
 
                 liste = new List<clsAnaLot_>();
@@ -128,7 +128,7 @@ namespace VALSAVIO.MalKabulYonetimi
                 }
 
                 // Zero or negative lots are removed before the formula is called, so the division
-                // in line 124 never uses a lot with no stock.
+                // below never uses a lot with no stock.
                 liste = liste.Where(x => x.LotKilo > 0).ToList();
 
                 foreach (var item in liste)
