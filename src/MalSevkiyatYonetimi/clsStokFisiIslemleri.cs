@@ -31,11 +31,9 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             // SUBSTRING(...,4,6) assumes every matching FIS_NO has a three-letter prefix followed
             // by six digits. A longer or non-numeric tail would make the CONVERT to int fail, and
             // a number past 999999 would no longer fit STR's width of 6.
-            string yeniID = MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect,
+            return MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect,
                    $"SELECT ISNULL('STI'+REPLACE(STR(CONVERT(int, SUBSTRING(MAX(FIS_NO),4,6))+1,6),' ','0'),'STI000001') from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FBASLIK " +
                    $"WHERE TUR = 7 AND FIS_NO LIKE 'STI%'").ToString();
-
-            return yeniID;
         }
 
         /// <summary>
@@ -44,11 +42,9 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         /// </summary>
         internal string YeniDevirFisNo()
         {
-            string yeniID = MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect,
+            return MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect,
                 $"SELECT ISNULL('DVR'+REPLACE(STR(CONVERT(int, SUBSTRING(MAX(FIS_NO),4,6))+1,6),' ','0'),'DVR000001') from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FBASLIK " +
                 $"WHERE TUR = 1 AND FIS_NO LIKE 'DVR%'").ToString();
-
-            return yeniID;
         }
 
         /// <summary>
@@ -57,11 +53,9 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         /// </summary>
         internal string YeniUretimFisNo()
         {
-            string yeniID = MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect,
+            return MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect,
                 $"SELECT ISNULL('URT'+REPLACE(STR(CONVERT(int, SUBSTRING(MAX(FIS_NO),4,6))+1,6),' ','0'),'URT000001') from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FBASLIK " +
                 $"WHERE TUR = 2 AND FIS_NO LIKE 'URT%'").ToString();
-
-            return yeniID;
         }
 
         /// <summary>
@@ -70,11 +64,9 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         /// </summary>
         internal string YeniFireFisNo()
         {
-            string yeniID = MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect,
+            return MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect,
                 $"SELECT ISNULL('FRF'+REPLACE(STR(CONVERT(int, SUBSTRING(MAX(FIS_NO),4,6))+1,6),' ','0'),'FRF000001') from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FBASLIK " +
                 $"WHERE TUR = 5 AND FIS_NO LIKE 'FRF%'").ToString();
-
-            return yeniID;
         }
 
         /// <summary>
@@ -83,11 +75,9 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         /// </summary>
         internal string YeniAmbarTransferFisNo()
         {
-            string yeniID = MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect,
+            return MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect,
                 $"SELECT ISNULL('ATP'+REPLACE(STR(CONVERT(int, SUBSTRING(MAX(FIS_NO),4,6))+1,6),' ','0'),'ATP000001') from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FBASLIK " +
                 $"WHERE TUR = 5152 AND FIS_NO LIKE 'ATP%'").ToString();
-
-            return yeniID;
         }
 
         /// <summary>
