@@ -274,7 +274,7 @@ VALUES (@BASLIK_ID, @SIPARIS_SATIR_ID, @TURU, @ITEM_ID, @BIRIM_ID, @MIKTAR, @YUK
                     if (item.SeriLotlar == null)
                         item.SeriLotlar = new List<clsSeriLot>();
 
-                    foreach (var item2 in item.SeriLotlar)
+                    foreach (var seriLot in item.SeriLotlar)
                     {
 
 
@@ -310,17 +310,17 @@ VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETD
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@SATIR_ID", Parametre = SATIR_ID },
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@ITEM_ID", Parametre = item.ItemID },
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@BIRIM_ID", Parametre = item.BirimID },
-                                new MyConnect.KomutArgumanlari { ParametreAdi="@MIKTAR", Parametre = item2.Miktar },
-                                new MyConnect.KomutArgumanlari { ParametreAdi="@LOT_NO", Parametre = item2.LotNo },
-                                new MyConnect.KomutArgumanlari { ParametreAdi="@ACIKLAMA", Parametre = item2.Aciklama._ToString() },
+                                new MyConnect.KomutArgumanlari { ParametreAdi="@MIKTAR", Parametre = seriLot.Miktar },
+                                new MyConnect.KomutArgumanlari { ParametreAdi="@LOT_NO", Parametre = seriLot.LotNo },
+                                new MyConnect.KomutArgumanlari { ParametreAdi="@ACIKLAMA", Parametre = seriLot.Aciklama._ToString() },
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@AMBAR_ID", Parametre = gelen.AMBAR_ID1 },
-                                new MyConnect.KomutArgumanlari { ParametreAdi="@BOY", Parametre = item2.ReelBoy },
+                                new MyConnect.KomutArgumanlari { ParametreAdi="@BOY", Parametre = seriLot.ReelBoy },
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@EN_ET", Parametre = 0 },
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@CAP_KALINLIK", Parametre = 0 },
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@TAH_MIKTAR", Parametre = 0 },
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@G_C", Parametre = !toplamdir_ },
                                 new MyConnect.KomutArgumanlari { ParametreAdi="@REEL_MIKTAR", Parametre = 0 },
-                                new MyConnect.KomutArgumanlari { ParametreAdi="@ADET", Parametre = item2.Adet }
+                                new MyConnect.KomutArgumanlari { ParametreAdi="@ADET", Parametre = seriLot.Adet }
                             } });
                     }
                 }
@@ -436,7 +436,7 @@ WHERE FS.BASLIK_ID = {fisID}";
                     // records minus the same total over G_C = 1 records. For example, 6000 in and
                     // 2500 out give 3500; with no G_C = 1 records yet it is the full incoming total.
                     // The query groups by ADET, so it assumes one ADET value per lot and direction.
-                    var lLot_Adet = MyConnect.Instance.ExecuteScalar_Decimal(clsGenel.MyConnect,
+                    var lotBakiyesi = MyConnect.Instance.ExecuteScalar_Decimal(clsGenel.MyConnect,
                         $@"SELECT(SUM(BOY) * ISNULL(ADET, 1)) - ISNULL((SELECT SUM(BOY) * ISNULL(ADET, 1) FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT ST
 WHERE LOT_NO =@LOTNO AND G_C = 1 GROUP BY ADET), 0) 
  FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT ST1
@@ -448,7 +448,7 @@ WHERE LOT_NO =@LOTNO AND G_C = 0 GROUP BY ADET",
                     // rule in the queries.
                     rapor.dtsSiparisBasimi1.dtSatir.AdddtSatirRow(satir++, item[0]._ToString(), item[1]._ToString(), item[2]._ToString(), item[3]._ToString(),
                         item[4]._ToDoubleR(), item[5]._ToDoubleR(), item[6]._ToDoubleR(), item[7]._ToDoubleR(), item[8]._ToString(), item[9]._ToString(),
-                        lLot_Adet, item[12]._ToDoubleR() == 0 ? 1 : item[12]._ToDoubleR(), 0);
+                        lotBakiyesi, item[12]._ToDoubleR() == 0 ? 1 : item[12]._ToDoubleR(), 0);
 
                     // The sales person is taken once, from the order header of the first line that
                     // has one, and is used for the whole note.
@@ -515,7 +515,7 @@ LEFT OUTER JOIN LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_KATEGORI AS TD 
 WHERE FS.BASLIK_ID = {fisID}";
 
                     // Lot balance: G_C = 0 total minus G_C = 1 total for the row's lot number.
-                    var lLot_Adet = MyConnect.Instance.ExecuteScalar_Decimal(clsGenel.MyConnect, $@"SELECT(SUM(BOY) * ISNULL(ADET, 1)) 
+                    var lotBakiyesi = MyConnect.Instance.ExecuteScalar_Decimal(clsGenel.MyConnect, $@"SELECT(SUM(BOY) * ISNULL(ADET, 1)) 
 - ISNULL((SELECT SUM(BOY) * ISNULL(ADET, 1) FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT ST
 WHERE LOT_NO =@LOTNO AND G_C = 1 GROUP BY ADET), 0) 
  FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT ST1
@@ -525,7 +525,7 @@ WHERE LOT_NO =@LOTNO AND G_C = 0 GROUP BY ADET",
 
                     rapor.dtsSiparisBasimi1.dtSatir.AdddtSatirRow(satir++, item[0]._ToString(), item[1]._ToString(), item[2]._ToString(), item[3]._ToString(),
                         item[4]._ToDoubleR(), item[5]._ToDoubleR(), item[6]._ToDoubleR(), item[7]._ToDoubleR(), item[8]._ToString(), item[9]._ToString(),
-                        lLot_Adet, item[12]._ToDoubleR() == 0 ? 1 : item[12]._ToDoubleR(), 0);
+                        lotBakiyesi, item[12]._ToDoubleR() == 0 ? 1 : item[12]._ToDoubleR(), 0);
 
                     // The sales person is filled once, from the first line's order header.
                     if (string.IsNullOrEmpty(Sorumlu))
