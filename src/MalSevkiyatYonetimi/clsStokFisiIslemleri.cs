@@ -163,7 +163,7 @@ VALUES (@CARI_ID, @SEVKIYAT_ID, @FIS_NO, @BELGE_NO, @ACIKLAMASI, @TARIH, @SAAT, 
 
                 // Production-consumption lines never carry an order header link, even when the
                 // line has one.
-                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR == (short)FisTipi.UretimTuketim)
+                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR == (int)FisTipi.UretimTuketim)
                     _Arguman.Add(new MyConnect.KomutArgumanlari { ParametreAdi = "@SIPARIS_BASLIK_ID", Parametre = DBNull.Value });
                 else
                     _Arguman.Add(new MyConnect.KomutArgumanlari { ParametreAdi = "@SIPARIS_BASLIK_ID", Parametre = item.SIPARIS_BASLIK_ID });
@@ -280,7 +280,7 @@ VALUES (@BASLIK_ID, @SIPARIS_SATIR_ID, @TURU, @ITEM_ID, @BIRIM_ID, @MIKTAR, @YUK
 
                         // Warehouse transfers are recorded as consignment-out, which matches the
                         // line TURU mapping above.
-                        var turu = gelen.TUR == (short)FisTipi.AmbarTransfer ? (int)FisTipi.KonsinyeCikis : gelen.TUR;
+                        var turu = gelen.TUR == (int)FisTipi.AmbarTransfer ? (int)FisTipi.KonsinyeCikis : gelen.TUR;
                         // For these types, G_C is written as false. For every other type,
                         // including transfers, G_C is true. The lot balance on the delivery note
                         // subtracts the G_C = 1 total from the G_C = 0 total.
@@ -288,7 +288,7 @@ VALUES (@BASLIK_ID, @SIPARIS_SATIR_ID, @TURU, @ITEM_ID, @BIRIM_ID, @MIKTAR, @YUK
                                              turu == (int)FisTipi.Cikis ||
                                              turu == (int)FisTipi.TeklifSiparisTransferFormu ||
                                              turu == (int)FisTipi.Proje ||
-                                             turu == (int)FisTipi.Siparis) ? true : false;
+                                             turu == (int)FisTipi.Siparis);
 
                         // Looks up the line written in the transaction by this header and the
                         // line's GUID. If no row matches, the ID comes back as 0.
