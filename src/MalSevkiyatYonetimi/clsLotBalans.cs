@@ -124,7 +124,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
                         MyExtension._ToIntegerR(row[0]),
                         MyExtension._ToIntegerR(row[14]));
 
-                foreach (DataRow loot in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, sql, CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[]
+                foreach (DataRow bakiye in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, sql, CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[]
                 {
                     new MyConnect.KomutArgumanlari
                     {
@@ -135,8 +135,8 @@ namespace VALSAVIO.MalSevkiyatYonetimi
                     }
                 }).Rows)
                 {
-                    kalanKilo = MyExtension._ToDoubleR(loot[0]);
-                    kalanBoy = MyExtension._ToDoubleR(loot[1]);
+                    kalanKilo = MyExtension._ToDoubleR(bakiye[0]);
+                    kalanBoy = MyExtension._ToDoubleR(bakiye[1]);
                 }
 
                 sonLot.Add(new clsLotBalans
