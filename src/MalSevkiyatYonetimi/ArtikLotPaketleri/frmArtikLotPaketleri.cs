@@ -32,7 +32,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi.ArtikLotPaketleri
         /// </summary>
         public List<clsArtikLotModal> ArtikLotlar { get; set; }
 
-        private void frmArtikLoPaketleri_Load(object sender, EventArgs e)
+        private void frmArtikLotPaketleri_Load(object sender, EventArgs e)
         {
             gridControl1.DataSource = ArtikLotlar;
             // Columns 3 to 12 are made read-only. Only the mark column, index 2, stays editable.
@@ -437,7 +437,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi.ArtikLotPaketleri
             StartPosition = FormStartPosition.CenterScreen;
             Text = "ARTA KALAN LOT PAKETLERİ";
             WindowState = FormWindowState.Maximized;
-            Load += new EventHandler(frmArtikLoPaketleri_Load);
+            Load += new EventHandler(frmArtikLotPaketleri_Load);
             ((System.ComponentModel.ISupportInitialize)ribbonControl1).EndInit();
             ((System.ComponentModel.ISupportInitialize)groupControl1).EndInit();
             groupControl1.ResumeLayout(false);
