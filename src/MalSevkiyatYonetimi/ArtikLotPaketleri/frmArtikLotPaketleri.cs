@@ -227,7 +227,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi.ArtikLotPaketleri
                 // shape, with supplier and origin fixed to 18 and 19. The table name carries the
                 // company code of the logged-in user.
                 DataTable dtMalz = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format(@"select ID, ANABIRIM_ID, SERI_LOT from LANRERO_{0}_MALZEME WHERE KALITE = @KALITE AND TEDARIKCI_ID = 18 AND MENSEI_ID = 19 AND CAP_KALINLIK = @CAP_KALINLIK AND EN_ET = @EN_ET AND SEKIL_ID = @SEKIL_ID", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp,
-                    new MyConnect.KomutArgumanlari { Parametre = (object)item.Kalite ?? "", ParametreAdi = "@KALITE" },
+                    new MyConnect.KomutArgumanlari { Parametre = item.Kalite ?? "", ParametreAdi = "@KALITE" },
                     new MyConnect.KomutArgumanlari { Parametre = item.CapKalinlik, ParametreAdi = "@CAP_KALINLIK"},
                     new MyConnect.KomutArgumanlari { Parametre = item.EnEt, ParametreAdi = "@EN_ET" },
                     new MyConnect.KomutArgumanlari { Parametre = item.SekilId, ParametreAdi = "@SEKIL_ID" });
