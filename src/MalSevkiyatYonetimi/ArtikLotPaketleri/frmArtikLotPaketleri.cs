@@ -278,7 +278,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi.ArtikLotPaketleri
                     Kodu = "",
                     SATIR_NO = i++,
                     TeslimTarihi = DateTime.Now,
-                    Turu = 1,
+                    Turu = (int)FisTipi.Giris,
                     UreticiKodu = "",
                     visi = true,
                     YuklenenMiktar = 0,
@@ -314,7 +314,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi.ArtikLotPaketleri
                 SEVKIYAT_ID = 0,
                 MUSTERI_SIPARIS_NO = "",
                 UretimID = 0,
-                TUR = 1,
+                TUR = (int)FisTipi.Giris,
                 TESLIM_TARIHI = DateTime.Now,
                 TARIH = DateTime.Now,
                 Satirlar = satirlar
