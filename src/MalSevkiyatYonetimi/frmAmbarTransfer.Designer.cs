@@ -190,7 +190,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             Text = "AMBAR TRANSFER YÖNETİMİ";
             WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            Load += new System.EventHandler(frmMalSevkiyatListesi_Load);
+            Load += new System.EventHandler(frmAmbarTransfer_Load);
             ((System.ComponentModel.ISupportInitialize)ribbonControl1).EndInit();
             ((System.ComponentModel.ISupportInitialize)groupControl1).EndInit();
             groupControl1.ResumeLayout(false);

@@ -186,7 +186,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             }
         }
 
-        private void frmMalSevkiyatListesi_Load(object sender, EventArgs e)
+        private void frmAmbarTransfer_Load(object sender, EventArgs e)
         {
         }
 
