@@ -47,26 +47,26 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         {
             if (gridView1.RowCount > 0)
             {
-                int iD = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
+                int siparisID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
                 // ACIK_MI is re-read from the database rather than taken from the grid, so an
                 // order closed since the last refresh is caught. Any nonzero value blocks the
                 // start.
-                int num = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT ACIK_MI FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, iD), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[0]);
+                int num = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT ACIK_MI FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, siparisID), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[0]);
                 if (num == 0)
                 {
                     // A DEPOCU_ID of 0 means no foreman is set yet, so the foreman dialog opens
                     // first. The shipment dialog below opens either way, even if that dialog is
                     // dismissed.
-                    num = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, iD), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[0]);
+                    num = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, siparisID), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[0]);
                     if (num == 0)
                     {
                         // Column 8 holds the foreman id from the list query, which is 0 when none
                         // was set.
-                        new frmDepocuSecimi(iD, gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR(), gridView1.GetFocusedRowCellValue(gridView1.Columns[8])._ToIntegerR(), true).ShowDialog();
+                        new frmDepocuSecimi(siparisID, gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR(), gridView1.GetFocusedRowCellValue(gridView1.Columns[8])._ToIntegerR(), true).ShowDialog();
                     }
                     // Column 2 is the date, passed as text such as "05/03/2024". Column 5 is the
                     // order number, passed as its display text.
-                    new frmMalSevkiyatBasla(iD, gridView1.GetFocusedRowCellValue(gridView1.Columns[2])._ToDateTimeR().ToString("dd/MM/yyyy"), gridView1.GetFocusedRowCellDisplayText(gridView1.Columns[5]), gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR(), "").ShowDialog();
+                    new frmMalSevkiyatBasla(siparisID, gridView1.GetFocusedRowCellValue(gridView1.Columns[2])._ToDateTimeR().ToString("dd/MM/yyyy"), gridView1.GetFocusedRowCellDisplayText(gridView1.Columns[5]), gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR(), "").ShowDialog();
                 }
                 else
                 {
@@ -103,14 +103,14 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             // This counts distinct delivery note headers whose lines point at this order. For
             // example, 3 lines spread over 2 headers give 2. Zero means nothing has shipped yet,
             // one prints directly, and more than one asks the user to choose.
-            int num = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT COUNT(*) FROM (SELECT FB.ID FROM LANRERO_{0}_FBASLIK AS FB LEFT OUTER JOIN LANRERO_{0}_FSATIR AS FS ON FB.ID = FS.BASLIK_ID" +
+            int irsaliyeSayisi = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT COUNT(*) FROM (SELECT FB.ID FROM LANRERO_{0}_FBASLIK AS FB LEFT OUTER JOIN LANRERO_{0}_FSATIR AS FS ON FB.ID = FS.BASLIK_ID" +
                                                                                               " WHERE FS.SIPARIS_BASLIK_ID = {1} GROUP BY FB.ID) K", clsGenel.User.firmaBilgileri.FirmaKodu, gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR()), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[0]);
-            if (num == 0)
+            if (irsaliyeSayisi == 0)
             {
                 MessageBox.Show("SEÇİLEN SİPARİŞİN SEVKİ YAPILMAMIŞTIR.", "KULLANICI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            if (num == 1)
+            if (irsaliyeSayisi == 1)
             {
                 // Here the grouped query has exactly one row, so the scalar result is that
                 // header's ID.
@@ -119,7 +119,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
                 clsStokFisiIslemleri.Instance.IrsaliyeYazdir(fisId, personelMesaji);
                 return;
             }
-            if (num > 1)
+            if (irsaliyeSayisi > 1)
             {
                 frmIrsaliyeSecimi frmIrsaliyeSecimi = new frmIrsaliyeSecimi(gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR());
                 frmIrsaliyeSecimi.ShowDialog();
@@ -145,13 +145,13 @@ namespace VALSAVIO.MalSevkiyatYonetimi
                 {
                     // Setting IPTAL_EDEN takes the order out of the list, because the list query
                     // keeps only rows where it is null. The refresh after the update shows this.
-                    string text = "UPDATE LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SIPARIS_B SET " +
+                    string sql = "UPDATE LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SIPARIS_B SET " +
                                   "IPTAL_EDEN = @IPTAL_EDEN, " +
                                   "IPTAL_NEDENI = @IPTAL_NEDENI, " +
                                   "IPTAL_SAATI = @IPTAL_SAATI, " +
                                   "IPTAL_TARIHI = @IPTAL_TARIHI " +
                                   "WHERE ID = @ID";
-                    MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, text, CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[]
+                    MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, sql, CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[]
                     {
                         new MyConnect.KomutArgumanlari
                         {
@@ -194,9 +194,9 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         {
             if (gridView1.RowCount > 0)
             {
-                int iD = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
+                int siparisID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
                 int ambarId = gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR();
-                new frmSevkiyatAktar(iD, ambarId, 0).ShowDialog();
+                new frmSevkiyatAktar(siparisID, ambarId, 0).ShowDialog();
                 // The list is refreshed after the transfer dialog, since passing the shipment on
                 // can change which rows belong to this user.
                 VeriGetir();
@@ -207,12 +207,12 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         {
             // As the other buttons, this does nothing with an empty grid.
             if (gridView1.RowCount == 0) return;
-            int iD = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
+            int siparisID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
             int ambarID = gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR();
             // The current foreman is read from the database so the dialog receives the stored
             // value, not the grid's possibly stale one.
-            int depocuID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, iD), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[0]);
-            new frmDepocuSecimi(iD, ambarID, depocuID, true).ShowDialog();
+            int depocuID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, siparisID), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari[0]);
+            new frmDepocuSecimi(siparisID, ambarID, depocuID, true).ShowDialog();
             VeriGetir();
         }
 
