@@ -22,20 +22,20 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         {
             // Seeded with 0 so the IN list below is never empty; with no open orders it becomes
             // "IN (0)" and the grid shows no rows instead of the query failing.
-            List<int> Orders = new List<int>();
-            Orders.Add(0);
+            List<int> siparisler = new List<int>();
+            siparisler.Add(0);
             // An order header qualifies when at least one of its TUR = 1 lines has a quantity
             // above the summed quantity on linked type-7 lines of notes neither deleted nor
             // cancelled. Example: a line of 10 with shipped lines of 4 and 3 gives 10 > 7, so it
             // is listed; with no shipped lines ISNULL makes the sum 0. Each line is summed apart.
             foreach (DataRow dr in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT DISTINCT FS.BASLIK_ID FROM LANRERO_{0}_SIPARIS_S AS FS LEFT OUTER JOIN LANRERO_{0}_FSATIR AS FSS ON FS.ID = FSS.SIPARIS_SATIR_ID AND FSS.TURU = 7 LEFT OUTER JOIN LANRERO_{0}_FBASLIK AS FBB ON FBB.ID = FSS.BASLIK_ID AND FBB.SILEN_KULLANICI IS NULL AND FBB.IPTAL_EDEN IS NULL WHERE FS.TUR = 1 GROUP BY FS.ID, FS.BASLIK_ID, FS.MIKTAR HAVING FS.MIKTAR > ISNULL(SUM(CASE WHEN FBB.ID IS NULL THEN 0 ELSE FSS.MIKTAR END), 0)", clsGenel.User.firmaBilgileri.FirmaKodu), CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
             {
-                Orders.Add(dr[0]._ToIntegerR());
+                siparisler.Add(dr[0]._ToIntegerR());
             }
             // Column order matters: every handler reads cells by index (0 ID, 1 AMBAR_ID, 2 TARİH,
             // 3 MÜŞTERİ, 5 SİPARİŞ NO, 7 DEPOCU_ID), so adding or reordering SELECT columns shifts
             // them all. ORDER BY 3 sorts newest date first.
-            DataTable dt = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT FB.ID, FB.AMBAR_ID, TARIH AS TARİH, CR.ACIKLAMASI AS MÜŞTERİ, SEHIR.ACIKLAMASI AS ŞEHİR, FIS_NO AS [SİPARİŞ NO], KL.UNVAN AS [USTABAŞI], ISNULL(FB.DEPOCU_ID, 0),FB.ACIKLAMASI [AÇIKLAMA] FROM LANRERO_{0}_SIPARIS_B AS FB LEFT OUTER JOIN LANRERO_{0}_CARILER AS CR ON FB.CARI_ID = CR.ID LEFT OUTER JOIN LANRERO_ILLER AS SEHIR ON CR.IL_ID = SEHIR.ID LEFT OUTER JOIN LANRERO_KULLANICILAR AS KL ON FB.DEPOCU_ID = KL.ID WHERE ISNULL(ACIK_MI, 0) = 0 AND TUR in(1) AND DEPO_PERSONELI = {1} AND IPTAL_EDEN IS NULL AND SILEN_KULLANICI IS NULL AND FB.ID IN ({2}) ORDER BY 3 DESC", clsGenel.User.firmaBilgileri.FirmaKodu, clsGenel.User.ID, string.Join(",", Orders)), CommandType.Text, 60, out MyConnect.Instance.exp);
+            DataTable dt = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT FB.ID, FB.AMBAR_ID, TARIH AS TARİH, CR.ACIKLAMASI AS MÜŞTERİ, SEHIR.ACIKLAMASI AS ŞEHİR, FIS_NO AS [SİPARİŞ NO], KL.UNVAN AS [USTABAŞI], ISNULL(FB.DEPOCU_ID, 0),FB.ACIKLAMASI [AÇIKLAMA] FROM LANRERO_{0}_SIPARIS_B AS FB LEFT OUTER JOIN LANRERO_{0}_CARILER AS CR ON FB.CARI_ID = CR.ID LEFT OUTER JOIN LANRERO_ILLER AS SEHIR ON CR.IL_ID = SEHIR.ID LEFT OUTER JOIN LANRERO_KULLANICILAR AS KL ON FB.DEPOCU_ID = KL.ID WHERE ISNULL(ACIK_MI, 0) = 0 AND TUR in(1) AND DEPO_PERSONELI = {1} AND IPTAL_EDEN IS NULL AND SILEN_KULLANICI IS NULL AND FB.ID IN ({2}) ORDER BY 3 DESC", clsGenel.User.firmaBilgileri.FirmaKodu, clsGenel.User.ID, string.Join(",", siparisler)), CommandType.Text, 60, out MyConnect.Instance.exp);
             gridControl1.DataSource = dt;
             GridColumn gridColumn1 = gridView1.Columns[0];
             GridColumn gridColumn2 = gridView1.Columns[1];
@@ -66,20 +66,20 @@ namespace VALSAVIO.MalSevkiyatYonetimi
                     // one skips straight to the shipment screen.
                     if (MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, ID), CommandType.Text, 60, out MyConnect.Instance.exp) == 0)
                     {
-                        int ADED = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, "select COUNT(ID) from LANRERO_KULLANICILAR WHERE TURU = 5 AND DURUMU = 1", CommandType.Text, 60, out MyConnect.Instance.exp);
+                        int depocuSayisi = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, "select COUNT(ID) from LANRERO_KULLANICILAR WHERE TURU = 5 AND DURUMU = 1", CommandType.Text, 60, out MyConnect.Instance.exp);
                         // With several active TURU = 5 users the choice is left to the user; with
                         // exactly one, that user is assigned without asking; with none, nothing is
                         // assigned and the shipment screen still opens.
-                        if (ADED > 1)
+                        if (depocuSayisi > 1)
                         {
                             new frmDepocuSecimi(ID, gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR(), gridView1.GetFocusedRowCellValue(gridView1.Columns[7])._ToIntegerR(), true).ShowDialog();
                         }
-                        else if (ADED == 1)
+                        else if (depocuSayisi == 1)
                         {
                             // Safe to take as a single value only because the count above was
                             // exactly 1.
-                            int Depocu = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, "select ID from LANRERO_KULLANICILAR WHERE TURU = 5 AND DURUMU = 1", CommandType.Text, 60, out MyConnect.Instance.exp);
-                            MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("UPDATE LANRERO_{0}_SIPARIS_B SET DEPOCU_ID = {1} WHERE ID IN ({2})", clsGenel.User.firmaBilgileri.FirmaKodu, Depocu, ID), CommandType.Text, 60, out MyConnect.Instance.exp);
+                            int depocuID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, "select ID from LANRERO_KULLANICILAR WHERE TURU = 5 AND DURUMU = 1", CommandType.Text, 60, out MyConnect.Instance.exp);
+                            MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("UPDATE LANRERO_{0}_SIPARIS_B SET DEPOCU_ID = {1} WHERE ID IN ({2})", clsGenel.User.firmaBilgileri.FirmaKodu, depocuID, ID), CommandType.Text, 60, out MyConnect.Instance.exp);
                         }
 
                     }
@@ -110,26 +110,26 @@ namespace VALSAVIO.MalSevkiyatYonetimi
 
         private void btnSevkiyatFisiniYazdir_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // PERSONEL_MESAJI is passed to the print routine as the customer text; a database null
+            // PERSONEL_MESAJI is passed to the print routine as the note text; a database null
             // becomes whatever _ToString gives.
-            string MUSTERI = MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect, string.Format("SELECT PERSONEL_MESAJI FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR()), CommandType.Text, 60, out MyConnect.Instance.exp)._ToString();
+            string personelMesaji = MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect, string.Format("SELECT PERSONEL_MESAJI FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR()), CommandType.Text, 60, out MyConnect.Instance.exp)._ToString();
             int IrsaliyeID = 0;
 
             // Counts distinct type-7 headers that hold lines linked to this order; grouping by
             // FB.ID stops a header with many lines from counting more than once.
-            int kontrol = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT COUNT(*) FROM 
+            int irsaliyeSayisi = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT COUNT(*) FROM 
                                                                         (
 	                                                                        SELECT FB.ID FROM LANRERO_{0}_FBASLIK AS FB 
 	                                                                        LEFT OUTER JOIN LANRERO_{0}_FSATIR AS FS ON FB.ID = FS.BASLIK_ID 
 																			WHERE FS.SIPARIS_BASLIK_ID = {1} AND FB.TUR = 7
 	                                                                        GROUP BY FB.ID
                                                                         ) K", clsGenel.User.firmaBilgileri.FirmaKodu, gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR()), CommandType.Text, 60, out MyConnect.Instance.exp);
-            if (kontrol == 0)
+            if (irsaliyeSayisi == 0)
             {
                 MessageBox.Show("SEÇİLEN SİPARİŞİN SEVKİ YAPILMAMIŞTIR.", "KULLANICI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            else if (kontrol == 1)
+            else if (irsaliyeSayisi == 1)
             {
                 // Same grouped query as the count; with exactly one group it returns that header's
                 // ID.
@@ -137,9 +137,9 @@ namespace VALSAVIO.MalSevkiyatYonetimi
 	                                                                        LEFT OUTER JOIN LANRERO_{0}_FSATIR AS FS ON FB.ID = FS.BASLIK_ID 
 																			WHERE FS.SIPARIS_BASLIK_ID = {1} AND FB.TUR = 7
 	                                                                        GROUP BY FB.ID", clsGenel.User.firmaBilgileri.FirmaKodu, gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR()), CommandType.Text, 60, out MyConnect.Instance.exp);
-                clsStokFisiIslemleri.Instance.IrsaliyeYazdir(IrsaliyeID, MUSTERI);
+                clsStokFisiIslemleri.Instance.IrsaliyeYazdir(IrsaliyeID, personelMesaji);
             }
-            else if (kontrol > 1)
+            else if (irsaliyeSayisi > 1)
             {
                 frmIrsaliyeSecimi frmIrsaliyeSecimi = new frmIrsaliyeSecimi(gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR());
                 frmIrsaliyeSecimi.ShowDialog();
@@ -148,7 +148,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
                 if (frmIrsaliyeSecimi.ID > 0)
                 {
                     IrsaliyeID = frmIrsaliyeSecimi.ID;
-                    clsStokFisiIslemleri.Instance.IrsaliyeYazdir(IrsaliyeID, MUSTERI);
+                    clsStokFisiIslemleri.Instance.IrsaliyeYazdir(IrsaliyeID, personelMesaji);
                 }
             }
 
@@ -186,10 +186,10 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         {
             if (gridView1.RowCount > 0)
             {
-                int Cari = 0;
-                Cari = gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR();
+                int ambarID = 0;
+                ambarID = gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR();
                 // The third argument is always 0 from this screen.
-                new frmSevkiyatAktar(gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR(), Cari, 0).ShowDialog();
+                new frmSevkiyatAktar(gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR(), ambarID, 0).ShowDialog();
                 VeriGetir();
             }
         }
@@ -198,12 +198,12 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         {
             // As the other actions, this does nothing with an empty grid.
             if (gridView1.RowCount == 0) return;
-            int OrderID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
-            int AmbarID = gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR();
-            int MalSevkiyatci = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, OrderID), CommandType.Text, 60, out MyConnect.Instance.exp);
+            int siparisID = gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR();
+            int ambarID = gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR();
+            int depocuID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format("SELECT DEPOCU_ID FROM LANRERO_{0}_SIPARIS_B WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, siparisID), CommandType.Text, 60, out MyConnect.Instance.exp);
             // The current foreman, read fresh from the database, is passed so the picker can start
             // from it.
-            new frmDepocuSecimi(OrderID, AmbarID, MalSevkiyatci, true).ShowDialog();
+            new frmDepocuSecimi(siparisID, ambarID, depocuID, true).ShowDialog();
             VeriGetir();
         }
 
