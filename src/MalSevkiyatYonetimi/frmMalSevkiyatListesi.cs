@@ -1,6 +1,5 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Columns;
 using MyLibrary;
 using System;
 using System.Collections.Generic;
@@ -37,11 +36,9 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             // them all. ORDER BY 3 sorts newest date first.
             DataTable dt = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT FB.ID, FB.AMBAR_ID, TARIH AS TARİH, CR.ACIKLAMASI AS MÜŞTERİ, SEHIR.ACIKLAMASI AS ŞEHİR, FIS_NO AS [SİPARİŞ NO], KL.UNVAN AS [USTABAŞI], ISNULL(FB.DEPOCU_ID, 0),FB.ACIKLAMASI [AÇIKLAMA] FROM LANRERO_{0}_SIPARIS_B AS FB LEFT OUTER JOIN LANRERO_{0}_CARILER AS CR ON FB.CARI_ID = CR.ID LEFT OUTER JOIN LANRERO_ILLER AS SEHIR ON CR.IL_ID = SEHIR.ID LEFT OUTER JOIN LANRERO_KULLANICILAR AS KL ON FB.DEPOCU_ID = KL.ID WHERE ISNULL(ACIK_MI, 0) = 0 AND TUR in(1) AND DEPO_PERSONELI = {1} AND IPTAL_EDEN IS NULL AND SILEN_KULLANICI IS NULL AND FB.ID IN ({2}) ORDER BY 3 DESC", clsGenel.User.firmaBilgileri.FirmaKodu, clsGenel.User.ID, string.Join(",", siparisler)), CommandType.Text, 60, out MyConnect.Instance.exp);
             gridControl1.DataSource = dt;
-            GridColumn gridColumn1 = gridView1.Columns[0];
-            GridColumn gridColumn2 = gridView1.Columns[1];
             // ID, AMBAR_ID, DEPOCU_ID and AÇIKLAMA stay in the data source for the handlers but
             // are hidden from staff.
-            gridView1.Columns[7].Visible = gridView1.Columns[8].Visible = gridColumn2.Visible = gridColumn1.Visible = false;
+            gridView1.Columns[7].Visible = gridView1.Columns[8].Visible = gridView1.Columns[1].Visible = gridView1.Columns[0].Visible = false;
             // Best-fit runs before the width caps so the caps limit the fitted widths.
             gridView1.BestFitColumns();
             gridView1.Columns[2].MaxWidth = 350;
@@ -186,8 +183,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         {
             if (gridView1.RowCount > 0)
             {
-                int ambarID = 0;
-                ambarID = gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR();
+                int ambarID = gridView1.GetFocusedRowCellValue(gridView1.Columns[1])._ToIntegerR();
                 // The third argument is always 0 from this screen.
                 new frmSevkiyatAktar(gridView1.GetFocusedRowCellValue(gridView1.Columns[0])._ToIntegerR(), ambarID, 0).ShowDialog();
                 VeriGetir();
