@@ -69,11 +69,11 @@ namespace VALSAVIO.MalSevkiyatYonetimi.DosyaGoruntuleme
                         List<MyLibrary.MyTools.FizikselDosya> liste = MyTools.Instance.FizikselDosyalariGetir(networkPath);
                         foreach (var item in liste)
                         {
-                            ListViewItem item2 = new ListViewItem();
+                            ListViewItem dosyaOgesi = new ListViewItem();
                             // The full path is kept in Tag because the visible text is only the
                             // trimmed file name.
-                            item2.Tag = item.DosyaYolu;
-                            item2.Text = item.DosyaAdi.TrimStart('\\');
+                            dosyaOgesi.Tag = item.DosyaYolu;
+                            dosyaOgesi.Text = item.DosyaAdi.TrimStart('\\');
                             FileInfo fInfo = new FileInfo(item.DosyaYolu);
                             // Extension matching is case-sensitive and must match the image order
                             // in imgLarge (0 jpg to 6 xls); other extensions keep the default
@@ -81,32 +81,32 @@ namespace VALSAVIO.MalSevkiyatYonetimi.DosyaGoruntuleme
                             switch (fInfo.Extension)
                             {
                                 case ".jpg":
-                                    item2.ImageIndex = 0;
+                                    dosyaOgesi.ImageIndex = 0;
                                     break;
                                 case ".pdf":
-                                    item2.ImageIndex = 1;
+                                    dosyaOgesi.ImageIndex = 1;
                                     break;
                                 case ".png":
-                                    item2.ImageIndex = 2;
+                                    dosyaOgesi.ImageIndex = 2;
                                     break;
                                 case ".rar":
-                                    item2.ImageIndex = 3;
+                                    dosyaOgesi.ImageIndex = 3;
                                     break;
                                 case ".txt":
-                                    item2.ImageIndex = 4;
+                                    dosyaOgesi.ImageIndex = 4;
                                     break;
                                 case ".doc":
                                 case ".docx":
-                                    item2.ImageIndex = 5;
+                                    dosyaOgesi.ImageIndex = 5;
                                     break;
                                 case ".xls":
                                 case ".xlsx":
-                                    item2.ImageIndex = 6;
+                                    dosyaOgesi.ImageIndex = 6;
                                     break;
                                 default:
                                     break;
                             }
-                            listView1.Items.Add(item2);
+                            listView1.Items.Add(dosyaOgesi);
                         }
                     }
                 }
