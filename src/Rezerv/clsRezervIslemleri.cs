@@ -1135,10 +1135,10 @@ namespace VALSAVIO.Rezerv
                     // MyConnect.Instance.exp, and the saved error is put back so the caller sees
                     // the real cause. Lines are deleted before the header because they point to
                     // it. No lot row was written.
-                    Exception asd = MyConnect.Instance.exp;
+                    Exception ilkHata = MyConnect.Instance.exp;
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FSATIR WHERE BASLIK_ID = " + gelen.ID.ToString(), CommandType.Text, 60, out MyConnect.Instance.exp);
                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FBASLIK WHERE ID = " + gelen.ID.ToString(), CommandType.Text, 60, out MyConnect.Instance.exp);
-                    MyConnect.Instance.exp = asd;
+                    MyConnect.Instance.exp = ilkHata;
                     return 0;
                 }
             }
@@ -1147,10 +1147,10 @@ namespace VALSAVIO.Rezerv
                 // The line transaction failed. Any lines still present are removed along with the
                 // header, so no slip is left without its lines. The error from the failed
                 // transaction is restored, and 0 tells the caller the slip was not saved.
-                Exception asd = MyConnect.Instance.exp;
+                Exception ilkHata = MyConnect.Instance.exp;
                 MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FSATIR WHERE BASLIK_ID = " + gelen.ID.ToString(), CommandType.Text, 60, out MyConnect.Instance.exp);
                 MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "DELETE FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FBASLIK WHERE ID = " + gelen.ID.ToString(), CommandType.Text, 60, out MyConnect.Instance.exp);
-                MyConnect.Instance.exp = asd;
+                MyConnect.Instance.exp = ilkHata;
                 return 0;
             }
         }
