@@ -215,21 +215,21 @@ namespace VALSAVIO.Rezerv
                             // 51 line and not to its type 52 mirror.
                             Int32 id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID AND TURU = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, gelen.TUR == 5152 ? 51 : gelen.TUR), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (object)item.Guid_, ParametreAdi = "@GUI_ID" });
                             if (item.SeriLotlar == null) item.SeriLotlar = new List<clsSeriLot>();
-                            foreach (clsSeriLot tablo in item.SeriLotlar)
+                            foreach (clsSeriLot lot in item.SeriLotlar)
                             {
                                 // Lots with zero or negative quantity are skipped, so only real
                                 // allocations are stored. The expiry date (SKT) is set to the
                                 // server's GETDATE() and BARKOD_NO is left empty.
-                                if (tablo.Miktar > 0)
+                                if (lot.Miktar > 0)
                                     MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C)", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (gelen.TUR == 5152) ? 51 : gelen.TUR, ParametreAdi = "@TURU" },
                                         new MyConnect.KomutArgumanlari { Parametre = id, ParametreAdi = "@SATIR_ID" },
                                         new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" },
                                         new MyConnect.KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" },
-                                        new MyConnect.KomutArgumanlari { Parametre = tablo.Miktar, ParametreAdi = "@MIKTAR" },
-                                        new MyConnect.KomutArgumanlari { Parametre = tablo.LotNo, ParametreAdi = "@LOT_NO" },
-                                        new MyConnect.KomutArgumanlari { Parametre = tablo.Aciklama, ParametreAdi = "@ACIKLAMA" },
+                                        new MyConnect.KomutArgumanlari { Parametre = lot.Miktar, ParametreAdi = "@MIKTAR" },
+                                        new MyConnect.KomutArgumanlari { Parametre = lot.LotNo, ParametreAdi = "@LOT_NO" },
+                                        new MyConnect.KomutArgumanlari { Parametre = lot.Aciklama, ParametreAdi = "@ACIKLAMA" },
                                         new MyConnect.KomutArgumanlari { Parametre = gelen.AMBAR_ID1, ParametreAdi = "@AMBAR_ID" },
-                                        new MyConnect.KomutArgumanlari { Parametre = tablo.Boy, ParametreAdi = "@BOY" },
+                                        new MyConnect.KomutArgumanlari { Parametre = lot.Boy, ParametreAdi = "@BOY" },
                                         new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@EN_ET" },
                                         new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@CAP_KALINLIK" },
                                         new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@TAH_MIKTAR" },
@@ -251,12 +251,12 @@ namespace VALSAVIO.Rezerv
                                         new MyConnect.KomutArgumanlari { Parametre = id, ParametreAdi = "@SATIR_ID" },
                                         new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" },
                                         new MyConnect.KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" },
-                                        new MyConnect.KomutArgumanlari { Parametre = _G_C ? tablo.YuklenecekMiktar : tablo.Miktar, ParametreAdi = "@MIKTAR" },
-                                        new MyConnect.KomutArgumanlari { Parametre = tablo.LotNo, ParametreAdi = "@LOT_NO" },
-                                        new MyConnect.KomutArgumanlari { Parametre = tablo.Aciklama, ParametreAdi = "@ACIKLAMA" },
+                                        new MyConnect.KomutArgumanlari { Parametre = _G_C ? lot.YuklenecekMiktar : lot.Miktar, ParametreAdi = "@MIKTAR" },
+                                        new MyConnect.KomutArgumanlari { Parametre = lot.LotNo, ParametreAdi = "@LOT_NO" },
+                                        new MyConnect.KomutArgumanlari { Parametre = lot.Aciklama, ParametreAdi = "@ACIKLAMA" },
                                         new MyConnect.KomutArgumanlari { Parametre = _G_C, ParametreAdi = "@G_C" },
                                         new MyConnect.KomutArgumanlari { Parametre = gelen.AMBAR_ID2, ParametreAdi = "@AMBAR_ID" },
-                                        new MyConnect.KomutArgumanlari { Parametre = tablo.Boy, ParametreAdi = "@BOY" },
+                                        new MyConnect.KomutArgumanlari { Parametre = lot.Boy, ParametreAdi = "@BOY" },
                                         new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@EN_ET" },
                                         new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@CAP_KALINLIK" },
                                         new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@TAH_MIKTAR" },
@@ -301,21 +301,21 @@ namespace VALSAVIO.Rezerv
                             if (gelen.Satirlar.Where(x => x.SeriLotlar.Count > 0).ToList().Count > 0)
                             {
                                 if (item.SeriLotlar == null) item.SeriLotlar = new List<clsSeriLot>();
-                                foreach (clsSeriLot tablo in item.SeriLotlar)
+                                foreach (clsSeriLot lot in item.SeriLotlar)
                                 {
                                     // Rebuilt lots attach directly to item.ID and are written only
                                     // as the main type (51 for 5152). No type 52 mirror row is
                                     // written on this path.
-                                    if (tablo.Miktar > 0)
+                                    if (lot.Miktar > 0)
                                         MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C)", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (gelen.TUR == 5152) ? 51 : gelen.TUR, ParametreAdi = "@TURU" },
                                             new MyConnect.KomutArgumanlari { Parametre = item.ID, ParametreAdi = "@SATIR_ID" },
                                             new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" },
                                             new MyConnect.KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" },
-                                            new MyConnect.KomutArgumanlari { Parametre = tablo.Miktar, ParametreAdi = "@MIKTAR" },
-                                            new MyConnect.KomutArgumanlari { Parametre = tablo.LotNo, ParametreAdi = "@LOT_NO" },
-                                            new MyConnect.KomutArgumanlari { Parametre = tablo.Aciklama, ParametreAdi = "@ACIKLAMA" },
+                                            new MyConnect.KomutArgumanlari { Parametre = lot.Miktar, ParametreAdi = "@MIKTAR" },
+                                            new MyConnect.KomutArgumanlari { Parametre = lot.LotNo, ParametreAdi = "@LOT_NO" },
+                                            new MyConnect.KomutArgumanlari { Parametre = lot.Aciklama, ParametreAdi = "@ACIKLAMA" },
                                             new MyConnect.KomutArgumanlari { Parametre = gelen.AMBAR_ID1, ParametreAdi = "@AMBAR_ID" },
-                                            new MyConnect.KomutArgumanlari { Parametre = tablo.Boy, ParametreAdi = "@BOY" },
+                                            new MyConnect.KomutArgumanlari { Parametre = lot.Boy, ParametreAdi = "@BOY" },
                                             new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@EN_ET" },
                                             new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@CAP_KALINLIK" },
                                             new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@TAH_MIKTAR" },
@@ -1100,7 +1100,7 @@ namespace VALSAVIO.Rezerv
                     Int32 id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID AND TURU = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, gelen.TUR == 5152 ? 51 : gelen.TUR == 1819 ? item.SIPARIS_BASLIK_ID : gelen.TUR), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (object)item.Guid_, ParametreAdi = "@GUI_ID" });
                     if (id == 0) satirBulunamadi = true;
                     if (item.SeriLotlar == null) item.SeriLotlar = new List<clsSeriLot>();
-                    foreach (clsSeriLot tablo in item.SeriLotlar)
+                    foreach (clsSeriLot lot in item.SeriLotlar)
                     {
                         // Lot quantities of zero are inserted too. When _G_C is true, the row
                         // takes the amount to load and the length to take (CikilacakBoy).
@@ -1109,17 +1109,17 @@ namespace VALSAVIO.Rezerv
                         new MyConnect.KomutArgumanlari { Parametre = id, ParametreAdi = "@SATIR_ID" },
                         new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" },
                         new MyConnect.KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" },
-                        new MyConnect.KomutArgumanlari { Parametre = _G_C ? tablo.YuklenecekMiktar : tablo.Miktar, ParametreAdi = "@MIKTAR" },
-                        new MyConnect.KomutArgumanlari { Parametre = tablo.LotNo, ParametreAdi = "@LOT_NO" },
-                        new MyConnect.KomutArgumanlari { Parametre = MyExtension._ToString(tablo.Aciklama), ParametreAdi = "@ACIKLAMA" },
+                        new MyConnect.KomutArgumanlari { Parametre = _G_C ? lot.YuklenecekMiktar : lot.Miktar, ParametreAdi = "@MIKTAR" },
+                        new MyConnect.KomutArgumanlari { Parametre = lot.LotNo, ParametreAdi = "@LOT_NO" },
+                        new MyConnect.KomutArgumanlari { Parametre = MyExtension._ToString(lot.Aciklama), ParametreAdi = "@ACIKLAMA" },
                         new MyConnect.KomutArgumanlari { Parametre = gelen.AMBAR_ID1, ParametreAdi = "@AMBAR_ID" },
-                        new MyConnect.KomutArgumanlari { Parametre = (_G_C ? tablo.CikilacakBoy : tablo.Boy), ParametreAdi = "@BOY" },
+                        new MyConnect.KomutArgumanlari { Parametre = (_G_C ? lot.CikilacakBoy : lot.Boy), ParametreAdi = "@BOY" },
                         new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@EN_ET" },
                         new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@CAP_KALINLIK" },
                         new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@TAH_MIKTAR" },
                         new MyConnect.KomutArgumanlari { Parametre = _G_C, ParametreAdi = "@G_C" },
                         new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@REEL_MIKTAR" },
-                        new MyConnect.KomutArgumanlari { Parametre = tablo.ADET, ParametreAdi = "@ADET" } } });
+                        new MyConnect.KomutArgumanlari { Parametre = lot.ADET, ParametreAdi = "@ADET" } } });
                     }
                 }
                 // The transaction run here is for the second batch; a line whose ID was not found
