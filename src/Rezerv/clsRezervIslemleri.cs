@@ -540,21 +540,21 @@ namespace VALSAVIO.Rezerv
                 {
                     // A new list is made for every line, so lines never share one lot collection.
                     serilotlar = new List<clsSeriLot>();
-                    foreach (var satir in item.REFERANS_LOTLARI)
+                    foreach (var referansLot in item.REFERANS_LOTLARI)
                     {
                         serilotlar.Add(new clsSeriLot
                         {
                             Birim = item.Birim,
                             ID = 0,
-                            YuklenecekMiktar = satir.CikilacakKilo,
-                            Boy = satir.LotBoy,
-                            LotNo = satir.LotNo,
-                            CikilacakBoy = satir.CikilacakBoy,
-                            Miktar = satir.CikilacakKilo,
+                            YuklenecekMiktar = referansLot.CikilacakKilo,
+                            Boy = referansLot.LotBoy,
+                            LotNo = referansLot.LotNo,
+                            CikilacakBoy = referansLot.CikilacakBoy,
+                            Miktar = referansLot.CikilacakKilo,
                             FisNo = "",
                             Tarih = DateTime.Now,
                             Aciklama = "İrsaliye Sonrası Rezerv Fişi Tablet Tarafı",
-                            ADET = satir.Adet
+                            ADET = referansLot.Adet
                         });
                     }
                 }
