@@ -816,8 +816,8 @@ namespace VALSAVIO.Rezerv
                         // lot's planned length. Dividing the remaining kilos by it gives the piece
                         // count. For example, 380 / 95 gives 4 pieces, and fractions are handled
                         // by _ToIntegerR.
-                        double ariza = clsFormulHesaplama.Instance.formulGetir(item2.Sekil, item2.Yuzey, item2.CapKalinlik, item2.EnEt, MyLibrary.MyExtension._ToDoubleR(item[5]), kalankilo);
-                        int adt = MyLibrary.MyExtension._ToIntegerR(kalankilo / ariza);
+                        double birimAgirlik = clsFormulHesaplama.Instance.formulGetir(item2.Sekil, item2.Yuzey, item2.CapKalinlik, item2.EnEt, MyLibrary.MyExtension._ToDoubleR(item[5]), kalankilo);
+                        int adt = MyLibrary.MyExtension._ToIntegerR(kalankilo / birimAgirlik);
                         item2.REFERANS_LOTLARI.Add(new clsLot_
                         {
                             ID = MyLibrary.MyExtension._ToIntegerR(item[1]),
