@@ -40,7 +40,7 @@ namespace VALSAVIO.Rezerv
         #region CommandMethods
         internal string YeniFisNo(int TUR)
         {
-            return MyLibrary.MyExtension._ToString(MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect, "sp_FIS_NO_" + clsGenel.User.firmaBilgileri.FirmaKodu, CommandType.StoredProcedure, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (object)TUR, ParametreAdi = "@FIS_TIPI" }, new MyConnect.KomutArgumanlari { Parametre = (object)string.Empty, ParametreAdi = "@FIS_NO" }));
+            return MyLibrary.MyExtension._ToString(MyConnect.Instance.ExecuteScalar(clsGenel.MyConnect, "sp_FIS_NO_" + clsGenel.User.firmaBilgileri.FirmaKodu, CommandType.StoredProcedure, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = TUR, ParametreAdi = "@FIS_TIPI" }, new MyConnect.KomutArgumanlari { Parametre = string.Empty, ParametreAdi = "@FIS_NO" }));
         }
         /// <summary>
         /// Saves an existing slip header and reconciles its lines and lot records against
@@ -55,27 +55,27 @@ namespace VALSAVIO.Rezerv
             // An id of zero or less means there is no link, so the column is written as NULL.
             // Binding 0 would store a reference to a row id that does not exist.
             if (gelen.CARI_ID > 0)
-                CARI_ID = (object)gelen.CARI_ID;
+                CARI_ID = gelen.CARI_ID;
             else
                 CARI_ID = DBNull.Value;
 
             object SEVKIYAT_ID;
 
             if (gelen.SEVKIYAT_ID > 0)
-                SEVKIYAT_ID = (object)gelen.SEVKIYAT_ID;
+                SEVKIYAT_ID = gelen.SEVKIYAT_ID;
             else
                 SEVKIYAT_ID = DBNull.Value;
 
             object AMBAR_ID2;
             if (gelen.AMBAR_ID2 > 0)
-                AMBAR_ID2 = (object)gelen.AMBAR_ID2;
+                AMBAR_ID2 = gelen.AMBAR_ID2;
             else
                 AMBAR_ID2 = DBNull.Value;
 
             object KATEGORI_ID;
             // The slip's PROJE_ID is stored in the header's KATEGORI_ID column.
             if (gelen.PROJE_ID > 0)
-                KATEGORI_ID = (object)gelen.PROJE_ID;
+                KATEGORI_ID = gelen.PROJE_ID;
             else
                 KATEGORI_ID = DBNull.Value;
 
@@ -83,7 +83,7 @@ namespace VALSAVIO.Rezerv
             // value is not written when a slip is updated.
             object UretimID;
             if (gelen.UretimID > 0)
-                UretimID = (object)gelen.UretimID;
+                UretimID = gelen.UretimID;
             else
                 UretimID = DBNull.Value;
 
@@ -93,38 +93,38 @@ namespace VALSAVIO.Rezerv
             if (gelen.RezervTarihi == DateTime.MinValue)
                 Rezerv_Tarihi = DBNull.Value;
             else
-                Rezerv_Tarihi = (object)gelen.RezervTarihi;
+                Rezerv_Tarihi = gelen.RezervTarihi;
 
             // The header is updated first and without a transaction. A failure in any later line
             // or lot statement leaves the new header values in place. EKSTRALAR_TOPLAMI is always
             // reset to 0, which matches the deletion of the slip's extras at the end of this
             // method.
             MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "UPDATE LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FBASLIK SET CARI_ID = @CARI_ID, SEVKIYAT_ID = @SEVKIYAT_ID, FIS_NO = @FIS_NO, BELGE_NO = @BELGE_NO, ACIKLAMASI = @ACIKLAMASI, TARIH = @TARIH, SAAT = @SAAT, AMBAR_ID1 = @AMBAR_ID1, AMBAR_ID2 = @AMBAR_ID2, TUR = @TUR, MUSTERI_SIPARIS_NO = @MUSTERI_SIPARIS_NO, TESLIM_TARIHI = @TESLIM_TARIHI, GUNCELLEYEN_ID = @GUNCELLEYEN_ID, GUNCELLEME_TARIHI = @GUNCELLEME_TARIHI, GUNCELLEME_SAATI = @GUNCELLEME_SAATI, TOPLAM = @TOPLAM, EKSTRALAR_TOPLAMI = @EKSTRALAR_TOPLAMI, GENEL_TOPLAM = @GENEL_TOPLAM, KDV_TUTAR = @KDV_TUTAR, NET_ = @NET_, REZERV_TARIHI = @REZERV_TARIHI, KATEGORI_ID = @KATEGORI_ID, KUR_ID = @KUR_ID, KUR_BILGISI = @KUR_BILGISI WHERE ID = @ID", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp,
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.ID, ParametreAdi = "@ID" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.ID, ParametreAdi = "@ID" },
                 new MyConnect.KomutArgumanlari { Parametre = CARI_ID, ParametreAdi = "@CARI_ID" },
                 new MyConnect.KomutArgumanlari { Parametre = SEVKIYAT_ID, ParametreAdi = "@SEVKIYAT_ID" },
                 new MyConnect.KomutArgumanlari { Parametre = KATEGORI_ID, ParametreAdi = "@KATEGORI_ID" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.FIS_NO, ParametreAdi = "@FIS_NO" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.BELGE_NO, ParametreAdi = "@BELGE_NO" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.ACIKLAMASI, ParametreAdi = "@ACIKLAMASI" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.TARIH, ParametreAdi = "@TARIH" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.SAAT, ParametreAdi = "@SAAT" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.AMBAR_ID1, ParametreAdi = "@AMBAR_ID1" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)AMBAR_ID2, ParametreAdi = "@AMBAR_ID2" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.TUR, ParametreAdi = "@TUR" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.MUSTERI_SIPARIS_NO, ParametreAdi = "@MUSTERI_SIPARIS_NO" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.TESLIM_TARIHI, ParametreAdi = "@TESLIM_TARIHI" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.GUNCELLEYEN_ID, ParametreAdi = "@GUNCELLEYEN_ID" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.GUNCELLEME_TARIHI, ParametreAdi = "@GUNCELLEME_TARIHI" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.GUNCELLEME_SAATI, ParametreAdi = "@GUNCELLEME_SAATI" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.Toplam, ParametreAdi = "@TOPLAM" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)0, ParametreAdi = "@EKSTRALAR_TOPLAMI" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.GenelToplam, ParametreAdi = "@GENEL_TOPLAM" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.KdvToplam, ParametreAdi = "@KDV_TUTAR" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.Net, ParametreAdi = "@NET_" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.FIS_NO, ParametreAdi = "@FIS_NO" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.BELGE_NO, ParametreAdi = "@BELGE_NO" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.ACIKLAMASI, ParametreAdi = "@ACIKLAMASI" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.TARIH, ParametreAdi = "@TARIH" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.SAAT, ParametreAdi = "@SAAT" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.AMBAR_ID1, ParametreAdi = "@AMBAR_ID1" },
+                new MyConnect.KomutArgumanlari { Parametre = AMBAR_ID2, ParametreAdi = "@AMBAR_ID2" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.TUR, ParametreAdi = "@TUR" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.MUSTERI_SIPARIS_NO, ParametreAdi = "@MUSTERI_SIPARIS_NO" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.TESLIM_TARIHI, ParametreAdi = "@TESLIM_TARIHI" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.GUNCELLEYEN_ID, ParametreAdi = "@GUNCELLEYEN_ID" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.GUNCELLEME_TARIHI, ParametreAdi = "@GUNCELLEME_TARIHI" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.GUNCELLEME_SAATI, ParametreAdi = "@GUNCELLEME_SAATI" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.Toplam, ParametreAdi = "@TOPLAM" },
+                new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@EKSTRALAR_TOPLAMI" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.GenelToplam, ParametreAdi = "@GENEL_TOPLAM" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.KdvToplam, ParametreAdi = "@KDV_TUTAR" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.Net, ParametreAdi = "@NET_" },
                 new MyConnect.KomutArgumanlari { Parametre = Rezerv_Tarihi, ParametreAdi = "@REZERV_TARIHI" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.KurID, ParametreAdi = "@KUR_ID" },
-                new MyConnect.KomutArgumanlari { Parametre = (object)gelen.KurDegeri, ParametreAdi = "@KUR_BILGISI" });
+                new MyConnect.KomutArgumanlari { Parametre = gelen.KurID, ParametreAdi = "@KUR_ID" },
+                new MyConnect.KomutArgumanlari { Parametre = gelen.KurDegeri, ParametreAdi = "@KUR_BILGISI" });
 
             // Lines with no item (ItemID 0) are neither saved nor deleted. ToList takes a snapshot
             // of the lines, so the loop walks a fixed list while it assigns new ids to them.
@@ -139,43 +139,43 @@ namespace VALSAVIO.Rezerv
                     if (item.ID == 0)
                     {
                         List<MyConnect.KomutArgumanlari> kom = new List<MyConnect.KomutArgumanlari>();
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)gelen.ID, ParametreAdi = "@BASLIK_ID" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.ID, ParametreAdi = "@BASLIK_ID" });
                         // Order, consignment line and consignment header references follow the
                         // same rule as the header fields: a zero id is written as NULL.
                         if (item.SIPARIS_SATIR_ID == 0)
-                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)DBNull.Value, ParametreAdi = "@SIPARIS_SATIR_ID" });
+                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_SATIR_ID" });
                         else
-                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SIPARIS_SATIR_ID, ParametreAdi = "@SIPARIS_SATIR_ID" });
+                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SIPARIS_SATIR_ID, ParametreAdi = "@SIPARIS_SATIR_ID" });
                         if (item.KonsinyeS_ID == 0)
-                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)DBNull.Value, ParametreAdi = "@KONSINYE_SATIR_ID" });
+                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@KONSINYE_SATIR_ID" });
                         else
-                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KonsinyeS_ID, ParametreAdi = "@KONSINYE_SATIR_ID" });
+                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KonsinyeS_ID, ParametreAdi = "@KONSINYE_SATIR_ID" });
                         if (item.KonsinyeB_ID == 0)
-                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)DBNull.Value, ParametreAdi = "@KONSINYE_BASLIK_ID" });
+                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@KONSINYE_BASLIK_ID" });
                         else
-                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KonsinyeB_ID, ParametreAdi = "@KONSINYE_BASLIK_ID" });
+                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KonsinyeB_ID, ParametreAdi = "@KONSINYE_BASLIK_ID" });
                         // Type 5152 slips store their own lines as type 51. The matching lot rows
                         // under type 52 are added further down in this method.
                         if (gelen.TUR == 5152)
-                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)51, ParametreAdi = "@TURU" });
+                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = 51, ParametreAdi = "@TURU" });
                         else
-                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)gelen.TUR, ParametreAdi = "@TURU" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.ItemID, ParametreAdi = "@ITEM_ID" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)gelen.AMBAR_ID1, ParametreAdi = "@AMBAR_ID" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.BirimID, ParametreAdi = "@BIRIM_ID" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Miktar, ParametreAdi = "@MIKTAR" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)0, ParametreAdi = "@YUKLENEN_MIKTAR" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Fiyat, ParametreAdi = "@BIRIM_FIYAT" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.IndirimCesidi, ParametreAdi = "@INDIRIM_TURU" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Indirim, ParametreAdi = "@INDIRIM" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KdvOran, ParametreAdi = "@KDV_ORAN" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Tutar, ParametreAdi = "@TUTAR" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.MusteriStokKodu, ParametreAdi = "@MUSTERI_STOK_KODU" });
+                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.TUR, ParametreAdi = "@TURU" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.AMBAR_ID1, ParametreAdi = "@AMBAR_ID" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Miktar, ParametreAdi = "@MIKTAR" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@YUKLENEN_MIKTAR" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Fiyat, ParametreAdi = "@BIRIM_FIYAT" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.IndirimCesidi, ParametreAdi = "@INDIRIM_TURU" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Indirim, ParametreAdi = "@INDIRIM" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KdvOran, ParametreAdi = "@KDV_ORAN" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Tutar, ParametreAdi = "@TUTAR" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.MusteriStokKodu, ParametreAdi = "@MUSTERI_STOK_KODU" });
                         kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.TeslimTarihi == DateTime.MinValue ? (object)DBNull.Value : item.TeslimTarihi, ParametreAdi = "@TESLIM_TARIHI" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SeriLot, ParametreAdi = "@SERI_LOT" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SATIR_NO, ParametreAdi = "@SATIR_NO" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)Rezerv_Tarihi, ParametreAdi = "@REZERV_TARIHI" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SeriLot, ParametreAdi = "@SERI_LOT" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SATIR_NO, ParametreAdi = "@SATIR_NO" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = Rezerv_Tarihi, ParametreAdi = "@REZERV_TARIHI" });
                         // GUI_ID is filled before the insert so the new row can be found again by
                         // (BASLIK_ID, GUI_ID, TURU). A value that is already set is kept.
                         if (item.Guid_ == null) item.Guid_ = MyExtension._ToString(Guid.NewGuid());
@@ -186,8 +186,8 @@ namespace VALSAVIO.Rezerv
                         // than one row matches, the parameters are added twice.
                         foreach (DataRow BirimCarpanlari in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, "SELECT CARPAN1, CARPAN2 FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_MALZEME_BIRIMI WHERE ID = " + item.BirimID.ToString(), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
                         {
-                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)MyExtension._ToDoubleR(BirimCarpanlari[0]), ParametreAdi = "@CARPAN1" });
-                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)MyExtension._ToDoubleR(BirimCarpanlari[1]), ParametreAdi = "@CARPAN2" });
+                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = MyExtension._ToDoubleR(BirimCarpanlari[0]), ParametreAdi = "@CARPAN1" });
+                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = MyExtension._ToDoubleR(BirimCarpanlari[1]), ParametreAdi = "@CARPAN2" });
                         }
 
                         // SELECT SCOPE_IDENTITY() returns the identity created by this INSERT.
@@ -213,7 +213,7 @@ namespace VALSAVIO.Rezerv
                             // Looks the new line up again by its GUI_ID, header and stored type.
                             // For 5152 the stored type is 51, so the lot rows attach to the type
                             // 51 line and not to its type 52 mirror.
-                            Int32 id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID AND TURU = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, gelen.TUR == 5152 ? 51 : gelen.TUR), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (object)item.Guid_, ParametreAdi = "@GUI_ID" });
+                            Int32 id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID AND TURU = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, gelen.TUR == 5152 ? 51 : gelen.TUR), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = item.Guid_, ParametreAdi = "@GUI_ID" });
                             if (item.SeriLotlar == null) item.SeriLotlar = new List<clsSeriLot>();
                             foreach (clsSeriLot lot in item.SeriLotlar)
                             {
@@ -273,16 +273,16 @@ namespace VALSAVIO.Rezerv
                         // code, delivery date, warehouse and quantity overwritten. Its item, unit,
                         // type and conversion factors are not changed.
                         List<MyConnect.KomutArgumanlari> kom = new List<MyConnect.KomutArgumanlari>();
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.ID, ParametreAdi = "@ID" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)gelen.AMBAR_ID1, ParametreAdi = "@AMBAR_ID" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Fiyat, ParametreAdi = "@BIRIM_FIYAT" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.IndirimCesidi, ParametreAdi = "@INDIRIM_TURU" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Indirim, ParametreAdi = "@INDIRIM" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KdvOran, ParametreAdi = "@KDV_ORAN" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Miktar, ParametreAdi = "@MIKTAR" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Tutar, ParametreAdi = "@TUTAR" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.MusteriStokKodu, ParametreAdi = "@MUSTERI_STOK_KODU" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.ID, ParametreAdi = "@ID" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.AMBAR_ID1, ParametreAdi = "@AMBAR_ID" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Fiyat, ParametreAdi = "@BIRIM_FIYAT" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.IndirimCesidi, ParametreAdi = "@INDIRIM_TURU" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Indirim, ParametreAdi = "@INDIRIM" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KdvOran, ParametreAdi = "@KDV_ORAN" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Miktar, ParametreAdi = "@MIKTAR" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Tutar, ParametreAdi = "@TUTAR" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.MusteriStokKodu, ParametreAdi = "@MUSTERI_STOK_KODU" });
                         kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.TeslimTarihi == DateTime.MinValue ? (object)DBNull.Value : item.TeslimTarihi, ParametreAdi = "@TESLIM_TARIHI" });
 
                         MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "UPDATE LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_FSATIR SET AMBAR_ID = @AMBAR_ID, BIRIM_FIYAT = @BIRIM_FIYAT, INDIRIM_TURU = @INDIRIM_TURU, INDIRIM = @INDIRIM, KDV_ORAN = @KDV_ORAN, KDV_TUTAR = @KDV_TUTAR, TUTAR = @TUTAR, MUSTERI_STOK_KODU = @MUSTERI_STOK_KODU ,TESLIM_TARIHI = @TESLIM_TARIHI, MIKTAR = @MIKTAR WHERE ID = @ID", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, kom.ToArray());
@@ -807,7 +807,7 @@ namespace VALSAVIO.Rezerv
                         // Reads the quantity of this lot number on the lot rows of the given
                         // dispatch note's lines. ExecuteScalar returns only the first value, so if
                         // the lot appears on several lines of the note, only one quantity is used.
-                        double lotkilo = MyConnect.Instance.ExecuteScalar_Double(clsGenel.MyConnect, string.Format(@"SELECT ST.MIKTAR FROM LANRERO_{0}_FSATIR AS FS LEFT OUTER JOIN LANRERO_{0}_SERILOT AS ST ON FS.ID = ST.SATIR_ID WHERE FS.BASLIK_ID = {1} AND ST.LOT_NO = @LOT_NO", clsGenel.User.firmaBilgileri.FirmaKodu, _satisIrsaliyeID), System.Data.CommandType.Text, 60, ref MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (object)MyLibrary.MyExtension._ToString(item[2]), ParametreAdi = "@LOT_NO" });
+                        double lotkilo = MyConnect.Instance.ExecuteScalar_Double(clsGenel.MyConnect, string.Format(@"SELECT ST.MIKTAR FROM LANRERO_{0}_FSATIR AS FS LEFT OUTER JOIN LANRERO_{0}_SERILOT AS ST ON FS.ID = ST.SATIR_ID WHERE FS.BASLIK_ID = {1} AND ST.LOT_NO = @LOT_NO", clsGenel.User.firmaBilgileri.FirmaKodu, _satisIrsaliyeID), System.Data.CommandType.Text, 60, ref MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = MyLibrary.MyExtension._ToString(item[2]), ParametreAdi = "@LOT_NO" });
                         // Kilos still to reserve = kilos planned for the lot minus what the
                         // dispatch note took from it. For example, 500 planned with 120 taken
                         // gives 380.
@@ -845,31 +845,31 @@ namespace VALSAVIO.Rezerv
         {
             object CARI_ID;
             if (gelen.CARI_ID > 0)
-                CARI_ID = (object)gelen.CARI_ID;
+                CARI_ID = gelen.CARI_ID;
             else
                 CARI_ID = DBNull.Value;
 
             object PROJE_ID;
             if (gelen.PROJE_ID > 0)
-                PROJE_ID = (object)gelen.PROJE_ID;
+                PROJE_ID = gelen.PROJE_ID;
             else
                 PROJE_ID = DBNull.Value;
 
             object SEVKIYAT_ID;
             if (gelen.SEVKIYAT_ID > 0)
-                SEVKIYAT_ID = (object)gelen.SEVKIYAT_ID;
+                SEVKIYAT_ID = gelen.SEVKIYAT_ID;
             else
                 SEVKIYAT_ID = DBNull.Value;
 
             object AMBAR_ID2;
             if (gelen.AMBAR_ID2 > 0)
-                AMBAR_ID2 = (object)gelen.AMBAR_ID2;
+                AMBAR_ID2 = gelen.AMBAR_ID2;
             else
                 AMBAR_ID2 = DBNull.Value;
 
             object UretimID;
             if (gelen.UretimID > 0)
-                UretimID = (object)gelen.UretimID;
+                UretimID = gelen.UretimID;
             else
                 UretimID = DBNull.Value;
 
@@ -877,7 +877,7 @@ namespace VALSAVIO.Rezerv
             if (gelen.RezervTarihi == DateTime.MinValue)
                 Rezerv_Tarihi = DBNull.Value;
             else
-                Rezerv_Tarihi = (object)gelen.RezervTarihi;
+                Rezerv_Tarihi = gelen.RezervTarihi;
 
             // The header is inserted on its own, and SCOPE_IDENTITY gives its id to gelen.ID. The
             // lines below need that id as BASLIK_ID.
@@ -922,77 +922,77 @@ namespace VALSAVIO.Rezerv
                 if (item.TeslimTarihi == DateTime.MinValue)
                     TESLIM_TARIHI = DBNull.Value;
                 else
-                    TESLIM_TARIHI = (object)item.TeslimTarihi;
+                    TESLIM_TARIHI = item.TeslimTarihi;
 
                 List<MyConnect.KomutArgumanlari> kom = new List<MyConnect.KomutArgumanlari>();
 
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)gelen.ID, ParametreAdi = "@BASLIK_ID" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.ID, ParametreAdi = "@BASLIK_ID" });
                 if (item.SIPARIS_SATIR_ID == 0)
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)DBNull.Value, ParametreAdi = "@SIPARIS_SATIR_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_SATIR_ID" });
                 else
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SIPARIS_SATIR_ID, ParametreAdi = "@SIPARIS_SATIR_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SIPARIS_SATIR_ID, ParametreAdi = "@SIPARIS_SATIR_ID" });
 
                 // For type 1819 the order header link is always NULL.
                 if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR == 1819)
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)DBNull.Value, ParametreAdi = "@SIPARIS_BASLIK_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_BASLIK_ID" });
                 else
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SIPARIS_BASLIK_ID, ParametreAdi = "@SIPARIS_BASLIK_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SIPARIS_BASLIK_ID, ParametreAdi = "@SIPARIS_BASLIK_ID" });
 
                 if (item.KonsinyeS_ID == 0)
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)DBNull.Value, ParametreAdi = "@KONSINYE_SATIR_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@KONSINYE_SATIR_ID" });
                 else
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KonsinyeS_ID, ParametreAdi = "@KONSINYE_SATIR_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KonsinyeS_ID, ParametreAdi = "@KONSINYE_SATIR_ID" });
 
                 if (item.KonsinyeB_ID == 0)
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)DBNull.Value, ParametreAdi = "@KONSINYE_BASLIK_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@KONSINYE_BASLIK_ID" });
                 else
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KonsinyeB_ID, ParametreAdi = "@KONSINYE_BASLIK_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KonsinyeB_ID, ParametreAdi = "@KONSINYE_BASLIK_ID" });
 
                 // 5152 stores its lines as 51 and adds a type 52 mirror further below. For 1819
                 // the line's TURU is given the value of the line's SIPARIS_BASLIK_ID. Every other
                 // type is stored as it is.
                 if (gelen.TUR == 5152)
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)51, ParametreAdi = "@TURU" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = 51, ParametreAdi = "@TURU" });
                 else if (gelen.TUR == 1819)
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SIPARIS_BASLIK_ID, ParametreAdi = "@TURU" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SIPARIS_BASLIK_ID, ParametreAdi = "@TURU" });
                 else
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)gelen.TUR, ParametreAdi = "@TURU" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.TUR, ParametreAdi = "@TURU" });
 
 
                 if (item.IrsaliyeS_ID == 0)
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)DBNull.Value, ParametreAdi = "@IRSALIYE_SATIR_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@IRSALIYE_SATIR_ID" });
                 else
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.IrsaliyeS_ID, ParametreAdi = "@IRSALIYE_SATIR_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.IrsaliyeS_ID, ParametreAdi = "@IRSALIYE_SATIR_ID" });
 
                 if (item.IrsaliyeB_ID == 0)
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)DBNull.Value, ParametreAdi = "@IRSALIYE_BASLIK_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@IRSALIYE_BASLIK_ID" });
                 else
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.IrsaliyeB_ID, ParametreAdi = "@IRSALIYE_BASLIK_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.IrsaliyeB_ID, ParametreAdi = "@IRSALIYE_BASLIK_ID" });
 
                 if (item.RezervS_ID == 0)
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)DBNull.Value, ParametreAdi = "@REZERV_SATIR_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@REZERV_SATIR_ID" });
                 else
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.RezervS_ID, ParametreAdi = "@REZERV_SATIR_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.RezervS_ID, ParametreAdi = "@REZERV_SATIR_ID" });
 
                 if (item.RezervB_ID == 0)
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)DBNull.Value, ParametreAdi = "@REZERV_BASLIK_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@REZERV_BASLIK_ID" });
                 else
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.RezervB_ID, ParametreAdi = "@REZERV_BASLIK_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.RezervB_ID, ParametreAdi = "@REZERV_BASLIK_ID" });
 
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.ItemID, ParametreAdi = "@ITEM_ID" });
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)gelen.AMBAR_ID1, ParametreAdi = "@AMBAR_ID" });
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.BirimID, ParametreAdi = "@BIRIM_ID" });
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Miktar, ParametreAdi = "@MIKTAR" });
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)0, ParametreAdi = "@YUKLENEN_MIKTAR" });
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Fiyat, ParametreAdi = "@BIRIM_FIYAT" });
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.IndirimCesidi, ParametreAdi = "@INDIRIM_TURU" });
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KdvOran, ParametreAdi = "@KDV_ORAN" });
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Tutar, ParametreAdi = "@TUTAR" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.AMBAR_ID1, ParametreAdi = "@AMBAR_ID" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Miktar, ParametreAdi = "@MIKTAR" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@YUKLENEN_MIKTAR" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Fiyat, ParametreAdi = "@BIRIM_FIYAT" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.IndirimCesidi, ParametreAdi = "@INDIRIM_TURU" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KdvOran, ParametreAdi = "@KDV_ORAN" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Tutar, ParametreAdi = "@TUTAR" });
                 kom.Add(new MyConnect.KomutArgumanlari { Parametre = MyExtension._ToString(item.MusteriStokKodu), ParametreAdi = "@MUSTERI_STOK_KODU" });
                 kom.Add(new MyConnect.KomutArgumanlari { Parametre = TESLIM_TARIHI, ParametreAdi = "@TESLIM_TARIHI" });
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SeriLot, ParametreAdi = "@SERI_LOT" });
-                kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SATIR_NO, ParametreAdi = "@SATIR_NO" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SeriLot, ParametreAdi = "@SERI_LOT" });
+                kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SATIR_NO, ParametreAdi = "@SATIR_NO" });
                 // A GUID is assigned before the insert because the batched inserts do not return
                 // ids. The lot step finds each line again by this GUID.
                 if (item.Guid_ == null) item.Guid_ = MyExtension._ToString(Guid.NewGuid());
@@ -1022,8 +1022,8 @@ namespace VALSAVIO.Rezerv
                 // insert makes the whole transaction fail.
                 foreach (DataRow BirimCarpanlari in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, "SELECT CARPAN1, CARPAN2 FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_MALZEME_BIRIMI WHERE ID = " + item.BirimID.ToString(), CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
                 {
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)MyExtension._ToDoubleR(BirimCarpanlari[0]), ParametreAdi = "@CARPAN1" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)MyExtension._ToDoubleR(BirimCarpanlari[1]), ParametreAdi = "@CARPAN2" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = MyExtension._ToDoubleR(BirimCarpanlari[0]), ParametreAdi = "@CARPAN1" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = MyExtension._ToDoubleR(BirimCarpanlari[1]), ParametreAdi = "@CARPAN2" });
                 }
 
                 // Line inserts are collected rather than run immediately, so all lines of the slip
@@ -1042,34 +1042,34 @@ namespace VALSAVIO.Rezerv
                 if (gelen.TUR == 5152)
                 {
                     kom = new List<MyConnect.KomutArgumanlari>();
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)gelen.ID, ParametreAdi = "@BASLIK_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.ID, ParametreAdi = "@BASLIK_ID" });
                     if (item.SIPARIS_SATIR_ID == 0)
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)DBNull.Value, ParametreAdi = "@SIPARIS_SATIR_ID" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_SATIR_ID" });
                     else
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SIPARIS_SATIR_ID, ParametreAdi = "@SIPARIS_SATIR_ID" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)52, ParametreAdi = "@TURU" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.ItemID, ParametreAdi = "@ITEM_ID" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)gelen.AMBAR_ID2, ParametreAdi = "@AMBAR_ID" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.BirimID, ParametreAdi = "@BIRIM_ID" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Miktar, ParametreAdi = "@MIKTAR" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)0, ParametreAdi = "@YUKLENEN_MIKTAR" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Fiyat, ParametreAdi = "@BIRIM_FIYAT" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.IndirimCesidi, ParametreAdi = "@INDIRIM_TURU" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Indirim, ParametreAdi = "@INDIRIM" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KdvOran, ParametreAdi = "@KDV_ORAN" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.Tutar, ParametreAdi = "@TUTAR" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.MusteriStokKodu, ParametreAdi = "@MUSTERI_STOK_KODU" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SIPARIS_SATIR_ID, ParametreAdi = "@SIPARIS_SATIR_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = 52, ParametreAdi = "@TURU" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.AMBAR_ID2, ParametreAdi = "@AMBAR_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Miktar, ParametreAdi = "@MIKTAR" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = 0, ParametreAdi = "@YUKLENEN_MIKTAR" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Fiyat, ParametreAdi = "@BIRIM_FIYAT" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.IndirimCesidi, ParametreAdi = "@INDIRIM_TURU" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Indirim, ParametreAdi = "@INDIRIM" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KdvOran, ParametreAdi = "@KDV_ORAN" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KdvTutar, ParametreAdi = "@KDV_TUTAR" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Tutar, ParametreAdi = "@TUTAR" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.MusteriStokKodu, ParametreAdi = "@MUSTERI_STOK_KODU" });
                     kom.Add(new MyConnect.KomutArgumanlari { Parametre = TESLIM_TARIHI, ParametreAdi = "@TESLIM_TARIHI" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SeriLot, ParametreAdi = "@SERI_LOT" });
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)item.SATIR_NO, ParametreAdi = "@SATIR_NO" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SeriLot, ParametreAdi = "@SERI_LOT" });
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SATIR_NO, ParametreAdi = "@SATIR_NO" });
                     if (item.Guid_ == null) item.Guid_ = MyExtension._ToString(Guid.NewGuid());
                     kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.Guid_, ParametreAdi = "@GUI_ID" });
                     kom.Add(new MyConnect.KomutArgumanlari { Parametre = Rezerv_Tarihi, ParametreAdi = "@REZERV_TARIHI" });
                     foreach (DataRow BirimCarpanlari in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, "SELECT CARPAN1, CARPAN2 FROM LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_MALZEME_BIRIMI WHERE ID = " + item.BirimID.ToString(), CommandType.Text, 60, out MyConnect.Instance.exp).Rows)
                     {
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)MyExtension._ToDoubleR(BirimCarpanlari[0]), ParametreAdi = "@CARPAN1" });
-                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = (object)MyExtension._ToDoubleR(BirimCarpanlari[1]), ParametreAdi = "@CARPAN2" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = MyExtension._ToDoubleR(BirimCarpanlari[0]), ParametreAdi = "@CARPAN1" });
+                        kom.Add(new MyConnect.KomutArgumanlari { Parametre = MyExtension._ToDoubleR(BirimCarpanlari[1]), ParametreAdi = "@CARPAN2" });
                     }
 
                     trans.Add(new MyConnect.TransacsionArgumanlari
@@ -1097,7 +1097,7 @@ namespace VALSAVIO.Rezerv
                     // Finds the committed line by header, GUI_ID and stored type, where 5152 is
                     // stored as 51 and 1819 as the line's SIPARIS_BASLIK_ID. The lots attach to
                     // that main line and not to the type 52 copy.
-                    Int32 id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID AND TURU = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, gelen.TUR == 5152 ? 51 : gelen.TUR == 1819 ? item.SIPARIS_BASLIK_ID : gelen.TUR), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (object)item.Guid_, ParametreAdi = "@GUI_ID" });
+                    Int32 id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID AND TURU = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, gelen.TUR == 5152 ? 51 : gelen.TUR == 1819 ? item.SIPARIS_BASLIK_ID : gelen.TUR), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = item.Guid_, ParametreAdi = "@GUI_ID" });
                     if (id == 0) satirBulunamadi = true;
                     if (item.SeriLotlar == null) item.SeriLotlar = new List<clsSeriLot>();
                     foreach (clsSeriLot lot in item.SeriLotlar)
