@@ -1,4 +1,3 @@
-using MyLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -210,11 +209,11 @@ namespace VALSAVIO.Rezerv
                 double a = 0;
                 if (IndirimCesidi)
                 {
-                    a = (Miktar * Fiyat._ToDoubleR()) - ((Miktar * Fiyat._ToDoubleR() * Indirim._ToDoubleR()) / 100);
+                    a = (Miktar * Fiyat) - ((Miktar * Fiyat * Indirim) / 100);
                 }
                 else
                 {
-                    a = (Miktar * Fiyat._ToDoubleR()) - Indirim._ToDoubleR();
+                    a = (Miktar * Fiyat) - Indirim;
                 }
                 return a;
             }
