@@ -101,8 +101,7 @@ namespace VALSAVIO.Rezerv
                     {
                         // Each line is taxed on its Hesap. Example: Hesap 100, KdvOran 18 gives
                         // 100 * 18 / 100 = 18.
-                        double _KDV = (item.Hesap * item.KdvOran) / 100;
-                        KDV += _KDV;
+                        KDV += (item.Hesap * item.KdvOran) / 100;
                     }
                 }
 

@@ -462,8 +462,7 @@ namespace VALSAVIO.Rezerv
                 });
                 // Each loaded line gets a new GUID that exists only in memory. It is not the
                 // GUI_ID of any stored slip line.
-                Guid guid = Guid.NewGuid();
-                donecek.Satirlar.Last().Gui = guid.ToString();
+                donecek.Satirlar.Last().Gui = Guid.NewGuid().ToString();
                 donecek.Satirlar.Last().REFERANS_LOTLARI = new List<clsLot_>();
 
                 donecek.Satirlar.Last().BOYMUKESIMMI = MyLibrary.MyExtension._ToString(item[26]);

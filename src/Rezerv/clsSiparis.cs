@@ -59,8 +59,7 @@ namespace VALSAVIO.Rezerv
                     foreach (clsSiparisSatir item in Satirlar.Where(x => x.visi == true).ToList())
                     {
                         // Example: Hesap 200, KdvOran 20 gives 40.
-                        double _KDV = (item.Hesap * item.KdvOran) / 100;
-                        KDV += _KDV;
+                        KDV += (item.Hesap * item.KdvOran) / 100;
                     }
                 }
 
