@@ -631,7 +631,6 @@ namespace VALSAVIO.Rezerv
             }
             else
             {
-                donecek = null;
                 return null;
             }
         }
