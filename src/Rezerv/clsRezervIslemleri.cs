@@ -79,14 +79,6 @@ namespace VALSAVIO.Rezerv
             else
                 KATEGORI_ID = DBNull.Value;
 
-            // UretimID is converted here, but the UPDATE below has no URETIM_ID column, so this
-            // value is not written when a slip is updated.
-            object UretimID;
-            if (gelen.UretimID > 0)
-                UretimID = gelen.UretimID;
-            else
-                UretimID = DBNull.Value;
-
             object Rezerv_Tarihi;
             // DateTime.MinValue is the "no date" marker. It is stored as NULL, because it lies
             // outside the range a SQL Server datetime column accepts.
