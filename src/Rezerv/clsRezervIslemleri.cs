@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using VALSAVIO.Genel;
+using FisTipi = VALSAVIO.MalSevkiyatYonetimi.FisTipi;
 
 namespace VALSAVIO.Rezerv
 {
@@ -148,8 +149,8 @@ namespace VALSAVIO.Rezerv
                             kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.KonsinyeB_ID, ParametreAdi = "@KONSINYE_BASLIK_ID" });
                         // Type 5152 slips store their own lines as type 51. The matching lot rows
                         // under type 52 are added further down in this method.
-                        if (gelen.TUR == 5152)
-                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = 51, ParametreAdi = "@TURU" });
+                        if (gelen.TUR == (int)FisTipi.AmbarTransfer)
+                            kom.Add(new MyConnect.KomutArgumanlari { Parametre = (int)FisTipi.KonsinyeCikis, ParametreAdi = "@TURU" });
                         else
                             kom.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.TUR, ParametreAdi = "@TURU" });
                         kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" });
@@ -189,7 +190,7 @@ namespace VALSAVIO.Rezerv
                         item.ID = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, satirEkle + "; SELECT SCOPE_IDENTITY()", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, kom.ToArray());
                         // For 5152 the new line also gets its type 52 copy on the second warehouse, as FisEkle
                         // writes it, so the lots below find it by SATIR_NO.
-                        if (gelen.TUR == 5152)
+                        if (gelen.TUR == (int)FisTipi.AmbarTransfer)
                         {
                             kom.First(x => x.ParametreAdi == "@TURU").Parametre = 52;
                             kom.First(x => x.ParametreAdi == "@AMBAR_ID").Parametre = gelen.AMBAR_ID2;
@@ -205,7 +206,7 @@ namespace VALSAVIO.Rezerv
                             // Looks the new line up again by its GUI_ID, header and stored type.
                             // For 5152 the stored type is 51, so the lot rows attach to the type
                             // 51 line and not to its type 52 mirror.
-                            Int32 id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID AND TURU = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, gelen.TUR == 5152 ? 51 : gelen.TUR), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = item.Guid_, ParametreAdi = "@GUI_ID" });
+                            Int32 id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID AND TURU = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, gelen.TUR == (int)FisTipi.AmbarTransfer ? (int)FisTipi.KonsinyeCikis : gelen.TUR), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = item.Guid_, ParametreAdi = "@GUI_ID" });
                             if (item.SeriLotlar == null) item.SeriLotlar = new List<clsSeriLot>();
                             foreach (clsSeriLot lot in item.SeriLotlar)
                             {
@@ -213,7 +214,7 @@ namespace VALSAVIO.Rezerv
                                 // allocations are stored. The expiry date (SKT) is set to the
                                 // server's GETDATE() and BARKOD_NO is left empty.
                                 if (lot.Miktar > 0)
-                                    MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C)", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (gelen.TUR == 5152) ? 51 : gelen.TUR, ParametreAdi = "@TURU" },
+                                    MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C)", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (gelen.TUR == (int)FisTipi.AmbarTransfer) ? (int)FisTipi.KonsinyeCikis : gelen.TUR, ParametreAdi = "@TURU" },
                                         new MyConnect.KomutArgumanlari { Parametre = id, ParametreAdi = "@SATIR_ID" },
                                         new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" },
                                         new MyConnect.KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" },
@@ -233,7 +234,7 @@ namespace VALSAVIO.Rezerv
                                 // (AMBAR_ID2). It runs even when the lot's quantity is zero or
                                 // less, because the quantity check above only covers the first
                                 // insert.
-                                if (gelen.TUR == 5152)
+                                if (gelen.TUR == (int)FisTipi.AmbarTransfer)
                                 {
                                     // The type 52 line is matched by SATIR_NO, not GUI_ID, so
                                     // SATIR_NO needs to be unique within the slip for this lookup
@@ -299,7 +300,7 @@ namespace VALSAVIO.Rezerv
                                     // as the main type (51 for 5152). No type 52 mirror row is
                                     // written on this path.
                                     if (lot.Miktar > 0)
-                                        MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C)", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (gelen.TUR == 5152) ? 51 : gelen.TUR, ParametreAdi = "@TURU" },
+                                        MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + "_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C)", System.Data.CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = (gelen.TUR == (int)FisTipi.AmbarTransfer) ? (int)FisTipi.KonsinyeCikis : gelen.TUR, ParametreAdi = "@TURU" },
                                             new MyConnect.KomutArgumanlari { Parametre = item.ID, ParametreAdi = "@SATIR_ID" },
                                             new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" },
                                             new MyConnect.KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" },
@@ -333,7 +334,7 @@ namespace VALSAVIO.Rezerv
 
                         MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, string.Format("DELETE FROM LANRERO_{0}_FSATIR WHERE ID = {1}", clsGenel.User.firmaBilgileri.FirmaKodu, item.ID), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp);
                         // A 5152 line's type 52 copy (same SATIR_NO) goes with it, lots first.
-                        if (gelen.TUR == 5152)
+                        if (gelen.TUR == (int)FisTipi.AmbarTransfer)
                         {
                             MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, string.Format("DELETE FROM LANRERO_{0}_SERILOT WHERE SATIR_ID IN (SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND SATIR_NO = {2} AND TURU = 52)", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, item.SATIR_NO), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp);
                             MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, string.Format("DELETE FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND SATIR_NO = {2} AND TURU = 52", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, item.SATIR_NO), System.Data.CommandType.Text, 60, out MyConnect.Instance.exp);
@@ -923,7 +924,7 @@ namespace VALSAVIO.Rezerv
                     kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SIPARIS_SATIR_ID, ParametreAdi = "@SIPARIS_SATIR_ID" });
 
                 // For type 1819 the order header link is always NULL.
-                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR == 1819)
+                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR == (int)FisTipi.UretimTuketim)
                     kom.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_BASLIK_ID" });
                 else
                     kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SIPARIS_BASLIK_ID, ParametreAdi = "@SIPARIS_BASLIK_ID" });
@@ -941,9 +942,9 @@ namespace VALSAVIO.Rezerv
                 // 5152 stores its lines as 51 and adds a type 52 mirror further below. For 1819
                 // the line's TURU is given the value of the line's SIPARIS_BASLIK_ID. Every other
                 // type is stored as it is.
-                if (gelen.TUR == 5152)
-                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = 51, ParametreAdi = "@TURU" });
-                else if (gelen.TUR == 1819)
+                if (gelen.TUR == (int)FisTipi.AmbarTransfer)
+                    kom.Add(new MyConnect.KomutArgumanlari { Parametre = (int)FisTipi.KonsinyeCikis, ParametreAdi = "@TURU" });
+                else if (gelen.TUR == (int)FisTipi.TeklifSiparisTransferFormu)
                     kom.Add(new MyConnect.KomutArgumanlari { Parametre = item.SIPARIS_BASLIK_ID, ParametreAdi = "@TURU" });
                 else
                     kom.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.TUR, ParametreAdi = "@TURU" });
@@ -1029,7 +1030,7 @@ namespace VALSAVIO.Rezerv
                 // For 5152 each line also gets a type 52 copy on the second warehouse, with the
                 // same SATIR_NO and GUI_ID. The SATIR_NO is what FisGuncelle later uses to find
                 // the copy.
-                if (gelen.TUR == 5152)
+                if (gelen.TUR == (int)FisTipi.AmbarTransfer)
                 {
                     kom = new List<MyConnect.KomutArgumanlari>();
                     kom.Add(new MyConnect.KomutArgumanlari { Parametre = gelen.ID, ParametreAdi = "@BASLIK_ID" });
@@ -1087,7 +1088,7 @@ namespace VALSAVIO.Rezerv
                     // Finds the committed line by header, GUI_ID and stored type, where 5152 is
                     // stored as 51 and 1819 as the line's SIPARIS_BASLIK_ID. The lots attach to
                     // that main line and not to the type 52 copy.
-                    Int32 id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID AND TURU = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, gelen.TUR == 5152 ? 51 : gelen.TUR == 1819 ? item.SIPARIS_BASLIK_ID : gelen.TUR), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = item.Guid_, ParametreAdi = "@GUI_ID" });
+                    Int32 id = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, string.Format(@"SELECT ID FROM LANRERO_{0}_FSATIR WHERE BASLIK_ID = {1} AND GUI_ID = @GUI_ID AND TURU = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, gelen.ID, gelen.TUR == (int)FisTipi.AmbarTransfer ? (int)FisTipi.KonsinyeCikis : gelen.TUR == (int)FisTipi.TeklifSiparisTransferFormu ? item.SIPARIS_BASLIK_ID : gelen.TUR), CommandType.Text, 60, out MyConnect.Instance.exp, new MyConnect.KomutArgumanlari { Parametre = item.Guid_, ParametreAdi = "@GUI_ID" });
                     if (id == 0) satirBulunamadi = true;
                     if (item.SeriLotlar == null) item.SeriLotlar = new List<clsSeriLot>();
                     foreach (clsSeriLot lot in item.SeriLotlar)
@@ -1095,7 +1096,7 @@ namespace VALSAVIO.Rezerv
                         // Lot quantities of zero are inserted too. When _G_C is true, the row
                         // takes the amount to load and the length to take (CikilacakBoy).
                         // Otherwise it takes the lot quantity and the lot length.
-                        trans.Add(new MyConnect.TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut = "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + $"_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C,ADET) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C,@ADET)", KomutArgumanDizisi = new[] { new MyConnect.KomutArgumanlari { Parametre = (gelen.TUR == 5152) ? 51 : gelen.TUR, ParametreAdi = "@TURU" },
+                        trans.Add(new MyConnect.TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut = "INSERT INTO LANRERO_" + clsGenel.User.firmaBilgileri.FirmaKodu + $"_SERILOT (TURU, SATIR_ID, ITEM_ID, BIRIM_ID, MIKTAR, LOT_NO, ACIKLAMA, SKT, BARKOD_NO, AMBAR_ID, BOY, EN_ET, CAP_KALINLIK, TAH_MIKTAR, REEL_MIKTAR, G_C,ADET) VALUES (@TURU, @SATIR_ID, @ITEM_ID, @BIRIM_ID, @MIKTAR, @LOT_NO, @ACIKLAMA, GETDATE(), '', @AMBAR_ID, @BOY, @EN_ET, @CAP_KALINLIK, @TAH_MIKTAR, @REEL_MIKTAR, @G_C,@ADET)", KomutArgumanDizisi = new[] { new MyConnect.KomutArgumanlari { Parametre = (gelen.TUR == (int)FisTipi.AmbarTransfer) ? (int)FisTipi.KonsinyeCikis : gelen.TUR, ParametreAdi = "@TURU" },
                         new MyConnect.KomutArgumanlari { Parametre = id, ParametreAdi = "@SATIR_ID" },
                         new MyConnect.KomutArgumanlari { Parametre = item.ItemID, ParametreAdi = "@ITEM_ID" },
                         new MyConnect.KomutArgumanlari { Parametre = item.BirimID, ParametreAdi = "@BIRIM_ID" },
