@@ -199,7 +199,7 @@ namespace VALSAVIO.SevkiyatSorumlusu
         public void SatirHarektlendir(int satirID, SatirBilgisi satirBilgisi)
         {
             MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, string.Format("UPDATE LANRERO_{0}_SIPARIS_S SET KIOKS_TAKIP = {1} " +
-                "WHERE ID = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, ((int)satirBilgisi)._ToIntegerR(), satirID), CommandType.Text, 60, out MyConnect.Instance.exp);
+                "WHERE ID = {2}", clsGenel.User.firmaBilgileri.FirmaKodu, (int)satirBilgisi, satirID), CommandType.Text, 60, out MyConnect.Instance.exp);
 
             if (satirBilgisi == SatirBilgisi.Kaldirildi)
             {
@@ -238,7 +238,7 @@ namespace VALSAVIO.SevkiyatSorumlusu
         public void HaziraAl(int satirID, SevkBilgisi sevkBilgisi)
         {
             MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, string.Format("UPDATE LANRERO_{0}_KIOKS_HAFIZA SET HaziraAl = {1} WHERE SatirID = {2} and HaziraAl = 0",
-                clsGenel.User.firmaBilgileri.FirmaKodu, ((int)sevkBilgisi)._ToIntegerR(), satirID), CommandType.Text, 60, out MyConnect.Instance.exp);
+                clsGenel.User.firmaBilgileri.FirmaKodu, (int)sevkBilgisi, satirID), CommandType.Text, 60, out MyConnect.Instance.exp);
         }
 
         /// <summary>
