@@ -88,10 +88,9 @@ namespace VALSAVIO.SevkiyatSorumlusu.YoneticiOnayi
         public decimal LogoDovizKuru(int siparisID)
         {
             var dtSiparisBilgileri = MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, $"SELECT FB.TARIH, FB.KUR FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SIPARIS_B AS FB  WHERE FB.ID = {siparisID}", CommandType.Text, 60, out MyConnect.Instance.exp);
-            var kur = MyConnect.Instance.ExecuteScalar_Decimal(LogoCnn, $"SELECT RATES2 FROM LG_EXCHANGE_{LogoFirmaNo}" +
+            return MyConnect.Instance.ExecuteScalar_Decimal(LogoCnn, $"SELECT RATES2 FROM LG_EXCHANGE_{LogoFirmaNo}" +
                 $" WHERE CRTYPE={dtSiparisBilgileri.Rows[0][1]._ToString()} AND EDATE=@DATE ", CommandType.Text, 60, ref MyConnect.Instance.exp,
                 new MyConnect.KomutArgumanlari { Parametre = dtSiparisBilgileri.Rows[0][0]._ToDateTimeR(), ParametreAdi = "@DATE" });
-            return kur;
         }
 
 
