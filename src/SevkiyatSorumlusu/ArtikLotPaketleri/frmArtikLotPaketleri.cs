@@ -277,7 +277,7 @@ namespace VALSAVIO.SevkiyatSorumlusu.ArtikLotPaketleri
                     Kodu = "",
                     SATIR_NO = i++,
                     TeslimTarihi = DateTime.Now,
-                    Turu = 1,
+                    Turu = (int)MalSevkiyatYonetimi.FisTipi.Giris,
                     UreticiKodu = "",
                     visi = true,
                     YuklenenMiktar = 0,
@@ -316,7 +316,7 @@ namespace VALSAVIO.SevkiyatSorumlusu.ArtikLotPaketleri
                 SEVKIYAT_ID = 0,
                 MUSTERI_SIPARIS_NO = "",
                 UretimID = 0,
-                TUR = 1,
+                TUR = (int)MalSevkiyatYonetimi.FisTipi.Giris,
                 TESLIM_TARIHI = DateTime.Now,
                 TARIH = DateTime.Now,
                 Satirlar = satirlar
