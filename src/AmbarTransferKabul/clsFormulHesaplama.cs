@@ -173,82 +173,82 @@ namespace VALSAVIO.AmbarTransferKabul
         #endregion
         /// <summary>
         /// Strings must match exactly, including case and Turkish letters, and any other
-        /// combination returns 0. The SELDEBEX branch uses both skl and yzy, the other branch only
-        /// skl. kilo is not used: every shape, TEL too, is weighed from its length.
+        /// combination returns 0. The SELDEBEX branch uses both sekil and yuzey, the other branch only
+        /// sekil. kilo is not used: every shape, TEL too, is weighed from its length.
         /// </summary>
-        public double formulGetir(string skl, string yzy, double cap_kalinlik, double en_et, double _boy, double kilo=0)
+        public double formulGetir(string sekil, string yuzey, double cap_kalinlik, double en_et, double boy, double kilo=0)
         {
             double agirlik = 0;
             if (clsGenel.SecilenFirma == clsGenel.FirmaSecimi.SELDEBEX)
             {
                 // Groups are tested in order, and the first match decides.
-                if ((skl == "YUVARLAK" && yzy == "HADDE") || (skl == "YUVARLAK" && yzy == "K.SOYMA")
-                    || (skl == "YUVARLAK" && yzy == "TORNALI") || (skl == "YUVARLAK" && yzy == "SOĞUK")
-                    || (skl == "YUVARLAK" && yzy == "Y.DOĞ.") || (skl == "MİL" && yzy == "SOĞUK")
-                    || (skl == "OTOMAT" && yzy == "HADDE") || (skl == "OTOMAT" && yzy == "SOĞUK"))
+                if ((sekil == "YUVARLAK" && yuzey == "HADDE") || (sekil == "YUVARLAK" && yuzey == "K.SOYMA")
+                    || (sekil == "YUVARLAK" && yuzey == "TORNALI") || (sekil == "YUVARLAK" && yuzey == "SOĞUK")
+                    || (sekil == "YUVARLAK" && yuzey == "Y.DOĞ.") || (sekil == "MİL" && yuzey == "SOĞUK")
+                    || (sekil == "OTOMAT" && yuzey == "HADDE") || (sekil == "OTOMAT" && yuzey == "SOĞUK"))
                 {
-                    agirlik = formul1(cap_kalinlik, _boy);
+                    agirlik = formul1(cap_kalinlik, boy);
                 }
-                else if (skl == "YUVARLAK" && yzy == "DÖVME")
+                else if (sekil == "YUVARLAK" && yuzey == "DÖVME")
                 {
-                    agirlik = formul2(cap_kalinlik, _boy);
+                    agirlik = formul2(cap_kalinlik, boy);
                 }
-                else if ((skl == "LAMA" && yzy == "HADDE") || (skl == "KARE" && yzy == "HADDE") || (skl == "RULO" && yzy == "HADDE"))
+                else if ((sekil == "LAMA" && yuzey == "HADDE") || (sekil == "KARE" && yuzey == "HADDE") || (sekil == "RULO" && yuzey == "HADDE"))
                 {
-                    agirlik = formul3(cap_kalinlik, en_et, _boy);
+                    agirlik = formul3(cap_kalinlik, en_et, boy);
                 }
-                else if ((skl == "LAMA" && yzy == "SOĞUK") || (skl == "RULO" && yzy == "SOĞUK") || (skl == "KARE" && yzy == "SOĞUK"))
+                else if ((sekil == "LAMA" && yuzey == "SOĞUK") || (sekil == "RULO" && yuzey == "SOĞUK") || (sekil == "KARE" && yuzey == "SOĞUK"))
                 {
-                    agirlik = formul8(cap_kalinlik, en_et, _boy);
+                    agirlik = formul8(cap_kalinlik, en_et, boy);
                 }
-                else if ((skl == "LAMA" && yzy == "DÖVME") || (skl == "LAMA" && yzy == "FREZE") || (skl == "LAMA" && yzy == "PLANYA")
-                    || (skl == "KARE" && yzy == "DÖVME")
-                    || (skl == "KARE" && yzy == "FREZE")
-                    || (skl == "KARE" && yzy == "PLANYA"))
+                else if ((sekil == "LAMA" && yuzey == "DÖVME") || (sekil == "LAMA" && yuzey == "FREZE") || (sekil == "LAMA" && yuzey == "PLANYA")
+                    || (sekil == "KARE" && yuzey == "DÖVME")
+                    || (sekil == "KARE" && yuzey == "FREZE")
+                    || (sekil == "KARE" && yuzey == "PLANYA"))
                 {
-                    agirlik = formul4(cap_kalinlik, en_et, _boy);
+                    agirlik = formul4(cap_kalinlik, en_et, boy);
                 }
-                else if ((skl == "SAC" && yzy == "HADDE") || (skl == "SAC" && yzy == "SOĞUK"))
+                else if ((sekil == "SAC" && yuzey == "HADDE") || (sekil == "SAC" && yuzey == "SOĞUK"))
                 {
-                    agirlik = formul5(cap_kalinlik, en_et, _boy);
+                    agirlik = formul5(cap_kalinlik, en_et, boy);
                 }
-                else if ((skl == "ALTIKÖŞE" && yzy == "HADDE") || (skl == "ALTIKÖŞE" && yzy == "SOĞUK"))
+                else if ((sekil == "ALTIKÖŞE" && yuzey == "HADDE") || (sekil == "ALTIKÖŞE" && yuzey == "SOĞUK"))
                 {
-                    agirlik = formul6(cap_kalinlik, _boy);
+                    agirlik = formul6(cap_kalinlik, boy);
                 }
-                else if ((skl == "BORU" && yzy == "Ç.ÇEKME") || (skl == "BORU" && yzy == "DÖVME") || (skl == "BORU" && yzy == "ŞAFT"))
+                else if ((sekil == "BORU" && yuzey == "Ç.ÇEKME") || (sekil == "BORU" && yuzey == "DÖVME") || (sekil == "BORU" && yuzey == "ŞAFT"))
                 {
-                    agirlik = formul7(cap_kalinlik, en_et, _boy);
+                    agirlik = formul7(cap_kalinlik, en_et, boy);
                 }
             }
             else
             {
-                if (skl=="YUVARLAK")
+                if (sekil=="YUVARLAK")
                 {
-                    agirlik = formul1(cap_kalinlik, _boy);
-                }else if(skl=="TEL")
+                    agirlik = formul1(cap_kalinlik, boy);
+                }else if(sekil=="TEL")
                 {
-                    agirlik = formul10(cap_kalinlik, _boy);
+                    agirlik = formul10(cap_kalinlik, boy);
                 }
-                else if(skl=="LAMA" || skl=="RULO")
+                else if(sekil=="LAMA" || sekil=="RULO")
                 {
-                    agirlik = formul3(cap_kalinlik, en_et, _boy);
-                }else if(skl=="KARE")
+                    agirlik = formul3(cap_kalinlik, en_et, boy);
+                }else if(sekil=="KARE")
                 {
                     // Square: cap_kalinlik is used for both sides, and en_et is ignored.
-                    agirlik = formul3(cap_kalinlik, cap_kalinlik, _boy);
-                }else if(skl=="SAC")
+                    agirlik = formul3(cap_kalinlik, cap_kalinlik, boy);
+                }else if(sekil=="SAC")
                 {
-                    agirlik = formul5(cap_kalinlik, en_et, _boy);
-                }else if(skl=="ALTIKÖŞE" || skl=="OTOMAT")
+                    agirlik = formul5(cap_kalinlik, en_et, boy);
+                }else if(sekil=="ALTIKÖŞE" || sekil=="OTOMAT")
                 {
-                    agirlik = formul6(cap_kalinlik, _boy);
-                }else if(skl=="BORU")
+                    agirlik = formul6(cap_kalinlik, boy);
+                }else if(sekil=="BORU")
                 {
-                    agirlik = formul7(cap_kalinlik, en_et, _boy);
-                }else if (skl=="KÖŞEBENT")
+                    agirlik = formul7(cap_kalinlik, en_et, boy);
+                }else if (sekil=="KÖŞEBENT")
                 {
-                    agirlik = formul9(cap_kalinlik, en_et, _boy);
+                    agirlik = formul9(cap_kalinlik, en_et, boy);
                 }
             }
             return agirlik;

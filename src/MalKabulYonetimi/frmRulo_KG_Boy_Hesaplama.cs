@@ -169,11 +169,11 @@ namespace VALSAVIO.MalKabulYonetimi
         }
 
         /// <summary>
-        /// Returns the weight for a shape (skl) and surface (yzy). Any combination that is not
+        /// Returns the weight for a shape (sekil) and surface (yuzey). Any combination that is not
         /// listed leaves the result at 0. The string match is exact, so case and Turkish characters
         /// such as İ, Ö, Ş and Ç must match.
         /// </summary>
-        public double formulGetir(string skl, string yzy, double cap_kalinlik, double en_et, double _boy, double kilo = 0)
+        public double formulGetir(string sekil, string yuzey, double cap_kalinlik, double en_et, double boy, double kilo = 0)
         {
             double sonuc = 0.0;
 
@@ -185,98 +185,98 @@ namespace VALSAVIO.MalKabulYonetimi
                 // The branches are checked in order and the first match wins. Because KARE with
                 // SOĞUK is matched by the formul8 branch below, the later formul4 branch never
                 // receives it.
-                if ((skl == "YUVARLAK" && yzy == "HADDE") || (skl == "YUVARLAK" && yzy == "K.SOYMA") || (skl == "YUVARLAK" && yzy == "TORNALI") || (skl == "YUVARLAK" && yzy == "SOĞUK") || (skl == "YUVARLAK" && yzy == "Y.DOĞ.") || (skl == "MİL" && yzy == "SOĞUK") || (skl == "OTOMAT" && yzy == "HADDE") || (skl == "OTOMAT" && yzy == "SOĞUK"))
+                if ((sekil == "YUVARLAK" && yuzey == "HADDE") || (sekil == "YUVARLAK" && yuzey == "K.SOYMA") || (sekil == "YUVARLAK" && yuzey == "TORNALI") || (sekil == "YUVARLAK" && yuzey == "SOĞUK") || (sekil == "YUVARLAK" && yuzey == "Y.DOĞ.") || (sekil == "MİL" && yuzey == "SOĞUK") || (sekil == "OTOMAT" && yuzey == "HADDE") || (sekil == "OTOMAT" && yuzey == "SOĞUK"))
                 {
                     //Boy
-                    sonuc = formul1(cap_kalinlik, _boy);
+                    sonuc = formul1(cap_kalinlik, boy);
                 }
-                else if (skl == "YUVARLAK" && yzy == "DÖVME")
+                else if (sekil == "YUVARLAK" && yuzey == "DÖVME")
                 {
                     //Boy
-                    sonuc = formul2(cap_kalinlik, _boy);
+                    sonuc = formul2(cap_kalinlik, boy);
                 }
-                else if (skl == "TEL" && yzy == "SOĞUK")
+                else if (sekil == "TEL" && yuzey == "SOĞUK")
                 {
                     //Boy
-                    sonuc = formul10(cap_kalinlik, _boy);
+                    sonuc = formul10(cap_kalinlik, boy);
                 }
-                else if ((skl == "LAMA" && yzy == "HADDE") || (skl == "KARE" && yzy == "HADDE") || (skl == "RULO" && yzy == "HADDE"))
+                else if ((sekil == "LAMA" && yuzey == "HADDE") || (sekil == "KARE" && yuzey == "HADDE") || (sekil == "RULO" && yuzey == "HADDE"))
                 {
                     //Boy
-                    sonuc = formul3(cap_kalinlik, en_et, _boy);
+                    sonuc = formul3(cap_kalinlik, en_et, boy);
                 }
-                else if ((skl == "LAMA" && yzy == "SOĞUK") || (skl == "RULO" && yzy == "SOĞUK") || (skl == "KARE" && yzy == "SOĞUK"))
+                else if ((sekil == "LAMA" && yuzey == "SOĞUK") || (sekil == "RULO" && yuzey == "SOĞUK") || (sekil == "KARE" && yuzey == "SOĞUK"))
                 {
                     //Boy
-                    sonuc = formul8(cap_kalinlik, en_et, _boy);
-                }
-
-                else if ((skl == "LAMA" && yzy == "DÖVME") || (skl == "LAMA" && yzy == "FREZE") || (skl == "LAMA" && yzy == "PLANYA") || (skl == "KARE" && yzy == "DÖVME") || (skl == "KARE" && yzy == "FREZE") || (skl == "KARE" && yzy == "SOĞUK") || (skl == "KARE" && yzy == "PLANYA"))
-                {
-                    //Boy
-                    sonuc = formul4(cap_kalinlik, en_et, _boy);
+                    sonuc = formul8(cap_kalinlik, en_et, boy);
                 }
 
-                else if ((skl == "SAC" && yzy == "HADDE") || (skl == "SAC" && yzy == "SOĞUK"))
+                else if ((sekil == "LAMA" && yuzey == "DÖVME") || (sekil == "LAMA" && yuzey == "FREZE") || (sekil == "LAMA" && yuzey == "PLANYA") || (sekil == "KARE" && yuzey == "DÖVME") || (sekil == "KARE" && yuzey == "FREZE") || (sekil == "KARE" && yuzey == "SOĞUK") || (sekil == "KARE" && yuzey == "PLANYA"))
                 {
                     //Boy
-                    sonuc = formul5(cap_kalinlik, en_et, _boy);
-                }
-                else if ((skl == "ALTIKÖŞE" && yzy == "HADDE") || (skl == "ALTIKÖŞE" && yzy == "SOĞUK"))
-                {
-                    //Boy
-                    sonuc = formul6(cap_kalinlik, _boy);
+                    sonuc = formul4(cap_kalinlik, en_et, boy);
                 }
 
-                else if ((skl == "BORU" && yzy == "Ç.ÇEKME") || (skl == "BORU" && yzy == "DÖVME") || (skl == "BORU" && yzy == "ŞAFT"))
+                else if ((sekil == "SAC" && yuzey == "HADDE") || (sekil == "SAC" && yuzey == "SOĞUK"))
                 {
                     //Boy
-                    sonuc = formul7(cap_kalinlik, en_et, _boy);
+                    sonuc = formul5(cap_kalinlik, en_et, boy);
                 }
-                else if (skl == "KÖŞEBENT" && yzy == "SICAK")
+                else if ((sekil == "ALTIKÖŞE" && yuzey == "HADDE") || (sekil == "ALTIKÖŞE" && yuzey == "SOĞUK"))
                 {
                     //Boy
-                    sonuc = formul9(cap_kalinlik, en_et, _boy);
+                    sonuc = formul6(cap_kalinlik, boy);
+                }
+
+                else if ((sekil == "BORU" && yuzey == "Ç.ÇEKME") || (sekil == "BORU" && yuzey == "DÖVME") || (sekil == "BORU" && yuzey == "ŞAFT"))
+                {
+                    //Boy
+                    sonuc = formul7(cap_kalinlik, en_et, boy);
+                }
+                else if (sekil == "KÖŞEBENT" && yuzey == "SICAK")
+                {
+                    //Boy
+                    sonuc = formul9(cap_kalinlik, en_et, boy);
                 }
 
             }
             else
             {
-                // Every firm other than BABADEMİR ignores yzy here, so every surface of a shape
+                // Every firm other than BABADEMİR ignores yuzey here, so every surface of a shape
                 // gets the same formula.
-                switch (skl)
+                switch (sekil)
                 {
                     case "YUVARLAK":
-                        sonuc = formul1(cap_kalinlik, _boy);
+                        sonuc = formul1(cap_kalinlik, boy);
                         break;
                     case "OTOMAT":
-                        sonuc = formul6(cap_kalinlik, _boy);
+                        sonuc = formul6(cap_kalinlik, boy);
                         break;
                     case "TEL":
-                        sonuc = formul10(cap_kalinlik, _boy);
+                        sonuc = formul10(cap_kalinlik, boy);
                         break;
                     case "LAMA":
-                        sonuc = formul3(cap_kalinlik, en_et, _boy);
+                        sonuc = formul3(cap_kalinlik, en_et, boy);
                         break;
                     case "KARE":
                         // A square bar has equal sides, so the thickness is passed twice and en_et
                         // is ignored.
-                        sonuc = formul3(cap_kalinlik, (cap_kalinlik), _boy);
+                        sonuc = formul3(cap_kalinlik, (cap_kalinlik), boy);
                         break;
                     case "RULO":
-                        sonuc = formul3(cap_kalinlik, en_et, _boy);
+                        sonuc = formul3(cap_kalinlik, en_et, boy);
                         break;
                     case "SAC":
-                        sonuc = formul5(cap_kalinlik, en_et, _boy);
+                        sonuc = formul5(cap_kalinlik, en_et, boy);
                         break;
                     case "ALTIKÖŞE":
-                        sonuc = formul6(cap_kalinlik, _boy);
+                        sonuc = formul6(cap_kalinlik, boy);
                         break;
                     case "BORU":
-                        sonuc = formul7(cap_kalinlik, en_et, _boy);
+                        sonuc = formul7(cap_kalinlik, en_et, boy);
                         break;
                     case "KÖŞEBENT":
-                        sonuc = formul9(cap_kalinlik, en_et, _boy);
+                        sonuc = formul9(cap_kalinlik, en_et, boy);
                         break;
                 }
             }
