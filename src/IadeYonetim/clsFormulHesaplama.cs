@@ -17,10 +17,9 @@ namespace VALSAVIO.IadeYonetim
         /// </summary>
         private double formul1(double cap,double boy) { return Math.Pow(cap, 2) * 0.00616 * boy / 1000; } //1
         /// <summary>
-        /// The first two statements have no effect on the result, which is the length from weight:
-        /// kilo * 1000 / (cap² * 0.00616).
+        /// The length from weight: kilo * 1000 / (cap² * 0.00616).
         /// </summary>
-        private double formul1Boy(double cap, double kilo) { var a = kilo * 1000 / (Math.Pow(cap, 2) * 0.00616); formul1(cap, a); return kilo * 1000 / (Math.Pow(cap, 2) * 0.00616); } //1_Boy
+        private double formul1Boy(double cap, double kilo) { return kilo * 1000 / (Math.Pow(cap, 2) * 0.00616); } //1_Boy
         /// <summary>
         /// Adds 5 to the diameter before squaring. Example: cap 20 is computed as 25.
         /// </summary>
