@@ -128,7 +128,7 @@ namespace VALSAVIO.IadeYonetim
                     _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = item.SIPARIS_SATIR_ID, ParametreAdi = "@SIPARIS_SATIR_ID" });
                 // For a 1819 header the SIPARIS_BASLIK_ID column is left NULL, because that value
                 // goes into TURU below instead.
-                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR==(int)FisTipi.TeklifSiparisTransferFormu)
+                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR==(int)FisTipi.UretimTuketim)
                     _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_BASLIK_ID" });
                 else
                     _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = item.SIPARIS_BASLIK_ID, ParametreAdi = "@SIPARIS_BASLIK_ID" });

@@ -163,7 +163,7 @@ namespace VALSAVIO.MalKabulYonetimi
 
                 // For TUR 1819 the SIPARIS_BASLIK_ID field carries the line type rather than an
                 // order header, so the column is left NULL.
-                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR == (int)FisTipi.TeklifSiparisTransferFormu)
+                if (item.SIPARIS_BASLIK_ID == 0 || gelen.TUR == (int)FisTipi.UretimTuketim)
                     arg.Add(new MyConnect.KomutArgumanlari { Parametre = DBNull.Value, ParametreAdi = "@SIPARIS_BASLIK_ID" });
                 else
                     arg.Add(new MyConnect.KomutArgumanlari { Parametre = item.SIPARIS_BASLIK_ID, ParametreAdi = "@SIPARIS_BASLIK_ID" });
