@@ -176,7 +176,7 @@ namespace VALSAVIO.SevkiyatSorumlusu.ArtikLotPaketleri
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ARTA KALAN LOT PAKETLERİ";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.frmArtikLoPaketleri_Load);
+            this.Load += new System.EventHandler(this.frmArtikLotPaketleri_Load);
             ((System.ComponentModel.ISupportInitialize)(this.ribbonControl1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.groupControl1)).EndInit();
             this.groupControl1.ResumeLayout(false);

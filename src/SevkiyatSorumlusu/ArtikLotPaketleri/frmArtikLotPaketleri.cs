@@ -25,7 +25,7 @@ namespace VALSAVIO.SevkiyatSorumlusu.ArtikLotPaketleri
         /// both. Column settings go by position, so they depend on the property order of
         /// clsArtikLotModal.
         /// </summary>
-        private void frmArtikLoPaketleri_Load(object sender, EventArgs e)
+        private void frmArtikLotPaketleri_Load(object sender, EventArgs e)
         {
             lblMusteri.Caption = fis.Musteri;
             lblSiparisNo.Caption = fis.SiparisNo;
