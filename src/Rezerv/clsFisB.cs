@@ -92,8 +92,7 @@ namespace VALSAVIO.Rezerv
             get
             {
                 double KDV = 0;
-                // Guards the division by Toplam below; when Toplam is zero or negative the tax
-                // total is 0.
+                // When Toplam is zero or negative the tax total is 0.
                 if (Toplam > 0)
                 {
                     // As Toplam, this counts only the lines with visi true.
