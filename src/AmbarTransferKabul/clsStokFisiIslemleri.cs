@@ -198,14 +198,14 @@ namespace VALSAVIO.AmbarTransferKabul
             // All line inserts run in one transaction, so either every line is stored or none is.
             if (MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, Komutlar.ToArray()))
             {
-                bool IrsaliyeEH;
+                bool GC;
                 // These slip types store their serial/lot records with G_C false and every other
                 // type with true. Adding a new slip type means deciding which side of this list it
                 // belongs on.
                 if (gelen.TUR == 1 || gelen.TUR == 2 || gelen.TUR == 3 || gelen.TUR == 9 || gelen.TUR == 19 || gelen.TUR == 20 || gelen.TUR == 23 || gelen.TUR == 24 || gelen.TUR == 26 || gelen.TUR == 29 || gelen.TUR == 30)
-                    IrsaliyeEH = false;
+                    GC = false;
                 else
-                    IrsaliyeEH = true;
+                    GC = true;
                 Komutlar = null;
                 Komutlar = new List<MyConnect.TransacsionArgumanlari>();
                 bool satirBulunamadi = false;
@@ -239,7 +239,7 @@ namespace VALSAVIO.AmbarTransferKabul
                                                             new MyConnect.KomutArgumanlari() { Parametre = item1.En_Et, ParametreAdi = "@EN_ET" },
                                                             new MyConnect.KomutArgumanlari() { Parametre = item1.Cap_Kalinlik, ParametreAdi = "@CAP_KALINLIK" },
                                                             new MyConnect.KomutArgumanlari() { Parametre = item1.TahMiktar, ParametreAdi = "@TAH_MIKTAR" },
-                                                            new MyConnect.KomutArgumanlari() { Parametre = IrsaliyeEH, ParametreAdi = "@G_C" },
+                                                            new MyConnect.KomutArgumanlari() { Parametre = GC, ParametreAdi = "@G_C" },
                                                             new MyConnect.KomutArgumanlari() { Parametre = item1.ReelMiktar, ParametreAdi = "@REEL_MIKTAR" } } });
 
 

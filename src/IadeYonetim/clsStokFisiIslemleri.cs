@@ -209,16 +209,16 @@ namespace VALSAVIO.IadeYonetim
             // deleted by hand, since the header insert was not part of that transaction.
             if (MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, _transactionArgumanlari.ToArray()))
             {
-                bool STOCK_CARD_CALCULATE;
+                bool GC;
 
                 // G_C is stored false on lots for these slip types and true for all others.
                 if (gelen.TUR == 1 || gelen.TUR == 2 || gelen.TUR == 3 ||
                     gelen.TUR == 9 || gelen.TUR == 19 || gelen.TUR == 20 ||
                     gelen.TUR == 23 || gelen.TUR == 24 || gelen.TUR==26||
                     gelen.TUR == 29 || gelen.TUR == 30)
-                    STOCK_CARD_CALCULATE = false;
+                    GC = false;
                 else
-                    STOCK_CARD_CALCULATE = true;
+                    GC = true;
 
                 _transactionArgumanlari = null;
                 _transactionArgumanlari = new List<MyConnect.TransacsionArgumanlari>();
@@ -258,7 +258,7 @@ namespace VALSAVIO.IadeYonetim
                             new MyConnect.KomutArgumanlari { Parametre = seriLot.En_Et, ParametreAdi = "@EN_ET" },
                             new MyConnect.KomutArgumanlari { Parametre = seriLot.Cap_Kalinlik, ParametreAdi = "@CAP_KALINLIK" },
                             new MyConnect.KomutArgumanlari { Parametre = seriLot.TahMiktar, ParametreAdi = "@TAH_MIKTAR" },
-                            new MyConnect.KomutArgumanlari { Parametre = STOCK_CARD_CALCULATE, ParametreAdi = "@G_C" },
+                            new MyConnect.KomutArgumanlari { Parametre = GC, ParametreAdi = "@G_C" },
                             new MyConnect.KomutArgumanlari { Parametre = seriLot.ReelMiktar, ParametreAdi = "@REEL_MIKTAR" }
 
                             } });
