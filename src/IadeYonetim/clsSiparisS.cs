@@ -124,12 +124,12 @@ namespace VALSAVIO.IadeYonetim
         {
             get
             {
-                double dbl = 0;
+                double sonuc = 0;
                 if (IndirimCesidi)
-                    dbl = (Miktar * Fiyat) - (Miktar * Fiyat) * Indirim / 100;
+                    sonuc = (Miktar * Fiyat) - (Miktar * Fiyat) * Indirim / 100;
                 else
-                    dbl = (Miktar * Fiyat) - Indirim;
-                return dbl;
+                    sonuc = (Miktar * Fiyat) - Indirim;
+                return sonuc;
             }
         }
 
