@@ -58,14 +58,14 @@ namespace VALSAVIO.IadeYonetim
         {
             
             // Zero or negative IDs are stored as NULL rather than 0.
-            object CARI_ID = (gelen.CARI_ID > 0) ? (object)gelen.CARI_ID : (object)DBNull.Value;
-            object PROJE_ID = (gelen.PROJE_ID > 0) ? (object)gelen.PROJE_ID : (object)DBNull.Value;
-            object SEVKIYAT_ID = (gelen.SEVKIYAT_ID > 0) ? (object)gelen.SEVKIYAT_ID : (object)DBNull.Value;
-            object AMBAR_ID2 = (gelen.AMBAR_ID2 > 0) ? (object)gelen.AMBAR_ID2 : (object)DBNull.Value;
-            object URETIM_ID = (gelen.UretimID > 0) ? (object)gelen.UretimID : (object)DBNull.Value;
+            object CARI_ID = (gelen.CARI_ID > 0) ? (object)gelen.CARI_ID : DBNull.Value;
+            object PROJE_ID = (gelen.PROJE_ID > 0) ? (object)gelen.PROJE_ID : DBNull.Value;
+            object SEVKIYAT_ID = (gelen.SEVKIYAT_ID > 0) ? (object)gelen.SEVKIYAT_ID : DBNull.Value;
+            object AMBAR_ID2 = (gelen.AMBAR_ID2 > 0) ? (object)gelen.AMBAR_ID2 : DBNull.Value;
+            object URETIM_ID = (gelen.UretimID > 0) ? (object)gelen.UretimID : DBNull.Value;
             // DateTime.MinValue stands for "no date" and is stored as NULL. The same value is
             // reused for every line's REZERV_TARIHI.
-            object REZERV_TARIHI = (gelen.RezervTarihi == DateTime.MinValue) ? (object)DBNull.Value : (object)gelen.RezervTarihi;
+            object REZERV_TARIHI = (gelen.RezervTarihi == DateTime.MinValue) ? DBNull.Value : (object)gelen.RezervTarihi;
 
             // The header is inserted first because every line needs its identity as BASLIK_ID.
             // IADE is always 1 for slips saved here.
@@ -118,7 +118,7 @@ namespace VALSAVIO.IadeYonetim
             foreach (clsSiparisSatir item in gelen.Satirlar.Where(x => x.ItemID != 0 && x.visi && x.Miktar>0).ToList())
             {
                 // An unset delivery date on a line becomes NULL in the same way.
-                object TESLIM_TARIHI = (item.TeslimTarihi == DateTime.MinValue) ? (object)DBNull.Value : (object)item.TeslimTarihi;
+                object TESLIM_TARIHI = (item.TeslimTarihi == DateTime.MinValue) ? DBNull.Value : (object)item.TeslimTarihi;
                 List<MyConnect.KomutArgumanlari> _komutArgumanlari = new List<MyConnect.KomutArgumanlari>();
                 _komutArgumanlari.Add(new MyConnect.KomutArgumanlari() { Parametre = gelen.ID, ParametreAdi = "@BASLIK_ID" });
                 // Each link ID of 0 is sent as NULL so the column holds no reference.
