@@ -213,8 +213,6 @@ namespace VALSAVIO.AmbarTransferKabul
                 // filter, so each one finds its row ID.
                 foreach (var item in gelen.Satirlar.Where(x => x.ItemID != 0 && x.visi && x.Miktar > 0 && x.SeriLotlar != null && x.SeriLotlar.Count > 0).ToList())
                 {
-                    if (item.SeriLotlar == null) item.SeriLotlar = new List<clsSeriLot>();
-
                     foreach (var item1 in item.SeriLotlar)
                     {
                         // The line row ID is looked up by header ID and the line's Guid_, which

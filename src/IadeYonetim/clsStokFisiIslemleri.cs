@@ -228,8 +228,6 @@ namespace VALSAVIO.IadeYonetim
                 // visited here.
                 foreach (clsSiparisSatir item in gelen.Satirlar.Where(x => x.ItemID != 0 && x.visi && x.Miktar > 0 && x.SeriLotlar != null && x.SeriLotlar.Count > 0).ToList())
                 {
-                    if (item.SeriLotlar == null)
-                        item.SeriLotlar = new List<clsSeriLot>();
                     foreach (var seriLot in item.SeriLotlar)
                     {
                         // Each lot line needs the database ID of the slip line it belongs to. That

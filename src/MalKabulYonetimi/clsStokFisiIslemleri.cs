@@ -274,8 +274,6 @@ namespace VALSAVIO.MalKabulYonetimi
                 // Only the lines stored above (same filter) get their serial/lot records.
                 foreach (var item in gelen.Satirlar.Where(x => x.ItemID != 0 && x.visi && x.Miktar > 0 && x.SeriLot && x.SeriLotlar != null && x.SeriLotlar.Count > 0).ToList())
                 {
-                    if (item.SeriLotlar == null)
-                        item.SeriLotlar = new List<clsSeriLot>();
                     foreach (var sl in item.SeriLotlar)
                     {
                         // Finds the line's database ID through the GUID it was inserted with,

@@ -271,8 +271,6 @@ VALUES (@BASLIK_ID, @SIPARIS_SATIR_ID, @TURU, @ITEM_ID, @BIRIM_ID, @MIKTAR, @YUK
                 // visited, so each finds its SATIR_ID.
                 foreach (var item in gelen.Satirlar.Where(x => x.ItemID != 0 && x.visi == true && x.Miktar > 0 && x.SeriLotlar != null && x.SeriLotlar.Count > 0).ToList())
                 {
-                    if (item.SeriLotlar == null)
-                        item.SeriLotlar = new List<clsSeriLot>();
 
                     foreach (var seriLot in item.SeriLotlar)
                     {
