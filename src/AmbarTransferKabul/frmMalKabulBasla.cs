@@ -473,7 +473,7 @@ namespace VALSAVIO.AmbarTransferKabul
             }
 
             // Receipt lines are written in one transaction first, because lot records need the new
-            // line ids. If that transaction fails, this save's type 52 rows are deleted.
+            // line ids. If that transaction fails, it writes none of them and the save fails.
             if (MyConnect.Instance.ExecuteNonQuery_WithTransaction(clsGenel.MyConnect, ref MyConnect.Instance.exp, tl.ToArray()))
             {
                 tl = null;
@@ -506,27 +506,11 @@ namespace VALSAVIO.AmbarTransferKabul
                 }
                 else
                 {
-                    // On failure, lot records are deleted again. Each receipt line is found by
-                    // header, GUID and type 52, as the lot step found it; then the lines of this
-                    // save are deleted too.
-                    foreach (var item in ls.Where(x => x.SeriLotlar.Count > 0).ToList())
-                    {
-                        foreach (var item0 in item.SeriLotlar)
-                        {
-                            int satirId = MyConnect.Instance.ExecuteScalar_Int(clsGenel.MyConnect, $"SELECT ID FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE BASLIK_ID = {kabulBaslikId} AND GUI_ID = '{item.Guid_}' AND TURU = 52", CommandType.Text, 60, out MyConnect.Instance.exp);
-                            MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SERILOT WHERE TURU=52 AND SATIR_ID={satirId}", CommandType.Text, 60, out MyConnect.Instance.exp);
-                        }
-                    }
+                    // The lot transaction wrote nothing, so only the lines this save committed are
+                    // deleted again, found by header, GUID and type 52.
                     foreach (var item in ls) MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE TURU=52 AND BASLIK_ID={kabulBaslikId} AND GUI_ID=@GUI_ID", CommandType.Text, 60, out MyConnect.Instance.exp, new KomutArgumanlari { Parametre = MyExtension._ToString(item.Guid_), ParametreAdi = "@GUI_ID" });
                     sonuc = false;
                 }
-            }
-            else
-            {
-                // Only this save's rows (by GUID) are deleted; earlier receipts under the same
-                // header stay.
-                foreach (var item in ls) MyConnect.Instance.ExecuteNonQuery(clsGenel.MyConnect, $"delete from LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_FSATIR WHERE TURU=52 AND BASLIK_ID={kabulBaslikId} AND GUI_ID=@GUI_ID", CommandType.Text, 60, out MyConnect.Instance.exp, new KomutArgumanlari { Parametre = MyExtension._ToString(item.Guid_), ParametreAdi = "@GUI_ID" });
-                sonuc = false;
             }
 
             return sonuc;
