@@ -266,8 +266,10 @@ namespace VALSAVIO.MalKabulYonetimi
             // that transaction fails these rows stay; split rows copy the source ID, so the same
             // ID can be deleted more than once.
             List<TransacsionArgumanlari> tarms = new List<TransacsionArgumanlari>();
-            var silinecekSatirlar = satirlar.Where(x => x.ItemID != 0 && x.visi == true && x.Miktar > 0 && x.REFERANS_LOTLARI.Count > 0).ToList();
-            foreach (var item in silinecekSatirlar)
+            // Only visible lines with an item, a quantity above zero and at least one lot are
+            // saved; the rest are left out.
+            List<clsAnaSiparisSatir> kaydedilecekSatirlar = satirlar.Where(x => x.ItemID != 0 && x.visi == true && x.Miktar > 0 && x.REFERANS_LOTLARI.Count > 0).ToList();
+            foreach (var item in kaydedilecekSatirlar)
             {
                 tarms.Add(new TransacsionArgumanlari { KomtTipi = CommandType.Text, Komut = $"DELETE FROM LANRERO_{clsGenel.User.firmaBilgileri.FirmaKodu}_SIPARIS_S WHERE ID = {item.ID}" });
             }
@@ -280,9 +282,6 @@ namespace VALSAVIO.MalKabulYonetimi
                 item.SatirNo = i++;
             }
 
-            // Only visible lines with an item, a quantity above zero and at least one lot are
-            // saved; the rest are left out.
-            List<clsAnaSiparisSatir> kaydedilecekSatirlar = satirlar.Where(x => x.ItemID != 0 && x.visi == true && x.Miktar > 0 && x.REFERANS_LOTLARI.Count > 0).ToList();
             foreach (var satir in kaydedilecekSatirlar)
             {
                 List<KomutArgumanlari> kms = new List<KomutArgumanlari>();
