@@ -356,11 +356,11 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
         }
 
         [Fact]
-        public void AcikMiktar_SevkEdilenlerDusulur_BitenSatirVeLotGizlenir_RezervSevkSayilmaz()
+        public void AcikMiktar_SevkEdilenlerDusulur_BitenSatirVeLotGizlenir_RezervVeIptalIrsaliyeSevkSayilmaz()
         {
             int item = Malzeme(out int birim);
-            int id = Siparis(item, birim, out int[] satirlar, 500, 100, 200);
-            string a = "A" + Kisa(), b = "B" + Kisa(), c = "C" + Kisa(), d = "D" + Kisa();
+            int id = Siparis(item, birim, out int[] satirlar, 500, 100, 200, 10);
+            string a = "A" + Kisa(), b = "B" + Kisa(), c = "C" + Kisa(), d = "D" + Kisa(), e = "E" + Kisa();
             Referans(satirlar[0], a, 300);
             Referans(satirlar[0], b, 200);
             Referans(satirlar[1], c, 100);
@@ -369,14 +369,17 @@ namespace VALSAVIO.Tests.MalSevkiyatYonetimi
             Hareket(7, item, birim, b, 200, siparis: id, satir: satirlar[0], fis: irs);
             Hareket(7, item, birim, c, 100, siparis: id, satir: satirlar[1], fis: irs);
             Hareket(12, item, birim, d, 200, siparis: id, satir: satirlar[2]);
+            Referans(satirlar[3], e, 10);
+            int iptal = Hareket(7, item, birim, e, 10, siparis: id, satir: satirlar[3]);
+            Sql("UPDATE LANRERO_{0}_FBASLIK SET IPTAL_EDEN = 1 WHERE ID = @p0", iptal);
 
             using (var frm = Ac(id))
             {
                 var gv = Alan<GridView>(frm, "gridView1");
                 var acik = Enumerable.Range(0, gv.RowCount).Select(i => gv.GetRowCellValue(i, gv.Columns[0]) + " " + gv.GetRowCellValue(i, gv.Columns[9]));
                 var lotlar = Alan<List<clsModel>>(frm, "liste").SelectMany(s => s.DETAYLAR.Select(l => l.LotNo + " " + l.CikilacakKilo));
-                Assert.Equal(new[] { satirlar[0] + " 180", satirlar[2] + " 200" }, acik);
-                Assert.Equal(new[] { a + " 180", d + " 200" }, lotlar);
+                Assert.Equal(new[] { satirlar[0] + " 180", satirlar[2] + " 200", satirlar[3] + " 10" }, acik);
+                Assert.Equal(new[] { a + " 180", d + " 200", e + " 10" }, lotlar);
             }
         }
 
