@@ -81,15 +81,23 @@ namespace VALSAVIO.MalSevkiyatYonetimi
         }
 
         /// <summary>
-        /// Order lines with a quantity left to ship (MIKTAR above the summed TURU 7 lines of notes neither
-        /// deleted nor cancelled, as the shipment list counts it), each with its reserved lots; satirID 0
-        /// reads every such line. A lot's CikilacakKilo is what is left of it after the lot rows already
-        /// shipped on this line by such notes.
+        /// The quantity shipped on the order line whose ID is the column satirID: the summed TURU 7 lines
+        /// of notes neither deleted nor cancelled, as the shipment list counts it.
+        /// </summary>
+        private static string SevkEdilen(string fk, string satirID)
+        {
+            return string.Format("ISNULL((SELECT SUM(FSS.MIKTAR) FROM LANRERO_{0}_FSATIR AS FSS INNER JOIN LANRERO_{0}_FBASLIK AS FBB ON FBB.ID = FSS.BASLIK_ID WHERE FSS.SIPARIS_SATIR_ID = {1} AND FSS.TURU = 7 AND FBB.SILEN_KULLANICI IS NULL AND FBB.IPTAL_EDEN IS NULL), 0)", fk, satirID);
+        }
+
+        /// <summary>
+        /// Order lines with a quantity left to ship (MIKTAR above SevkEdilen), each with its reserved lots;
+        /// satirID 0 reads every such line. A lot's CikilacakKilo is what is left of it after the lot rows
+        /// already shipped on this line by notes neither deleted nor cancelled.
         /// </summary>
         private List<clsModel> SatirlariGetir(int satirID)
         {
             string fk = clsGenel.User.firmaBilgileri.FirmaKodu;
-            string sevkEdilen = string.Format("ISNULL((SELECT SUM(FSS.MIKTAR) FROM LANRERO_{0}_FSATIR AS FSS INNER JOIN LANRERO_{0}_FBASLIK AS FBB ON FBB.ID = FSS.BASLIK_ID WHERE FSS.SIPARIS_SATIR_ID = FS.ID AND FSS.TURU = 7 AND FBB.SILEN_KULLANICI IS NULL AND FBB.IPTAL_EDEN IS NULL), 0)", fk);
+            string sevkEdilen = SevkEdilen(fk, "FS.ID");
             List<clsModel> satirlar = new List<clsModel>();
             foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT FS.ID, MZ.KODU, TDK.ACIKLAMA, MNS.ACIKLAMA, SKL.ACIKLAMA, MZ.YUZEY, MZ.KALITE, MZ.EN_ET, MZ.CAP_KALINLIK, FS.MIKTAR - {1}, FS.ITEM_ID, FS.CIKILACAK_BOY_ADEDI, MZ.LOGO_KODU, MZ.SERI_LOT, FS.TAM_BOY FROM LANRERO_{0}_SIPARIS_S AS FS LEFT OUTER JOIN LANRERO_{0}_MALZEME AS MZ ON FS.ITEM_ID = MZ.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS MNS ON MZ.MENSEI_ID = MNS.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS SKL ON MZ.SEKIL_ID = SKL.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS TDK ON MZ.TEDARIKCI_ID = TDK.ID WHERE FS.BASLIK_ID = @ID AND FS.MIKTAR > {1}{2} ORDER BY FS.SATIR_NO, FS.ID", fk, sevkEdilen, satirID > 0 ? " AND FS.ID = @SATIR_ID" : ""), CommandType.Text, 60, out MyConnect.Instance.exp,
                 new MyConnect.KomutArgumanlari { Parametre = _ID, ParametreAdi = "@ID" }, new MyConnect.KomutArgumanlari { Parametre = satirID, ParametreAdi = "@SATIR_ID" }).Rows)
@@ -206,7 +214,7 @@ namespace VALSAVIO.MalSevkiyatYonetimi
             {
                 foreach (clsLot lot in item.DETAYLAR.Where(x => x.Sec))
                 {
-                    foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT DISTINCT SB.FIS_NO, CR.ACIKLAMASI FROM LANRERO_{0}_LOT_REFERANSLARI AS LR INNER JOIN LANRERO_{0}_SIPARIS_S AS SS ON LR.SATIR_ID = SS.ID INNER JOIN LANRERO_{0}_SIPARIS_B AS SB ON SS.BASLIK_ID = SB.ID LEFT OUTER JOIN LANRERO_{0}_CARILER AS CR ON SB.CARI_ID = CR.ID WHERE LR.LOT_NO = @LOT_NO AND SS.ITEM_ID = @ITEM_ID AND SB.ID <> @ID AND SB.IPTAL_EDEN IS NULL AND SB.SILEN_KULLANICI IS NULL AND SS.MIKTAR > ISNULL((SELECT SUM(FSS.MIKTAR) FROM LANRERO_{0}_FSATIR AS FSS INNER JOIN LANRERO_{0}_FBASLIK AS FBB ON FBB.ID = FSS.BASLIK_ID WHERE FSS.SIPARIS_SATIR_ID = SS.ID AND FSS.TURU = 7 AND FBB.SILEN_KULLANICI IS NULL AND FBB.IPTAL_EDEN IS NULL), 0)", fk), CommandType.Text, 60, out MyConnect.Instance.exp,
+                    foreach (DataRow row in MyConnect.Instance.ExecuteReader(clsGenel.MyConnect, string.Format("SELECT DISTINCT SB.FIS_NO, CR.ACIKLAMASI FROM LANRERO_{0}_LOT_REFERANSLARI AS LR INNER JOIN LANRERO_{0}_SIPARIS_S AS SS ON LR.SATIR_ID = SS.ID INNER JOIN LANRERO_{0}_SIPARIS_B AS SB ON SS.BASLIK_ID = SB.ID LEFT OUTER JOIN LANRERO_{0}_CARILER AS CR ON SB.CARI_ID = CR.ID WHERE LR.LOT_NO = @LOT_NO AND SS.ITEM_ID = @ITEM_ID AND SB.ID <> @ID AND SB.IPTAL_EDEN IS NULL AND SB.SILEN_KULLANICI IS NULL AND SS.MIKTAR > {1}", fk, SevkEdilen(fk, "SS.ID")), CommandType.Text, 60, out MyConnect.Instance.exp,
                         new MyConnect.KomutArgumanlari { Parametre = item.UrunID, ParametreAdi = "@ITEM_ID" }, new MyConnect.KomutArgumanlari { Parametre = _ID, ParametreAdi = "@ID" },
                         new MyConnect.KomutArgumanlari { Parametre = lot.LotNo, ParametreAdi = "@LOT_NO" }).Rows)
                     {
